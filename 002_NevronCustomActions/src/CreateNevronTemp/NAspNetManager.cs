@@ -1,0 +1,15 @@
+namespace Nevron.CustomActions.CreateNevronTemp
+{
+	/// <summary>
+	/// Summary description for NAspNetManager.
+	/// </summary>
+	internal class NAspNetManager
+	{
+		/// <summary>
+		/// Holds no state or behaviour; nothing in these files constructs it.
+		/// </summary>
+		public NAspNetManager()
+		{
+		}
+	}
+}

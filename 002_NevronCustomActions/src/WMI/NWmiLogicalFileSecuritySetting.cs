@@ -1,0 +1,67 @@
+using System;
+using System.Management;
+
+namespace Nevron.CustomActions.WMI
+{
+	/// <summary>
+	/// Represents a Win32_LogicalFileSecuritySetting class from the WMI hierarchy
+	/// </summary>
+	public class NWmiLogicalFileSecuritySetting : NWmiObject
+	{	
+		public NWmiLogicalFileSecuritySetting()
+		{
+		}		
+
+		public NWmiSecurityDescriptor SecurityDescriptor
+		{
+			get
+			{
+				InvokeMethodOptions options = new InvokeMethodOptions();
+				// Reads the current descriptor; CreateFromPath must have succeeded first.
+				ManagementBaseObject baseObject = m_ManagementObject.InvokeMethod("GetSecurityDescriptor",null,options);
+				
+				if(baseObject == null)
+					return null;
+
+				ManagementBaseObject managementBaseObject = (ManagementBaseObject)baseObject["Descriptor"];
+				if(managementBaseObject == null)
+					return null;
+				
+				return new NWmiSecurityDescriptor(managementBaseObject);
+			}
+			set
+			{
+				InvokeMethodOptions options = new InvokeMethodOptions();
+				// The parameter object must come from GetMethodParameters so that it carries the
+				// method's input signature.
+				ManagementBaseObject baseObject = m_ManagementObject.GetMethodParameters("SetSecurityDescriptor");
+				baseObject["Descriptor"] = value.ManagementBaseObject;
+				// The return value, which is a status code, is ignored.
+				m_ManagementObject.InvokeMethod("SetSecurityDescriptor",baseObject,options);
+			}
+		}
+
+		/// <summary>
+		/// Constructs a logical file settings object from Win32_LogicalFileSecuritySetting
+		/// class of the WMI hierarchy
+		/// </summary>
+		/// <param name="logicalFilePath"></param>		
+		public bool CreateFromPath(string logicalFilePath)
+		{
+			// Backslashes are doubled for the WQL string literal, so "C:\a" becomes "C:\\a".
+			// Quotes are not escaped.
+			logicalFilePath = logicalFilePath.Replace("\\","\\\\");
+			string whereClause = "Path = \"" + logicalFilePath + "\"";
+			m_ManagementObject = this.CreateManagementObject(whereClause);
+			return m_ManagementObject != null;
+		}
+
+		public override string WMIClassName
+		{
+			get
+			{
+				return "Win32_LogicalFileSecuritySetting";
+			}
+		}
+	}
+}

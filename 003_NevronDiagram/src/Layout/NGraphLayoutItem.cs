@@ -1,0 +1,475 @@
+using System;
+
+using Nevron.Diagram.DataStructures;
+using Nevron.GraphicsCore;
+using Nevron.Collections;
+
+namespace Nevron.Diagram.Layout
+{
+	/// <summary>
+	/// Represents layout item that holds graph (data structure)
+	/// </summary>
+	public partial class NGraphLayoutItem : NLayoutItem
+	{
+		#region Fields
+
+		internal NGraph m_Graph;
+		#endregion
+
+		#region Constructors
+
+		/// <summary>
+		/// Creates new NGraphLayoutItem.
+		/// </summary>
+		/// <param name="graph">Graph to use in this layout item</param>
+		public NGraphLayoutItem(NGraph graph)
+		{
+			if(graph == null)
+			{
+				throw new ArgumentNullException("graph");
+			}
+
+			m_Graph = graph;
+
+			NGraphVertexList vertices = graph.Vertices;
+			// Every vertex gets a fresh NGraphVertexData in its Tag, replacing any previous tag.
+			// The other members cast Tag with "as" and use the result directly, so a vertex added
+			// to the graph after construction has no data and fails there.
+			for(int i = vertices.Count - 1; i >= 0; i--)
+			{
+				vertices[i].Tag = new NGraphVertexData();
+			}
+		}
+		#endregion
+
+		#region Public Names
+
+		/// <summary>
+		/// Randomizes the position of the graph vertices.
+		/// </summary>
+		/// <param name="randomArea">The area randomization</param>
+		public void RandomizePositions(float randomArea)
+		{
+			Random random = new Random();
+
+			// get the vertices
+			NGraphVertexList vertices = m_Graph.Vertices;
+			int nCount = vertices.Count;
+
+			// iterate over each vertex and randomize its location
+			for(int nN = 0; nN < nCount; nN ++)
+			{
+				NGraphVertexData vertexData = vertices[nN].Tag as NGraphVertexData;
+
+				// Locked vertices keep their current position.
+				if(vertexData.Locked)
+				{
+					continue;
+				}
+
+				// Random.Next(100) yields 0..99, so each coordinate falls in [randomArea/2,
+				// randomArea*1.49). For example, with randomArea 200 the range is 100 to 298; the
+				// area is offset, not centred on zero.
+				float fX = random.Next (100) * randomArea / 100f + randomArea / 2f;
+				float fY = random.Next (100) * randomArea / 100f + randomArea / 2f;
+
+				// Translating by the delta, rather than assigning Location, keeps Bounds moving
+				// together with the location.
+				float dx = fX - vertexData.m_Location.X;
+				float dy = fY - vertexData.m_Location.Y;
+
+				vertexData.Translate(dx, dy);
+			}
+		}
+		#endregion
+
+		#region Public Properties
+		/// <summary>
+		/// Gets the bounding rectangle containing all vertices of the graph.
+		/// </summary>
+		public override NRectangleF ContentBounds
+		{
+			get 
+			{
+				NGraphVertexList vertices = m_Graph.Vertices;
+				int nCount = vertices.Count;
+				NRectangleF bounds = NRectangleF.Empty;
+
+				// iterate over each vertex and get the bounding rectangle
+				for(int nN = 0; nN < nCount; nN ++)
+				{
+					NGraphVertexData vertexData = vertices[nN].Tag as NGraphVertexData;
+
+					// The first vertex seeds the union, so an Empty rectangle is never merged in.
+					// With no vertices the result is NRectangleF.Empty.
+					if(nN == 0)
+						bounds = vertexData.Bounds;
+					else
+						bounds = NRectangleF.Union(bounds, vertexData.Bounds);
+				}
+				return bounds;
+			}
+		}
+
+		/// <summary>
+		/// Gets the graph that this layout item uses.
+		/// </summary>
+        public NGraph Graph
+        {
+            get 
+            {
+                return m_Graph;
+            }
+        }
+		#endregion
+
+		#region Data Model Synchronization
+		/// <summary>
+		/// Updates the layout item data from its corresponding data model elements.
+		/// </summary>
+		public override void UpdateFromDOM()
+		{
+			// get the vertices from the graph
+			NGraphVertexList vertices = m_Graph.Vertices;
+			
+			int iVertex;
+			int nCount = vertices.Count;
+			NGraphVertexData vertexData;
+
+			// iterate over each vertex
+			for(iVertex = 0; iVertex < nCount; iVertex ++ )
+			{
+				NGraphVertex vertex = vertices[iVertex];
+				vertexData = vertex.Tag as NGraphVertexData;
+				
+				// get the shape from the vertex
+				NShape shape = vertex.Shape;
+
+				// update the vertex data
+				vertexData.Location = shape.PinPoint;
+				// Location takes the pin point and Bounds takes the full shape bounds. Both are in
+				// the shape's coordinates, and later translations move them together.
+				vertexData.Bounds = shape.Bounds;
+			}
+		}
+
+		/// <summary>
+		/// Updates the model elements from the layout item data
+		/// </summary>
+		public override void UpdateDOM()
+		{
+			// get the vertices from the graph
+			NGraphVertexList vertices = m_Graph.Vertices;
+			
+			int iVertex;
+			int nCount = vertices.Count;
+			NGraphVertexData vertexData;
+
+			// iterate over each vertex
+			for(iVertex = 0; iVertex < nCount; iVertex ++ )
+			{
+				NGraphVertex vertex = vertices[iVertex];
+				vertexData = vertex.Tag as NGraphVertexData;
+				
+				// get the shape from the vertex
+				NShape shape = vertex.Shape;
+
+				// update the shape bounds
+				shape.Bounds = vertexData.Bounds;
+			}
+		}
+
+		#endregion
+
+		#region Public Methods
+		/// <summary>
+		/// Translates the whole item
+		/// </summary>
+		/// <param name="dx">Delta movement in x</param>
+		/// <param name="dy">Delta movement in y</param>
+		public override void Translate(System.Single dx, System.Single dy)
+		{
+			// get the vertices from the graph
+			NGraphVertexList vertices = m_Graph.Vertices;
+			
+			int iVertex;
+			int nCount = vertices.Count;
+			NGraphVertexData vertexData;
+
+			// iterate over each vertex
+			for(iVertex = 0; iVertex < nCount; iVertex ++ )
+			{
+				vertexData = vertices[iVertex].Tag as NGraphVertexData;
+				
+				vertexData.Translate(dx, dy);	
+			}
+		}
+
+		/// <summary>
+		/// Does initialization work before an animation step
+		/// e.g. stores current locations as starting locations for the next animation.
+		/// </summary>
+		public override void StartAnimation()
+		{
+			// get the vertices from the graph
+			NGraphVertexList vertices = m_Graph.Vertices;
+			
+			int iVertex;
+			int nCount = vertices.Count;
+
+			// iterate over each vertex
+			for(iVertex = 0; iVertex < nCount; iVertex ++)
+			{
+				NShape shape = vertices[iVertex].Shape;
+				NGraphVertexData vertexData = vertices[iVertex].Tag as NGraphVertexData;
+				// This must run before Animate, which interpolates from StartLocation to Location.
+				vertexData.StartLocation = shape.PinPoint;
+			}
+		}
+
+		/// <summary>
+		/// Does one animation step
+		/// </summary>
+		/// <param name="percent">If percent == 0 then nothing should be animated, if percent == 1 everything should be in it's final position, for all others value - vertices should be somewhere in between their two end positions</param>
+		public override void Animate(float percent)
+		{
+			// get the vertices from the graph
+			NGraphVertexList vertices = m_Graph.Vertices;
+			
+			int iVertex;
+			int nCount = vertices.Count;
+
+			// iterate over each vertex
+			for(iVertex = 0; iVertex < nCount; iVertex ++)
+			{
+				NGraphVertex vertex = vertices[iVertex];
+
+				// obtain the data for the current vertex 
+				NGraphVertexData vertexData = vertex.Tag as NGraphVertexData;
+
+				// get the initial and final locations
+				NPointF StartLocation = vertexData.StartLocation;
+				NPointF FinalLocation = vertexData.Location;
+
+				// calculate current location
+				NPointF CurrentLocation = new NPointF (StartLocation.X + (FinalLocation.X - StartLocation.X) * percent, 
+													StartLocation.Y + (FinalLocation.Y - StartLocation.Y) * percent);
+
+				// align the vertex to the new location
+				vertex.Shape.Reposition(CoordinateSystem.Page, CurrentLocation); 
+			}
+		}
+
+		/// <summary>
+		/// Updates the layout
+		/// </summary>
+		public virtual void Layout(NForceDirectedLayout layout)
+		{
+			// The convergence test compares each axis separately against the target force.
+			NPointF MaxForce = layout.m_TargetForce;
+
+			// iterate a number of times
+			for(int nIter = 0 ; nIter < layout.m_Iterations ; nIter++)
+			{
+				// calculate all forces and set the new vertex positions
+				UpdatePositions(layout);
+
+				// get the maximum force between all vertices and check if the algorithm has converged
+				NPointF CurrentForce = GetMaxForce();
+
+				// if no vertex is moving with more than the target force in any direction return
+				if (CurrentForce.X < MaxForce.X && CurrentForce.Y < MaxForce.Y)
+					return;
+
+				// do the movement
+				Normalize(layout);
+			}
+		}
+
+		private void UpdatePositions(NForceDirectedLayout layout)
+		{
+			// tell every vertex to calculate the resulting force on the other vertices
+			NGraphVertexList vertices = m_Graph.Vertices;
+			int nCount = vertices.Count;
+			for(int i = 0; i < nCount; i ++)
+			{
+				// Each vertex's force is computed from the positions at the start of this pass. No
+				// vertex moves until Normalize runs.
+				CalculateForce(layout, vertices[i]);
+			}
+		}
+
+		private NPointF GetMaxForce()
+		{
+			// The maximum starts at zero, so only positive components are considered. A graph with
+			// only negative forces reports (0,0).
+			NPointF MaxForce = NPointF.Empty;
+			NPointF CurrentForce = NPointF.Empty;
+			NGraphVertexList vertices = m_Graph.Vertices;
+			
+			int nCount = vertices.Count;
+
+			for (int nN = 0; nN < nCount; nN++)
+			{
+				NGraphVertex vertex = vertices[nN];
+
+				CurrentForce = (vertex.Tag as NGraphVertexData).CurrentForce;
+
+				if (CurrentForce.X > MaxForce.X)
+				{
+					MaxForce.X = CurrentForce.X;
+				}
+				if (CurrentForce.Y > MaxForce.Y)
+				{
+					MaxForce.Y = CurrentForce.Y;
+				}
+			}
+
+			return MaxForce;
+		}
+
+		private void Normalize(NForceDirectedLayout layout)
+		{
+			NGraphVertexList vertices = m_Graph.Vertices;
+			int nCount = vertices.Count;
+			for (int nN = 0; nN < nCount; nN++)
+			{
+				MoveVertex(layout, vertices[nN]);
+			}
+		}
+
+		private void MoveVertex(NForceDirectedLayout layout, NGraphVertex vertex)
+		{
+			NGraphVertexData vertexData = vertex.Tag as NGraphVertexData;
+
+			if (vertexData.Locked)
+			{
+				return;
+			}
+
+			float fX = vertexData.m_CurrentForce.X * layout.m_ForceMult;
+			float fY = vertexData.m_CurrentForce.Y * layout.m_ForceMult;
+
+			// The clamp applies only from above. Negative motions of any size pass through
+			// unlimited.
+			if (fX > layout.m_MaxMotion.X)
+				fX = layout.m_MaxMotion.X;
+			if (fY > layout.m_MaxMotion.Y)
+				fY = layout.m_MaxMotion.Y;
+
+			// move the vertex
+			vertexData.Translate (fX, fY);
+
+			// set the force to zero
+			vertexData.m_CurrentForce = NPointF.Empty;
+		}
+
+		private NPointF CalculateAttraction(NForceDirectedLayout layout, NGraphVertex vertex)
+		{
+			NGraphVertexData vertexData = vertex.Tag as NGraphVertexData;
+
+			float dx, dy, r;
+			NPointF totalforce = new NPointF (0f, 0f);
+			NPointF vertex2location = vertexData.m_Location;
+			NPointF spring = new NPointF (0f, 0f);
+
+			float springlength = layout.m_SpringLength; 
+			float springconstant = layout.m_SpringConst;
+
+			float force;
+
+			NGraphVertexList vertices2 = vertex.NeighbourVertices;
+			int nCount = vertices2.Count;
+
+			for (int i = 0 ; i < nCount ; i++)
+			{
+				spring = (vertices2[i].Tag as NGraphVertexData).Location;
+
+				dx = spring.X - vertex2location.X;
+				dy = spring.Y - vertex2location.Y;
+
+				// Coincident vertices are given an artificial diagonal offset, which avoids
+				// dividing by r = 0 below.
+				if (dx == 0 && dy == 0)
+				{
+					dx = layout.m_MinDistance;
+					dy = layout.m_MinDistance;
+				}
+
+				r = (float)Math.Sqrt(dx * dx + dy * dy);
+
+				if (layout.m_LogSpring)
+				{
+					//not a hook force
+					force = springconstant * (float)Math.Log (r/springlength);
+					totalforce.X += force * (dx/r);
+					totalforce.Y += force * (dy/r);
+				}
+				else
+				{
+					//hook's law
+					force = springconstant * (r - springlength);
+					totalforce.X += force * (dx/r);
+					totalforce.Y += force * (dy/r);
+				} 
+			}
+			return totalforce;
+		}
+
+		private NPointF CalculateRepulsion(NForceDirectedLayout layout, NGraphVertex vertex)
+		{
+			NGraphVertexData vertexData = vertex.Tag as NGraphVertexData;
+
+			NGraphVertexList vertices = m_Graph.Vertices;
+			
+			int nCount = vertices.Count;
+			NPointF totalforce = new NPointF (0f, 0f);
+			NPointF Location1 = vertexData.m_Location, Location2 = NPointF.Empty;
+
+			float dx, dy;
+			float dr;
+
+			float Rmin = layout.m_MinDistance;
+			float Rep = layout.m_Repulsion;
+			float r;
+
+			for (int i = 0 ; i < nCount ; i ++)
+			{
+				NGraphVertex vertex2 = vertices[i];
+				if(vertex2 == vertex)
+				{
+					continue;
+				}
+				Location2 = (vertex2.Tag as NGraphVertexData).Location;
+				
+				dx = Location1.X - Location2.X;
+				dy = Location1.Y - Location2.Y;
+
+				// Small offsets are replaced by +Rmin, not by a signed value, so near-aligned
+				// vertices are always pushed toward the positive side on that axis.
+				if (Math.Abs(dx) < Rmin)
+				{
+					dx = Rmin;
+				}
+
+				if (Math.Abs(dy) < Rmin)
+				{
+					dy = Rmin;
+				}
+				
+				r = (float)Math.Sqrt(dx * dx + dy * dy);
+			
+
+				// Rep·d/r³ is an inverse-square repulsion along the unit vector d/r. For example,
+				// Rep = 1000 and d = (10,0) give 1000·10/1000 = 10.
+				dr = r * r * r;
+
+				totalforce.X += Rep * dx / dr;
+				totalforce.Y += Rep * dy / dr;
+			}
+			return totalforce;
+		}
+
+		#endregion		
+	}
+}

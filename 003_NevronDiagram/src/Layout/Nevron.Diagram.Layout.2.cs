@@ -1,0 +1,859 @@
+using System;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Drawing;
+using System.Windows.Forms;
+using Nevron.Diagram.DataStructures;
+using Nevron.Dom;
+using Nevron.Editors;
+using Nevron.Filters;
+using Nevron.GraphicsCore;
+using Nevron.Reflection;
+
+namespace Nevron.Diagram.Layout
+{
+	#region NTreeLayout
+	public class NTreeLayout : NLayout
+	{
+		#region Constructors
+
+		/// <summary>
+		/// Both constructors must set the same defaults. A change to one must be repeated in the
+		/// other.
+		/// </summary>
+		public NTreeLayout()
+		{
+			m_Name = "Tree layout";
+			m_eTarget = TreeLayoutTarget.EntireTree;
+			m_eLevelAlignment = TreeLayoutAlign.Center;
+			m_fSpanSpacing = 20.0f;
+			m_fExpandSpacing = 30.0f;
+			// The default scheme is NormalCompressed, which turns on span compression with
+			// centered alignment and no resizing.
+			LoadScheme(TreeLayoutScheme.NormalCompressed);
+		}
+		public NTreeLayout(NDocument document)
+				: base(document)
+		{
+			m_Name = "Tree layout";
+			m_eTarget = TreeLayoutTarget.EntireTree;
+			m_eLevelAlignment = TreeLayoutAlign.Center;
+			m_fSpanSpacing = 20.0f;
+			m_fExpandSpacing = 30.0f;
+			LoadScheme(TreeLayoutScheme.NormalCompressed);
+		}
+
+		#endregion
+
+		#region Properties
+		[
+		Description("Defines the target of the tree layout")
+		]
+		[
+		Category("General"),
+		DefaultValue(TreeLayoutTarget.EntireTree)
+		]
+		public TreeLayoutTarget Target
+		{
+			get
+			{
+				return m_eTarget;
+			}
+			set
+			{
+				m_eTarget = value;
+			}
+		}
+		[
+		Description("Specifies the expand direction of the tree layout")
+		]
+		[
+		Category("General"),
+		DefaultValue(TreeLayoutExpand.TopToBottom)
+		]
+		public TreeLayoutExpand Expand
+		{
+			get
+			{
+				return m_eExpand;
+			}
+			set
+			{
+				m_eExpand = value;
+			}
+		}
+		[
+		Description("Indicates whether the tree layout must compress the tree in the span direction")
+		]
+		[
+		Category("General"),
+		DefaultValue(true)
+		]
+		public bool CompressSpan
+		{
+			get
+			{
+				return m_bCompressSpan;
+			}
+			set
+			{
+				m_bCompressSpan = value;
+			}
+		}
+		[
+		Description("Specifies whether the tree layout must preserve the positions of the root vertices")
+		]
+		[
+		Category("Position"),
+		DefaultValue(false)
+		]
+		public bool PreserveRootsPosition
+		{
+			get
+			{
+				return m_bPreserveRootsPosition;
+			}
+			set
+			{
+				m_bPreserveRootsPosition = value;
+			}
+		}
+		[
+		Description("Specifies the resize applied by the tree layout in the expand direction")
+		]
+		[
+		Category("Resize"),
+		DefaultValue(TreeLayoutExpandResize.DoNotResize)
+		]
+		public TreeLayoutExpandResize ExpandResize
+		{
+			get
+			{
+				return m_eExpandResize;
+			}
+			set
+			{
+				m_eExpandResize = value;
+			}
+		}
+		[
+		Description("Specifies the resize applied by the tree layout in the span direction")
+		]
+		[
+		Category("Resize"),
+		DefaultValue(TreeLayoutSpanResize.DoNotResize)
+		]
+		public TreeLayoutSpanResize SpanResize
+		{
+			get
+			{
+				return m_eSpanResize;
+			}
+			set
+			{
+				m_eSpanResize = value;
+			}
+		}
+		[
+		Description("Specifies the origin relative to the parent span size to which children nodes must align")
+		]
+		[
+		Category("Alignment"),
+		DefaultValue(TreeLayoutAlign.Center)
+		]
+		public TreeLayoutAlign ParentAlignOrigin
+		{
+			get
+			{
+				return m_eAlignToParent;
+			}
+			set
+			{
+				m_eAlignToParent = value;
+			}
+		}
+		[
+		Description("Specifies the origin relative to the children span size to which parent nodes must align")
+		]
+		[
+		Category("Alignment"),
+		DefaultValue(TreeLayoutAlign.Center)
+		]
+		public TreeLayoutAlign ChildrenAlignOrigin
+		{
+			get
+			{
+				return m_eAlignToChildren;
+			}
+			set
+			{
+				m_eAlignToChildren = value;
+			}
+		}
+		[
+		Description("Specifies the origin relative to the level expand direction to which nodes in one level must be aligned")
+		]
+		[
+		Category("Alignment"),
+		DefaultValue(TreeLayoutAlign.Center)
+		]
+		public TreeLayoutAlign LevelAlignment
+		{
+			get
+			{
+				return m_eLevelAlignment;
+			}
+			set
+			{
+				m_eLevelAlignment = value;
+			}
+		}
+		[
+		Description("Gets/sets the spacing between the nodes in the span direction")
+		]
+		[
+		Category("Spacing")
+		]
+		public float SpanSpacing
+		{
+			get
+			{
+				return m_fSpanSpacing;
+			}
+			set
+			{
+				m_fSpanSpacing = value;
+			}
+		}
+		[
+		Description("Gets/sets the spacing between the nodes (levels) in the expand direction")
+		]
+		[
+		Category("Spacing")
+		]
+		public float ExpandSpacing
+		{
+			get
+			{
+				return m_fExpandSpacing;
+			}
+			set
+			{
+				m_fExpandSpacing = value;
+			}
+		}
+		#endregion
+
+		#region Layout Schemes
+		/// <summary>
+		/// A scheme sets parent and children alignment, both resize modes and span compression
+		/// together. Containment does not touch m_bCompressSpan, so the previous value is kept.
+		/// </summary>
+		public virtual void LoadScheme(TreeLayoutScheme scheme)
+		{
+			switch (scheme)
+			{
+				case TreeLayoutScheme.Normal:
+					m_eAlignToParent = TreeLayoutAlign.Center;
+					m_eAlignToChildren = TreeLayoutAlign.Center;
+					m_eSpanResize = TreeLayoutSpanResize.DoNotResize;
+					m_eExpandResize = TreeLayoutExpandResize.DoNotResize;
+					m_bCompressSpan = false;
+					break;
+				case TreeLayoutScheme.NormalCompressed:
+					m_eAlignToParent = TreeLayoutAlign.Center;
+					m_eAlignToChildren = TreeLayoutAlign.Center;
+					m_eSpanResize = TreeLayoutSpanResize.DoNotResize;
+					m_eExpandResize = TreeLayoutExpandResize.DoNotResize;
+					m_bCompressSpan = true;
+					break;
+				case TreeLayoutScheme.Containment:
+					m_eAlignToParent = TreeLayoutAlign.Center;
+					m_eAlignToChildren = TreeLayoutAlign.Center;
+					m_eSpanResize = TreeLayoutSpanResize.EqualToChildrenSize;
+					m_eExpandResize = TreeLayoutExpandResize.DoNotResize;
+					break;
+				case TreeLayoutScheme.Explorer:
+					m_eAlignToParent = TreeLayoutAlign.Far;
+					m_eAlignToChildren = TreeLayoutAlign.Near;
+					m_eSpanResize = TreeLayoutSpanResize.DoNotResize;
+					m_eExpandResize = TreeLayoutExpandResize.DoNotResize;
+					m_bCompressSpan = false;
+					break;
+			}
+		}
+		#endregion
+
+		#region Overrides
+		public override void ConvertMeasurementUnit(NMeasurementUnitConverter converter, NMeasurementUnit from, NMeasurementUnit to)
+		{
+			base.ConvertMeasurementUnit(converter, from, to);
+			// Expand spacing is converted on the X axis and span spacing on the Y axis, whatever
+			// the expand direction is.
+			m_fExpandSpacing = converter.ConvertX(from, to, m_fExpandSpacing);
+			m_fSpanSpacing = converter.ConvertY(from, to, m_fSpanSpacing);
+		}
+
+		public override bool Layout(NNodeList nodes)
+		{
+			if (!CanLayout(nodes))
+			{
+				return false;
+			}
+
+			Cursor oldCursor = Cursor.Current;
+			Cursor.Current = Cursors.WaitCursor;
+
+			// Everything from here to the end of the try block runs in a single transaction. If
+			// any step throws, it all rolls back, so a failed layout leaves no partial moves in
+			// the diagram.
+			StartTransaction(NDLR.TransactionTreeLayout);
+			try
+			{
+				CreateItems(nodes);
+
+				// Remember the root positions before the layout
+				if (m_bPreserveRootsPosition)
+				{
+					// This must run after CreateItems, because it reads the root boundaries of
+					// m_Items. It must also run before the per-tree Layout calls move them. The
+					// recorded position of a root is its center.
+					UpdateRootPositions();
+				}
+
+				for (int i = 0; i < m_Items.Count; i++)
+				{
+					(m_Items[i] as NTreeLayoutItem).Layout(this);
+				}
+
+				// PreserveRootsPosition and the item layout are mutually exclusive. When roots are
+				// preserved, each tree is shifted back to its own root instead of being placed by
+				// the item layout.
+				if (m_bPreserveRootsPosition)
+				{
+					ResetLayoutRootsPosition();
+				}
+				else
+				{
+					m_ItemLayout.Layout(m_Items);
+				}
+
+				UpdateDOM();
+			}
+			catch (Exception ex)
+			{
+				// On failure the user sees the exception message, the transaction is rolled back
+				// and the cursor is restored before returning false. Only the success path reaches
+				// Commit.
+				MessageBox.Show("Tree layout failed. Exception was: " + ex.Message);
+				Rollback();
+				Cursor.Current = oldCursor;
+				return false;
+			}
+
+			Commit();
+			Cursor.Current = oldCursor;
+			return true;
+		}
+
+		public override NFilter GetLayoutFilter()
+		{
+			// This assumes the base filter is an NAndFilter. The extra condition narrows it so
+			// that only graph vertices are laid out.
+			NAndFilter filter = base.GetLayoutFilter() as NAndFilter;
+			filter.Add(Nevron.Diagram.Filters.NFilters.GraphVertex);
+			return filter;
+		}
+
+		/// <summary>
+		/// This builds one NTreeLayoutItem per tree, using only the nodes that pass
+		/// GetLayoutFilter. The Target setting decides how the trees are formed: sub-trees grown
+		/// from the given shapes, or whole graphs.
+		/// </summary>
+		protected override void CreateItems(NNodeList nodes)
+		{
+			// Create a collection of items
+			m_Items = new NLayoutItemCollection();
+
+			// Filter-out all non-layout nodes
+			nodes = nodes.Filter(GetLayoutFilter());
+
+			NTree tree;
+			switch (m_eTarget)
+			{
+				case TreeLayoutTarget.SubTree:
+					foreach (NShape node in nodes)
+					{
+						bool bSkipNode = false;
+
+						// Form sub-trees from the roots and ignore all shapes
+						// that are contained into already visited tree
+						foreach (NTreeLayoutItem item in m_Items)
+						{
+							if (item.Tree.ContainsShape(node))
+							{
+								bSkipNode = true;
+								break;
+							}
+						}
+
+						if (bSkipNode)
+						{
+							continue;
+						}
+
+						tree = NTree.FromShape(node);
+						// Shapes from which no tree can be formed are dropped. They produce no
+						// layout item and are left where they are.
+						if (tree != null)
+						{
+							m_Items.Add(new NTreeLayoutItem(tree));
+						}
+					}
+					break;
+				case TreeLayoutTarget.EntireTree:
+					NGraph[] graphs = NGraph.FromShapes(nodes);
+
+					// Form a tree from graphs
+					foreach (NGraph graph in graphs)
+					{
+						// Each connected graph is ordered topologically into one tree. A graph
+						// that yields no tree is skipped.
+						tree = graph.CreateTopoligicalOrderTree();
+						if (tree != null)
+						{
+							m_Items.Add(new NTreeLayoutItem(tree));
+						}
+					}
+					break;
+			}
+
+			// Synchronize the items with the DOM
+			m_Items.UpdateFromDOM();
+		}
+
+		/// <summary>
+		/// This records the center of each tree root, in m_Items order. It is called only when
+		/// PreserveRootsPosition is set.
+		/// </summary>
+		internal void UpdateRootPositions()
+		{
+			int iCount = m_Items.Count;
+			m_RootPositions = new NPointF[iCount];
+			for (int i = 0; i < iCount; i++)
+			{
+				NTreeLayoutItem item = m_Items[i] as NTreeLayoutItem;
+				NTreeVertexData vertexData = ((NGraphPart)item.Tree.Root).Tag as NTreeVertexData;
+
+				m_RootPositions[i] = vertexData.Boundaries.Center;
+			}
+		}
+
+		internal void ResetLayoutRootsPosition()
+		{
+			// m_RootPositions[i] pairs with m_Items[i] by index. m_Items must not be rebuilt or
+			// reordered between UpdateRootPositions and this loop.
+			for (int i = 0, iCount = m_Items.Count; i < iCount; i++)
+			{
+				NTreeLayoutItem item = m_Items[i] as NTreeLayoutItem;
+				NTreeVertexData vertexData = ((NGraphPart)item.Tree.Root).Tag as NTreeVertexData;
+
+				// Get the original root position
+				NPointF oldPosition = m_RootPositions[i];
+
+				// Get the calculated root position
+				NPointF newPosition = vertexData.Boundaries.Center;
+				// This shifts the whole tree by the distance its root moved. For example, a root
+				// centered at (100,50) before and (40,80) after gives Translate(60,-30), which
+				// puts the root back at (100,50).
+				item.Translate(oldPosition.X - newPosition.X, oldPosition.Y - newPosition.Y);
+			}
+		}
+		#endregion
+
+		#region Implementation
+		internal bool m_bPreserveRootsPosition;
+		internal TreeLayoutTarget m_eTarget;
+		internal TreeLayoutExpand m_eExpand;
+		internal bool m_bCompressSpan;
+		internal TreeLayoutExpandResize m_eExpandResize;
+		internal TreeLayoutSpanResize m_eSpanResize;
+		internal TreeLayoutAlign m_eAlignToParent;
+		internal TreeLayoutAlign m_eAlignToChildren;
+		internal TreeLayoutAlign m_eLevelAlignment;
+		internal float m_fExpandSpacing;
+		internal float m_fSpanSpacing;
+		/// <summary>
+		/// The positions are only needed during a single Layout call, so they are not serialized.
+		/// </summary>
+		[NonSerialized]
+		private NPointF[] m_RootPositions;
+		#endregion
+	}
+	#endregion
+
+	#region NDiagramLayoutLoadAssemblyType
+	public class NDiagramLayoutLoadAssemblyType
+	{
+	}
+	#endregion
+
+	#region NItemLayout
+	[Serializable]
+	[TypeConverterAttribute(typeof(ExpandableObjectConverter))]
+	[EditorAttribute(typeof(Diagram.Editors.NItemLayoutUIEditor), typeof(UITypeEditor))]
+	public class NItemLayout : ICloneable, INMeasurements
+	{
+		public object Clone()
+		{
+			// This is a deep clone, so the copy shares no mutable state with this layout.
+			return NReflector.DeepClone(this);
+		}
+
+		public virtual void ConvertMeasurementUnit(NMeasurementUnitConverter converter, NMeasurementUnit from, NMeasurementUnit to)
+		{
+			// Origin, both spacings and both maximum extents are length values, so they are
+			// converted together. The row and column counts are counts, not lengths, and stay as
+			// they are.
+			m_Origin = converter.ConvertPoint(from, to, m_Origin);
+			m_fItemWidthSpacing = converter.ConvertX(from, to, m_fItemWidthSpacing);
+			m_fItemHeightSpacing = converter.ConvertY(from, to, m_fItemHeightSpacing);
+			m_fMaxWidth = converter.ConvertX(from, to, m_fMaxWidth);
+			m_fMaxHeight = converter.ConvertY(from, to, m_fMaxHeight);
+		}
+
+		#region Properties
+		[
+		Editor(typeof(NPointFUIEditor), typeof(UITypeEditor)),
+		Category("Position"),
+		Description("Gets/sets the item layout origin (in layout measurement unit)")
+		]
+		public NPointF Origin
+		{
+			get
+			{
+				return m_Origin;
+			}
+			set
+			{
+				m_Origin = value;
+			}
+		}
+		[
+		Category("Cells"),
+		Description("Gets/sets the item layout expand direction"),
+		DefaultValue(ItemLayoutExpandMode.Horizontal)
+		]
+		public ItemLayoutExpandMode ExpandMode
+		{
+			get
+			{
+				return m_eExpandMode;
+			}
+			set
+			{
+				m_eExpandMode = value;
+			}
+		}
+		[
+		Category("Cells"),
+		Description("Gets/sets the alignment of the item content relative to the item bounds"),
+		DefaultValue(ContentAlignment.MiddleCenter)
+		]
+		public ContentAlignment ItemContentAlignment
+		{
+			get
+			{
+				return m_eItemContentAlignement;
+			}
+			set
+			{
+				m_eItemContentAlignement = value;
+			}
+		}
+		[
+		Category("Cells"),
+		Description("Gets/sets the mode in which the item bounds size is determined"),
+		DefaultValue(ItemLayoutSizeMode.MinimalTable)
+		]
+		public ItemLayoutSizeMode SizeMode
+		{
+			get
+			{
+				return m_eSizeMode;
+			}
+			set
+			{
+				m_eSizeMode = value;
+			}
+		}
+		[
+		Category("Cells"),
+		Description("Gets/sets the horizontal spacing between the items")
+		]
+		public float HorizontalSpacing
+		{
+			get
+			{
+				return m_fItemWidthSpacing;
+			}
+			set
+			{
+				m_fItemWidthSpacing = value;
+			}
+		}
+		[
+		Category("Cells"),
+		Description("Gets/sets the vertical spacing between the items"),
+		]
+		public float VerticalSpacing
+		{
+			get
+			{
+				return m_fItemHeightSpacing;
+			}
+			set
+			{
+				m_fItemHeightSpacing = value;
+			}
+		}
+		[
+		Category("Constrains"),
+		Description("Specifies the mode in which the item layout expansion is constrained"),
+		DefaultValue(ItemLayoutConstrainMode.Expand)
+		]
+		public ItemLayoutConstrainMode ConstrainMode
+		{
+			get
+			{
+				return m_eConstrainMode;
+			}
+			set
+			{
+				m_eConstrainMode = value;
+			}
+		}
+		/// <summary>
+		/// MaxWidth applies only when ExpandMode is Horizontal and ConstrainMode is Expand.
+		/// </summary>
+		[
+		Category("Constrains"),
+		Description("Gets/sets the maximum width expand of the item layout (used if the ExpandMode is set to Horizontal and the ConstrainMode is set to Expand)")
+		]
+		public float MaxWidth
+		{
+			get
+			{
+				return m_fMaxWidth;
+			}
+			set
+			{
+				m_fMaxWidth = value;
+			}
+		}
+		/// <summary>
+		/// MaxHeight applies only when ExpandMode is Vertical and ConstrainMode is Expand.
+		/// </summary>
+		[
+		Category("Constrains"),
+		Description("Gets/sets the maximum width expand of the item layout (used if the ExpandMode is set to Vertical and the ConstrainMode is set to Expand)")
+		]
+		public float MaxHeight
+		{
+			get
+			{
+				return m_fMaxHeight;
+			}
+			set
+			{
+				m_fMaxHeight = value;
+			}
+		}
+		/// <summary>
+		/// MaxColumnCount applies when ExpandMode is Horizontal and ConstrainMode is Dimension.
+		/// </summary>
+		[
+		Category("Constrains"),
+		Description("Gets/sets the maximum column count of the item layout (used if the ExpandMode is set to Horizontal and the ConstrainMode is set to Dimenision)"),
+		DefaultValue(4L)
+		]
+		public uint MaxColumnCount
+		{
+			get
+			{
+				return m_uMaxColumnCount;
+			}
+			set
+			{
+				m_uMaxColumnCount = value;
+			}
+		}
+		/// <summary>
+		/// MaxRowCount applies when ExpandMode is Vertical and ConstrainMode is Dimension.
+		/// </summary>
+		[
+		Category("Constrains"),
+		Description("Gets/sets the maximum row count of the item layout (used if the ExpandMode is set to Vertical and the ConstrainMode is set to Dimenision)"),
+		DefaultValue(4L)
+		]
+		public uint MaxRowCount
+		{
+			get
+			{
+				return m_nMaxRowCount;
+			}
+			set
+			{
+				m_nMaxRowCount = value;
+			}
+		}
+		#endregion
+
+		public virtual void Layout(NLayoutItemCollection items)
+		{
+			// Initialize the bounds if the layout items
+			items.InitializeItemBounds();
+
+			NLayoutItemIterator iterator = null;
+
+			// The size mode chooses the iterator. A SizeMode value outside these three cases
+			// leaves iterator null and fails on DoLayout.
+			switch (m_eSizeMode)
+			{
+				case ItemLayoutSizeMode.MinimalTable:
+					iterator = new NMinimalTableLayoutItemIterator(this, items);
+					break;
+				case ItemLayoutSizeMode.EqualToMaxItem:
+					iterator = new NEqualSizeLayoutItemIterator(this, items, items.GetMaxItemSize());
+					break;
+				case ItemLayoutSizeMode.Minimal:
+					iterator = new NLayoutItemIterator(this, items);
+					break;
+			}
+
+			iterator.DoLayout();
+		}
+
+		#region Fields
+		internal NPointF m_Origin;
+		internal float m_fItemWidthSpacing;
+		internal float m_fItemHeightSpacing;
+		internal ItemLayoutConstrainMode m_eConstrainMode;
+		internal float m_fMaxWidth;
+		internal float m_fMaxHeight;
+		internal uint m_uMaxColumnCount;
+		internal uint m_nMaxRowCount;
+		internal ItemLayoutExpandMode m_eExpandMode;
+		internal ItemLayoutSizeMode m_eSizeMode;
+		internal ContentAlignment m_eItemContentAlignement;
+		#endregion 
+	}
+	#endregion
+
+	#region NDLR
+	//=================================================================
+	// Implement the diagram layout resources as a PSEUDO-CLASS
+	//=================================================================
+	public sealed class NDLR
+	{
+		#region Constructors
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public NDLR()
+		{
+		}
+		#endregion
+
+		/// <summary>
+		/// These strings are the transaction names used when the layouts start their undoable
+		/// steps.
+		/// </summary>
+		public static string TransactionTreeLayout = "Tree layout";
+		public static string TransactionTableLayout = "Table layout";
+		public static string TransactionForceDirectedLayout = "Force directed layout";
+	}
+	#endregion
+
+	#region Nevron Diagram Enumerators
+	#region TreeLayoutAlign
+	public enum TreeLayoutAlign
+	{
+		Near,
+		Center,
+		Far
+	}
+	#endregion
+
+	#region TreeLayoutExpand
+	public enum TreeLayoutExpand
+	{
+		TopToBottom,
+		BottomToTop,
+		LeftToRight,
+		RightToLeft
+	}
+	#endregion 
+
+	#region TreeLayoutExpandResize
+	public enum TreeLayoutExpandResize
+	{
+		DoNotResize,
+		EqualToMaxSizeInLevel,
+		EqualToMaxSizeInTree
+	}
+	#endregion 
+
+	#region TreeLayoutScheme
+	public enum TreeLayoutScheme
+	{
+		Normal,
+		NormalCompressed,
+		Containment,
+		Explorer
+	}
+	#endregion 
+
+	#region TreeLayoutSpanResize
+	public enum TreeLayoutSpanResize
+	{
+		DoNotResize,
+		EqualToMaxSizeInLevel,
+		EqualToMaxSizeInTree,
+		EqualToChildrenSize
+	}
+	#endregion 
+
+	#region TreeLayoutTarget
+	public enum TreeLayoutTarget
+	{
+		SubTree,
+		EntireTree
+	}
+	#endregion
+
+
+    #region ItemLayoutConstrainMode
+    public enum ItemLayoutConstrainMode
+    {
+        Expand,
+        Dimension,
+    }
+    #endregion 
+
+    #region ItemLayoutExpandMode
+    public enum ItemLayoutExpandMode
+    {
+        Horizontal,
+        Vertical,
+    }
+    #endregion
+
+    #region ItemLayoutSizeMode
+    public enum ItemLayoutSizeMode
+    {
+        MinimalTable,
+        EqualToMaxItem,
+        Minimal
+    }
+    #endregion 
+	#endregion
+}

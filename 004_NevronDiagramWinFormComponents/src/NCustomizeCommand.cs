@@ -1,0 +1,64 @@
+using System.Windows.Forms;
+
+using Nevron.Main;
+using Nevron.Collections;
+using Nevron.Dom;
+using Nevron.Diagram;
+using Nevron.Diagram.Templates;
+using Nevron.Graphics;
+using Nevron.Presentation;
+using Nevron.UI;
+
+namespace Nevron.Diagram.WinForm.Components
+{	
+	/// <summary>
+	/// This class represents diagram command button. 
+	/// </summary>
+	public class NCustomizeCommand : NDiagramButtonCommand
+	{	
+		#region Constructor		
+		/// <summary>
+		/// Constructs a new command instance
+		/// </summary>
+		public NCustomizeCommand()		
+			: base(5, 91, "Customize...", "Customize")
+		{
+		}
+		#endregion
+
+		#region Properties		
+		/// <summary>
+		/// Gets a bool value indication whether the command is enabled
+		/// </summary>
+		public override bool Enabled
+		{
+			// Requires a view for the button to be enabled, although Execute itself only needs the
+			// receiver.
+			get
+			{				
+				if(m_Receiver == null || m_Receiver.m_View == null)
+				{
+					return false;
+				}
+				return true;
+			}
+		}
+		#endregion
+
+		#region Overrides
+		/// <summary>
+		/// Implies the command 
+		/// </summary>
+		public override void Execute()
+		{
+			if(m_Receiver == null)
+			{
+				return;
+			}
+			
+			// The dialog is opened by the receiver; this command does not check for a view here.
+			m_Receiver.ShowCustomizeDialog();
+		}
+		#endregion
+	}
+}

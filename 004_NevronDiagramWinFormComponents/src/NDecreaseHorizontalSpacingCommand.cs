@@ -1,0 +1,56 @@
+using System.Windows.Forms;
+using Nevron;
+using Nevron.Diagram;
+using Nevron.Diagram.WinForm;
+
+namespace Nevron.Diagram.WinForm.Components
+{
+	/// <summary>
+	/// A command used to decrease the horizontal spacing between selected shapes.
+	/// </summary>
+	public class NDecreaseHorizontalSpacingCommand : NBatchButtonCommand
+	{
+		#region Constructors
+
+		public NDecreaseHorizontalSpacingCommand() : 
+			base(6, DiagramCommandId.DecreaseHorizontalSpacing, "Decrease horizontal spacing", "Decrease horizontal spacing")
+		{}
+
+		#endregion
+
+		#region Overrides
+
+		/// <summary>
+		/// Executes the command.
+		/// </summary>
+		public override void Execute()
+		{
+			if(m_AssociatedData == null)
+				return;
+
+			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+			NDrawingView drawingView = m_AssociatedData.m_View;
+			if (drawingDocument == null || drawingView == null)
+				return;
+
+			// Spacing shrinks by the document's HorizontalSpacingStep around the anchor node, so
+			// changing that setting changes how far each click moves shapes.
+			NTransactionResult updateResult = drawingView.Selection.BatchLayout.DecreaseHorizontalSpacing(
+				drawingView.Selection.AnchorNode, drawingDocument.Settings.HorizontalSpacingStep);
+			drawingView.ProcessTransactionResult(updateResult);
+		}
+
+		protected override bool IsEnabled()
+		{
+			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+
+			// Passes the same anchor and step as Execute, so the command is enabled only when that
+			// exact decrease is possible. Neither the view nor the document is checked for null
+			// here.
+			return drawingView.Selection.BatchLayout.CanDecreaseHorizontalSpacing(drawingView.Selection.AnchorNode, drawingDocument.Settings.HorizontalSpacingStep);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,56 @@
+using System.Windows.Forms;
+using Nevron;
+using Nevron.Diagram;
+using Nevron.Diagram.WinForm;
+
+namespace Nevron.Diagram.WinForm.Components
+{
+	/// <summary>
+	/// A command used to increase the vertical spacing between selected shapes.
+	/// </summary>
+	public class NIncreaseVerticalSpacingCommand : NBatchButtonCommand
+	{
+		#region Constructors
+
+		public NIncreaseVerticalSpacingCommand() : 
+			base(6, DiagramCommandId.IncreaseVerticalSpacing, "Increase vertical spacing", "Increase vertical spacing")
+		{}
+
+		#endregion
+
+		#region Overrides
+
+		/// <summary>
+		/// Executes the command.
+		/// </summary>
+		public override void Execute()
+		{
+			if(m_AssociatedData == null)
+				return;
+
+			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+			NDrawingView drawingView = m_AssociatedData.m_View;
+			if (drawingDocument == null || drawingView == null)
+				return;
+
+			// Spacing grows by the document's VerticalSpacingStep around the anchor node, so that
+			// setting sets how far each click moves shapes.
+			NTransactionResult updateResult = drawingView.Selection.BatchLayout.IncreaseVerticalSpacing(
+				drawingView.Selection.AnchorNode, drawingDocument.Settings.VerticalSpacingStep);
+			drawingView.ProcessTransactionResult(updateResult);
+		}
+
+		protected override bool IsEnabled()
+		{
+			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+
+			// Passes the same anchor and step as Execute, so the enabled state matches Execute.
+			// Neither the view nor the document is checked for null here.
+			return drawingView.Selection.BatchLayout.CanIncreaseVerticalSpacing(drawingView.Selection.AnchorNode, drawingDocument.Settings.VerticalSpacingStep);
+		}
+
+		#endregion
+
+	}
+}

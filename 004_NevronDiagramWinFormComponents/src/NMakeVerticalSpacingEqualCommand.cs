@@ -1,0 +1,53 @@
+using System.Windows.Forms;
+using Nevron;
+using Nevron.Diagram;
+using Nevron.Diagram.WinForm;
+
+namespace Nevron.Diagram.WinForm.Components
+{
+	/// <summary>
+	/// A command used to make the vertical spacing between selected shapes equal.
+	/// </summary>
+	public class NMakeVerticalSpacingEqualCommand : NBatchButtonCommand
+	{
+		#region Constructors
+
+		public NMakeVerticalSpacingEqualCommand() : 
+			base(6, DiagramCommandId.MakeVerticalSpacingEqual, "Make vertical spacing equal", "Make vertical spacing equal")
+		{}
+
+		#endregion
+
+		#region Overrides
+
+		/// <summary>
+		/// Executes the command.
+		/// </summary>
+		public override void Execute()
+		{
+			if (m_AssociatedData == null)
+				return;
+
+			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+			NDrawingView drawingView = m_AssociatedData.m_View;
+			if (drawingDocument == null || drawingView == null)
+				return;
+
+			// Takes no anchor or step: the gaps are evened out across the whole selection.
+			NTransactionResult updateResult = drawingView.Selection.BatchLayout.MakeVerticalSpacingEqual();
+			// The result is handed to the view so the change is applied and shown.
+			drawingView.ProcessTransactionResult(updateResult);
+		}
+
+		protected override bool IsEnabled()
+		{
+			NDrawingView drawingView = m_AssociatedData.m_View;
+
+			// Unlike Execute, this does not check m_AssociatedData or the view for null before
+			// reading the selection.
+			return drawingView.Selection.BatchLayout.CanMakeVerticalSpacingEqual();
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,54 @@
+using System.Windows.Forms;
+using Nevron;
+using Nevron.Diagram;
+using Nevron.Diagram.WinForm;
+
+namespace Nevron.Diagram.WinForm.Components
+{
+	/// <summary>
+	/// A command used to remove the horizontal spacing between selected shapes.
+	/// </summary>
+	public class NRemoveHorizontalSpacingCommand : NBatchButtonCommand
+	{
+		#region Constructors
+
+		public NRemoveHorizontalSpacingCommand() : 
+			base(6, DiagramCommandId.RemoveHorizontalSpacing, "Remove horizontal spacing", "Remove horizontal spacing")
+		{}
+
+		#endregion
+
+		#region Overrides
+
+		/// <summary>
+		/// Executes the command.
+		/// </summary>
+		public override void Execute()
+		{
+			if(m_AssociatedData == null)
+				return;
+
+			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+			NDrawingView drawingView = m_AssociatedData.m_View;
+			if (drawingDocument == null || drawingView == null)
+				return;
+
+			// Shapes are packed against the anchor node, so the anchor stays where it is and the
+			// others move toward it.
+			NTransactionResult updateResult = drawingView.Selection.BatchLayout.RemoveHorizontalSpacing(drawingView.Selection.AnchorNode);
+			// The result is handed to the view so the change is applied and shown.
+			drawingView.ProcessTransactionResult(updateResult);
+		}
+
+		protected override bool IsEnabled()
+		{
+			NDrawingView drawingView = m_AssociatedData.m_View;
+
+			// Takes the same anchor as Execute so the enabled state matches it. Nothing is checked
+			// for null here.
+			return drawingView.Selection.BatchLayout.CanRemoveHorizontalSpacing(drawingView.Selection.AnchorNode);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,109 @@
+using System.Windows.Forms;
+
+using Nevron.Main;
+using Nevron.Collections;
+using Nevron.Dom;
+using Nevron.Diagram;
+using Nevron.Diagram.Templates;
+using Nevron.Graphics;
+using Nevron.Presentation;
+using Nevron.UI;
+
+namespace Nevron.Diagram.WinForm.Components
+{	
+	/// <summary>
+	/// This class represents diagram command button. 
+	/// </summary>
+	public class NSetNewConnectorToBezierCommand : NDiagramCheckButtonCommand
+	{	
+		#region Constructor		
+		/// <summary>
+		/// Constructs a new command instance
+		/// </summary>
+		public NSetNewConnectorToBezierCommand()		
+			: base(5, 81, "Bezier", "Bezier")
+		{
+		}
+		#endregion
+
+		#region Properties		
+		/// <summary>
+		/// Gets a bool value indication whether the command is enabled
+		/// </summary>
+		public override bool Enabled
+		{
+			// Enabled only while a drawing view is attached.
+			get
+			{				
+				if(m_Receiver == null || m_Receiver.m_View == null)
+				{
+					return false;
+				}
+				return true;
+			}
+		}
+		
+		/// <summary>
+		/// Gets a bool value indication whether the command is checked
+		/// </summary>
+		public override bool Checked
+		{
+			get
+			{
+				if(m_Receiver == null)
+				{
+					return false;
+				}
+      
+				NDrawingView lView = m_Receiver.m_View;
+				if(lView == null)
+				{
+					return false;
+				}
+                        
+				// Null when the named tool is missing or of another type, which reads as
+				// unchecked.
+				NCreateConnectorTool lTool = lView.Controller.Tools.GetToolByName(NDWFR.ToolCreateConnector) as NCreateConnectorTool;
+				if(lTool == null)
+				{
+					return false;
+				}
+
+				// Checked while new connectors use the Bezier style.
+				return lTool.ConnectorType == ConnectorType.Bezier;
+			}
+		}
+		#endregion
+
+		#region Overrides
+		/// <summary>
+		/// Implies the command 
+		/// </summary>
+		public override void Execute()
+		{
+			// Does nothing when there is no receiver, no view or no connector tool.
+			if(m_Receiver == null)
+			{
+				return;
+			}
+      
+			NDrawingView lView = m_Receiver.m_View;
+			if(lView == null)
+			{
+				return;
+			}
+                        
+			NCreateConnectorTool lTool = lView.Controller.Tools.GetToolByName(NDWFR.ToolCreateConnector) as NCreateConnectorTool;
+			if(lTool == null)
+			{
+				return;
+			}
+
+			// The style is set before the tool is enabled, so the first connector drawn already
+			// uses it.
+			lTool.ConnectorType = ConnectorType.Bezier;
+			lView.Controller.Tools.SingleEnableTool(NDWFR.ToolCreateConnector);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,63 @@
+using System.Windows.Forms;
+using Nevron;
+using Nevron.Diagram;
+using Nevron.Diagram.Layout;
+using Nevron.Diagram.WinForm;
+
+namespace Nevron.Diagram.WinForm.Components
+{
+	/// <summary>
+	/// A command used to show the tree layout dialog.
+	/// </summary>
+	public class NShowTreeLayoutDialogCommand : NDiagramButtonCommand
+	{
+		#region Constructors
+
+		public NShowTreeLayoutDialogCommand()
+			: base(6, DiagramCommandId.ShowTreeLayoutDialog, "Tree layout...", "Tree layout")
+		{}
+
+		#endregion
+
+		#region Overrides
+
+		/// <summary>
+		/// Gets whether the command is enabled.
+		/// </summary>
+		public override bool Enabled
+		{
+			get
+			{
+				// Enabled with only a document, even if no view is set; Execute then returns
+				// without opening the dialog.
+				if(m_AssociatedData == null || m_AssociatedData.Document == null)
+					return false;
+				return true;
+			}
+		}
+		/// <summary>
+		/// Executes the command.
+		/// </summary>
+		public override void Execute()
+		{
+			if(m_AssociatedData == null)
+				return;
+
+			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+			if (drawingView == null || drawingDocument == null)
+				return;
+
+			NTreeLayout layout = new NTreeLayout(drawingDocument);
+			// Resolution and measurement unit are copied from the document so values entered in
+			// the dialog use the same units as the drawing.
+			layout.Resolution = drawingDocument.Resolution;
+			layout.MeasurementUnit = drawingDocument.MeasurementUnit;
+			// The dialog works on the selected nodes only; the layout object is made anew on each
+			// run.
+			layout.ShowDialog(drawingView.Selection.Nodes);
+		}
+
+		#endregion
+	}
+}
