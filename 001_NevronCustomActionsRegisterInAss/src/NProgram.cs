@@ -84,9 +84,9 @@ namespace Nevron.CustomActions.RegisterInAssemblyFolders
 			asmInfo.m_Name			= asmName.Name;
 			asmInfo.m_Version		= asmName.Version.ToString();
 			asmInfo.m_FileName		= assemblyFileName;
-			// Everything before the last backslash, so "C:\App\Bin\Nevron.X.dll" gives
-			// "C:\App\Bin"; a path with no backslash makes Substring throw.
-			asmInfo.m_FilePath		= assemblyFileName.Substring(0, assemblyFileName.LastIndexOf("\\"));
+			// Everything before the last directory separator of this host, so "C:\App\Bin\Nevron.X.dll"
+			// gives "C:\App\Bin"; a path with no separator makes Substring throw.
+			asmInfo.m_FilePath		= assemblyFileName.Substring(0, assemblyFileName.LastIndexOf(Path.DirectorySeparatorChar));
 			asmInfo.m_FullFileName	= assemblyFileName;
 
 			return asmInfo;
