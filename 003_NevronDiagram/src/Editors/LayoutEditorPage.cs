@@ -7,7 +7,6 @@ using Nevron;
 using Nevron.Editors;
 using Nevron.Dom;
 using Nevron.Filters;
-using Nevron.Collections;
 using Nevron.Diagram.Filters;
 using Nevron.GraphicsCore;
 

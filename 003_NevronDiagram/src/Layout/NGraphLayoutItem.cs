@@ -2,7 +2,6 @@ using System;
 
 using Nevron.Diagram.DataStructures;
 using Nevron.GraphicsCore;
-using Nevron.Collections;
 
 namespace Nevron.Diagram.Layout
 {
@@ -266,10 +265,10 @@ namespace Nevron.Diagram.Layout
 		public virtual void Layout(NForceDirectedLayout layout)
 		{
 			// The convergence test compares each axis separately against the target force.
-			NPointF MaxForce = layout.m_TargetForce;
+			NPointF MaxForce = layout.m_StopForce;
 
 			// iterate a number of times
-			for(int nIter = 0 ; nIter < layout.m_Iterations ; nIter++)
+			for(int nIter = 0 ; nIter < layout.m_MaxIterations ; nIter++)
 			{
 				// calculate all forces and set the new vertex positions
 				UpdatePositions(layout);
@@ -347,15 +346,15 @@ namespace Nevron.Diagram.Layout
 				return;
 			}
 
-			float fX = vertexData.m_CurrentForce.X * layout.m_ForceMult;
-			float fY = vertexData.m_CurrentForce.Y * layout.m_ForceMult;
+			float fX = vertexData.m_CurrentForce.X * layout.m_ForceMagnitudeFactor;
+			float fY = vertexData.m_CurrentForce.Y * layout.m_ForceMagnitudeFactor;
 
 			// The clamp applies only from above. Negative motions of any size pass through
 			// unlimited.
-			if (fX > layout.m_MaxMotion.X)
-				fX = layout.m_MaxMotion.X;
-			if (fY > layout.m_MaxMotion.Y)
-				fY = layout.m_MaxMotion.Y;
+			if (fX > layout.m_MaxForce.X)
+				fX = layout.m_MaxForce.X;
+			if (fY > layout.m_MaxForce.Y)
+				fY = layout.m_MaxForce.Y;
 
 			// move the vertex
 			vertexData.Translate (fX, fY);
@@ -374,7 +373,7 @@ namespace Nevron.Diagram.Layout
 			NPointF spring = new NPointF (0f, 0f);
 
 			float springlength = layout.m_SpringLength; 
-			float springconstant = layout.m_SpringConst;
+			float springconstant = layout.m_SpringStiffness;
 
 			float force;
 
@@ -392,13 +391,13 @@ namespace Nevron.Diagram.Layout
 				// dividing by r = 0 below.
 				if (dx == 0 && dy == 0)
 				{
-					dx = layout.m_MinDistance;
-					dy = layout.m_MinDistance;
+					dx = layout.m_MinDelta;
+					dy = layout.m_MinDelta;
 				}
 
 				r = (float)Math.Sqrt(dx * dx + dy * dy);
 
-				if (layout.m_LogSpring)
+				if (layout.m_LogarithmicSprings)
 				{
 					//not a hook force
 					force = springconstant * (float)Math.Log (r/springlength);
@@ -429,8 +428,8 @@ namespace Nevron.Diagram.Layout
 			float dx, dy;
 			float dr;
 
-			float Rmin = layout.m_MinDistance;
-			float Rep = layout.m_Repulsion;
+			float Rmin = layout.m_MinDelta;
+			float Rep = layout.m_ElectricalRepulsion;
 			float r;
 
 			for (int i = 0 ; i < nCount ; i ++)

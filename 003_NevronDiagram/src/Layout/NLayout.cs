@@ -7,7 +7,6 @@ using Nevron;
 using Nevron.Dom;
 using Nevron.Diagram;
 using Nevron.Diagram.DataStructures;
-using Nevron.Collections;
 using Nevron.Filters;
 using Nevron.Reflection;
 using Nevron.GraphicsCore;
@@ -432,6 +431,20 @@ namespace Nevron.Diagram.Layout
 	/// </summary>
 	public class NForceDirectedLayout:NLayout
 	{
+		#region Constructors
+		//_____________________________________________________________________________________
+		public NForceDirectedLayout()
+		{
+			m_Name = "Force directed layout";
+		}
+		//_____________________________________________________________________________________
+		public NForceDirectedLayout(NDocument document)
+			: base(document)
+		{
+			m_Name = "Force directed layout";
+		}
+		#endregion
+
 		#region Measurments
 		//_____________________________________________________________________________________
 		/// <summary>

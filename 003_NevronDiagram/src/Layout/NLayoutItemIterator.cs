@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Nevron.GraphicsCore;
-using Nevron.Collections;
 
 namespace Nevron.Diagram.Layout
 {
@@ -66,20 +65,20 @@ namespace Nevron.Diagram.Layout
 
 			// Horizontal expansion fills rows left to right, and the column limit bounds each row.
 			// Vertical expansion fills columns, and the row limit bounds each column.
-			HorzExpand = (itemLayout.m_Expand == ItemLayoutExpandMode.Horizontal);
+			HorzExpand = (itemLayout.m_eExpandMode == ItemLayoutExpandMode.Horizontal);
 			
 			if(HorzExpand)
 			{
-				MaxIndex = (int)itemLayout.m_nMaxColumnCount;
+				MaxIndex = (int)itemLayout.m_uMaxColumnCount;
 				// The limit includes the origin offset, so it is compared against absolute
 				// coordinates, not against a width.
-				MaxExpand = itemLayout.m_fMaximumWidth + itemLayout.m_Origin.X;
+				MaxExpand = itemLayout.m_fMaxWidth + itemLayout.m_Origin.X;
 				CurAlign = itemLayout.m_Origin.Y;
 			}
 			else
 			{
 				MaxIndex = (int)itemLayout.m_nMaxRowCount;
-				MaxExpand = itemLayout.m_fMaximumHeight + itemLayout.m_Origin.Y;
+				MaxExpand = itemLayout.m_fMaxHeight + itemLayout.m_Origin.Y;
 				CurAlign = itemLayout.m_Origin.X;
 			}
 			
@@ -112,8 +111,8 @@ namespace Nevron.Diagram.Layout
 	
 				// Each item's bounds are overwritten by the computed cell. The later items' sizes
 				// are still read from their own bounds, so only items already placed are affected.
-				Items[CurItemIndex].m_BoundsRelToParent = bounds;
-				Items[CurItemIndex].AlignContentToItemBounds(ItemLayout.m_ItemAlign);
+				Items[CurItemIndex].m_ItemBounds = bounds;
+				Items[CurItemIndex].AlignContentToItemBounds(ItemLayout.m_eItemContentAlignement);
 
 				// increment current item index
 				CurItemIndex++;
@@ -126,7 +125,7 @@ namespace Nevron.Diagram.Layout
 		/// <returns>The size of the current NLayoutItem</returns>
 		public virtual NSizeF GetCurrentItemSize()
 		{
-			return Items[CurItemIndex].m_BoundsRelToParent.Size;
+			return Items[CurItemIndex].m_ItemBounds.Size;
 		} 
 		#endregion
 	}
@@ -196,11 +195,11 @@ namespace Nevron.Diagram.Layout
 			uint nColCnt, nRowCnt;
 			int nItemCnt = items.Count;
 
-			if(itemLayout.m_ConstrainMode == ItemLayoutConstrainMode.Dimension)
+			if(itemLayout.m_eConstrainMode == ItemLayoutConstrainMode.Dimension)
 			{
 				if(HorzExpand)
 				{
-					nColCnt = itemLayout.m_nMaxColumnCount;
+					nColCnt = itemLayout.m_uMaxColumnCount;
 					// The row count is rounded up. For example, 7 items in 3 columns give 3 rows,
 					// and the last row holds one item.
 					nRowCnt = (uint)Math.Ceiling(nItemCnt / (float)nColCnt);
@@ -231,7 +230,7 @@ namespace Nevron.Diagram.Layout
 				// Columns are added one at a time until the total width reaches MaxExpand. The
 				// last count that still fit is kept, so a single column is kept even when it alone
 				// is too wide.
-				while(GetWidth() < MaxExpand)
+				while(GetWidth() < MaxExpand && nBestColCnt < nItemCnt)
 				{
 					nBestRowCnt = nRowCnt;
 					nBestColCnt = nColCnt;
@@ -252,7 +251,7 @@ namespace Nevron.Diagram.Layout
 				
 				SetColAndRowInfo(nRowCnt, nColCnt);
 				
-				while(GetHeight() < MaxExpand)
+				while(GetHeight() < MaxExpand && nBestRowCnt < nItemCnt)
 				{
 					nBestRowCnt = nRowCnt;
 					nBestColCnt = nColCnt;
@@ -350,7 +349,7 @@ namespace Nevron.Diagram.Layout
 
 			// Gaps are counted only between columns, so n columns add n-1 gaps. The origin is
 			// added so the result matches MaxExpand, which also includes the origin.
-			fWidth += (nColumnCount - 1) * ItemLayout.m_HorzGap;
+			fWidth += (nColumnCount - 1) * ItemLayout.m_fItemWidthSpacing;
 			fWidth += ItemLayout.m_Origin.X;
 			
 			return fWidth;
@@ -366,7 +365,7 @@ namespace Nevron.Diagram.Layout
 				fHeight += (float)m_RowHeights[nN];
 			}
 
-			fHeight += (nRowCount - 1) * ItemLayout.m_VertGap;
+			fHeight += (nRowCount - 1) * ItemLayout.m_fItemHeightSpacing;
 			fHeight += ItemLayout.m_Origin.Y;
 
 			return fHeight;
@@ -383,7 +382,7 @@ namespace Nevron.Diagram.Layout
 			if(nIdx >= Items.Count)
 				return NRectangleF.Empty;
 			else
-				return Items[nIdx].m_BoundsRelToParent;
+				return Items[nIdx].m_ItemBounds;
 		}
 		#endregion
 	}

@@ -445,7 +445,7 @@ namespace Nevron.Diagram.Layout
 				NTreeLayoutItem item = m_Items[i] as NTreeLayoutItem;
 				NTreeVertexData vertexData = ((NGraphPart)item.Tree.Root).Tag as NTreeVertexData;
 
-				m_RootPositions[i] = vertexData.Boundaries.Center;
+				m_RootPositions[i] = vertexData.Bounds.Center;
 			}
 		}
 
@@ -462,7 +462,7 @@ namespace Nevron.Diagram.Layout
 				NPointF oldPosition = m_RootPositions[i];
 
 				// Get the calculated root position
-				NPointF newPosition = vertexData.Boundaries.Center;
+				NPointF newPosition = vertexData.Bounds.Center;
 				// This shifts the whole tree by the distance its root moved. For example, a root
 				// centered at (100,50) before and (40,80) after gives Translate(60,-30), which
 				// puts the root back at (100,50).
@@ -501,9 +501,24 @@ namespace Nevron.Diagram.Layout
 	#region NItemLayout
 	[Serializable]
 	[TypeConverterAttribute(typeof(ExpandableObjectConverter))]
-	[EditorAttribute(typeof(Diagram.Editors.NItemLayoutUIEditor), typeof(UITypeEditor))]
+	[EditorAttribute(typeof(Diagram.Editors.ItemLayoutEditor), typeof(UITypeEditor))]
 	public class NItemLayout : ICloneable, INMeasurements
 	{
+		#region Constructors
+		/// <summary>
+		/// Sets the defaults that the [DefaultValue] attributes of the properties state.
+		/// </summary>
+		public NItemLayout()
+		{
+			m_eExpandMode = ItemLayoutExpandMode.Horizontal;
+			m_eItemContentAlignement = ContentAlignment.MiddleCenter;
+			m_eSizeMode = ItemLayoutSizeMode.MinimalTable;
+			m_eConstrainMode = ItemLayoutConstrainMode.Expand;
+			m_uMaxColumnCount = 4;
+			m_nMaxRowCount = 4;
+		}
+		#endregion
+
 		public object Clone()
 		{
 			// This is a deep clone, so the copy shares no mutable state with this layout.

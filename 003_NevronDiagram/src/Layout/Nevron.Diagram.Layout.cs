@@ -1,5 +1,4 @@
 using System;
-using Nevron.System;
 using Nevron.GraphicsCore;
 using Nevron.Dom;
 using Nevron.Diagram;
@@ -162,7 +161,7 @@ public class NTreeLayoutItem : NLayoutItem
 		// Get the vertex info
 		NTreeVertexData vertexInfo = vertex.Tag as NTreeVertexData;
 
-		NRectangleF bounds = vertexInfo.m_Bounds;
+		NRectangleF bounds = vertexInfo.m_BoundsRelToParent;
 
 		switch (layout.ExpandResize)
 		{ 
@@ -197,7 +196,7 @@ public class NTreeLayoutItem : NLayoutItem
 		}
 
 		// Update vertex info
-		vertexInfo.m_Bounds = bounds;
+		vertexInfo.m_BoundsRelToParent = bounds;
 
 		// Get the children of the vertex
 		NTreeVertexList children = vertex.Children;
@@ -215,7 +214,7 @@ public class NTreeLayoutItem : NLayoutItem
 		NTreeVertexData vertexInfo = vertex.Tag as NTreeVertexData;
 
 		// Get the layout align, that must genaralg be used
-		TreeLayoutAlign alignUsed = layout.ExpandAlign;
+		TreeLayoutAlign alignUsed = layout.LevelAlignment;
 
 		// Invert the align if necessary
 		if (m_Inverted)
@@ -393,13 +392,13 @@ public class NTreeLayoutItem : NLayoutItem
 			}
 
 			// Calc the percentage offsets
-			float parentAlign = GetAlignPercent(layout.SpanParentAlign);
-			float childrenAlign = GetAlignPercent(layout.SpanChildrenAlign);
+			float parentAlign = GetAlignPercent(layout.ParentAlignOrigin);
+			float childrenAlign = GetAlignPercent(layout.ChildrenAlignOrigin);
 
 			if (m_IsVertical)
 			{
 				// Offset horizontal
-				childrenContentBounds.Inflate(layout.HorizontalSpacing, 0);
+				childrenContentBounds.Inflate(layout.SpanSpacing, 0);
 
 				// Percentages run 0 to 100, so a Center align of 50 on children spanning X 0 to
 				// 200 gives an anchor of 100. The parent point chosen by SpanParentAlign is moved
@@ -411,7 +410,7 @@ public class NTreeLayoutItem : NLayoutItem
 			else
 			{
 				// Offset vertical
-				childrenContentBounds.Inflate(0, layout.HorizontalSpacing);
+				childrenContentBounds.Inflate(0, layout.SpanSpacing);
 
 				float expandOffset = childrenContentBounds.Y + childrenAlign * childrenContentBounds.Height / 100;
 				float vertexOffset = bounds.Y + parentAlign * bounds.Height / 100; 
@@ -427,7 +426,7 @@ public class NTreeLayoutItem : NLayoutItem
 		bool spanMove = false;
 
 		// Optimize positions
-		if (layout.OptimizeSpanPositions)
+		if (layout.CompressSpan)
 		{
 			// The optimized mode checks the previous vertex on this level and then walks down the
 			// first-child chain. The largest required push wins, so no level under this subtree
@@ -647,11 +646,11 @@ public class NTreeLayoutItem : NLayoutItem
 				// The offset places the subtree's leading edge one spacing past the previous
 				// sibling subtree's trailing edge. It can be negative, which pulls the subtree
 				// back.
-				offset = prevBounds.Right + layout.HorizontalSpacing - vertexBounds.X;
+				offset = prevBounds.Right + layout.SpanSpacing - vertexBounds.X;
 			}
 			else
 			{
-				offset = prevBounds.Bottom + layout.HorizontalSpacing - vertexBounds.Y;
+				offset = prevBounds.Bottom + layout.SpanSpacing - vertexBounds.Y;
 			}
 		}
 
@@ -684,12 +683,12 @@ public class NTreeLayoutItem : NLayoutItem
 		if (m_IsVertical)
 		{
 			// Expand horizontal
-			offset = prevVertexInfo.Bounds.Right + layout.HorizontalSpacing - vertexInfo.Bounds.X;
+			offset = prevVertexInfo.Bounds.Right + layout.SpanSpacing - vertexInfo.Bounds.X;
 		}
 		else
 		{
 			// Expand vertical
-			offset = prevVertexInfo.Bounds.Bottom + layout.HorizontalSpacing - vertexInfo.Bounds.Y;
+			offset = prevVertexInfo.Bounds.Bottom + layout.SpanSpacing - vertexInfo.Bounds.Y;
 		}
 
 		return true;
@@ -754,7 +753,7 @@ public class NTreeLayoutItem : NLayoutItem
 	private void Translate(NTreeVertex vertex, float dx, float dy)
 	{
 		NTreeVertexData vertexInfo = vertex.Tag as NTreeVertexData;
-		vertexInfo.m_Bounds.Translate(dx, dy);
+		vertexInfo.m_BoundsRelToParent.Translate(dx, dy);
 
 		// Propagate to children
 		NTreeVertexList children = vertex.Children;
@@ -1160,7 +1159,7 @@ public class NLayoutItemCollection : global::System.Collections.CollectionBase
 		{
 			// Item sizes for the table are taken from start bounds, so this must run before
 			// GetMaxItemSize.
-			this[i].m_StartBounds = this[i].ContentBounds;
+			this[i].m_ItemBounds = this[i].ContentBounds;
 		}
 	}
 
@@ -1173,7 +1172,7 @@ public class NLayoutItemCollection : global::System.Collections.CollectionBase
 		{
 			// The sizes come from start bounds, not the current bounds, which makes the result
 			// depend on InitializeItemBounds having run first.
-			NSizeF itemSize = this[i].m_StartBounds.Size;
+			NSizeF itemSize = this[i].m_ItemBounds.Size;
 
 			if (itemSize.Width > maxSize.Width)
 				maxSize.Width = itemSize.Width;
@@ -1238,7 +1237,7 @@ public class NTableLayout : NLayout
 			}
 
 			// Layout the items using the tree instance
-			m_TableLayout.Layout(m_Items);
+			m_ItemLayout.Layout(m_Items);
 
 			if (m_PreserveNodesCenter)
 			{

@@ -1,0 +1,126 @@
+// Stand-in for the diagram engine's reflection library (Nevron.Reflection), not the real one.
+// Only the members the diagram layouts call: DeepClone copies an object field by field through
+// reflection, cloning what the fields hold, leaving out [NonSerialized] fields under the
+// serialization schema and copying [NReferenceField] fields as references.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+
+namespace Nevron.Reflection
+{
+	#region NReflectionSchemaMask
+	[Flags]
+	public enum NReflectionSchemaMask
+	{
+		None = 0,
+		/// <summary>
+		/// Only the fields that are serialized take part.
+		/// </summary>
+		Serialization = 1,
+		/// <summary>
+		/// Objects that implement ICloneable are copied by their own Clone.
+		/// </summary>
+		ForceClonePerCloneableObject = 2
+	}
+	#endregion
+
+	#region NReferenceFieldAttribute
+	/// <summary>
+	/// Marks a field that refers to an object owned elsewhere: a clone shares it.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Field)]
+	public class NReferenceFieldAttribute : Attribute
+	{
+	}
+	#endregion
+
+	#region NReflector
+	public sealed class NReflector
+	{
+		/// <summary>
+		/// Deep clones the object under the serialization schema.
+		/// </summary>
+		public static object DeepClone(object obj)
+		{
+			return DeepClone(obj, NReflectionSchemaMask.Serialization, NReflectionSchemaMask.None);
+		}
+		/// <summary>
+		/// Deep clones the object: the fields the schema mask selects are cloned, the others keep
+		/// their default values; the clone mask says how the objects they hold are copied.
+		/// </summary>
+		public static object DeepClone(object obj, NReflectionSchemaMask schemaMask, NReflectionSchemaMask cloneMask)
+		{
+			return CloneFields(obj, schemaMask, cloneMask, new Dictionary<object, object>(new NIdentityComparer()));
+		}
+
+		#region Implementation
+		private static object CloneValue(object value, NReflectionSchemaMask schemaMask, NReflectionSchemaMask cloneMask, Dictionary<object, object> clones)
+		{
+			if (value == null)
+				return null;
+
+			Type type = value.GetType();
+			if (type.IsPrimitive || type.IsEnum || value is string || value is decimal || value is Type || value is Delegate)
+				return value;
+
+			object clone;
+			if (clones.TryGetValue(value, out clone))
+				return clone;
+
+			if ((cloneMask & NReflectionSchemaMask.ForceClonePerCloneableObject) != 0 && value is ICloneable)
+				return clones[value] = ((ICloneable)value).Clone();
+
+			Array array = value as Array;
+			if (array == null)
+				return CloneFields(value, schemaMask, cloneMask, clones);
+
+			Array arrayClone = (Array)array.Clone();
+			clones[value] = arrayClone;
+			if (!type.GetElementType().IsPrimitive)
+			{
+				for (int i = 0; i < array.Length; i++)
+					arrayClone.SetValue(CloneValue(array.GetValue(i), schemaMask, cloneMask, clones), i);
+			}
+			return arrayClone;
+		}
+		private static object CloneFields(object obj, NReflectionSchemaMask schemaMask, NReflectionSchemaMask cloneMask, Dictionary<object, object> clones)
+		{
+			object clone = FormatterServices.GetUninitializedObject(obj.GetType());
+			clones[obj] = clone;
+
+			for (Type type = obj.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				foreach (FieldInfo field in fields)
+				{
+					if ((schemaMask & NReflectionSchemaMask.Serialization) != 0 && field.IsNotSerialized)
+						continue;
+
+					object value = field.GetValue(obj);
+					if (!field.IsDefined(typeof(NReferenceFieldAttribute), false))
+						value = CloneValue(value, schemaMask, cloneMask, clones);
+					field.SetValue(clone, value);
+				}
+			}
+			return clone;
+		}
+		/// <summary>
+		/// Compares objects by identity, so each object is cloned once.
+		/// </summary>
+		private class NIdentityComparer : IEqualityComparer<object>
+		{
+			public new bool Equals(object x, object y)
+			{
+				return ReferenceEquals(x, y);
+			}
+			public int GetHashCode(object obj)
+			{
+				return RuntimeHelpers.GetHashCode(obj);
+			}
+		}
+		#endregion
+	}
+	#endregion
+}
