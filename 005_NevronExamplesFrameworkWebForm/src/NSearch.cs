@@ -66,7 +66,7 @@ namespace Nevron.Examples.Framework.WebForm
 					Regex Regex = new Regex("(?<=<(p\\sclass\\=\\\"Description\\\".*)>).*(?=</p>)",RegexOpts); 
 					string Content; 
 
-					using(StreamReader sr = new StreamReader(m_Server.MapPath(ExampleNode.m_sNavigateUrl)))
+					using(StreamReader sr = new StreamReader(m_Server.MapPath("~/" + ExampleNode.m_sNavigateUrl)))
 					{
 						Content = sr.ReadToEnd(); 
 					}
@@ -89,7 +89,7 @@ namespace Nevron.Examples.Framework.WebForm
 
 					for(int j=0; j<aExtensions.Length; j++)
 					{
-						string MappedFile = m_Server.MapPath(ExampleNode.m_sNavigateUrl)+aExtensions[j];
+						string MappedFile = m_Server.MapPath("~/" + ExampleNode.m_sNavigateUrl)+aExtensions[j];
 					
 						FileInfo fi = new FileInfo(MappedFile); 
 

@@ -206,7 +206,7 @@ namespace Nevron.Examples.Framework.WebForm
 
 			m_Search.m_Server = Page.Server; 
 
-			ArrayList Result = m_Search.PerformSearch(Context.Server.MapPath("TreeNodes.xml"),m_SearchText.Text,(SearchMatch)m_SearchOptions.SelectedIndex); 
+			ArrayList Result = m_Search.PerformSearch(Context.Server.MapPath("~/TreeNodes.xml"),m_SearchText.Text,(SearchMatch)m_SearchOptions.SelectedIndex); 
 
 			int Count = Result.Count; 
 

@@ -1,0 +1,7 @@
+<%@ Page Inherits="Nevron.Examples.Framework.WebForm.NExampleViewForm" %>
+<html>
+<head runat="server"><title>Examples</title></head>
+<body>
+	<form id="Form1" runat="server"></form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Inherits="Nevron.Examples.Framework.WebForm.NExamplePage" %>
