@@ -146,6 +146,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			m_sCurrFilePath = null;
 
 			currentSkin = new NSkin();
+			skinModified = false;
 			NSkinManager.Instance.Skin = currentSkin;
 
 			UpdateProperties();	
@@ -169,6 +170,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			// load the skin
 			currentSkin = new NSkin();
 			currentSkin.Load(m_sCurrFilePath);
+			skinModified = false;
 
 			NSkinManager.Instance.Skin = currentSkin;
 			UpdateText();
@@ -190,6 +192,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			m_sCurrFilePath = null;
 			
 			currentSkin = skin;
+			skinModified = false;
 
 			NSkinManager.Instance.Skin = currentSkin;
 			UpdateText();
