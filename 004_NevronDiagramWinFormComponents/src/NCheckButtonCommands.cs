@@ -1,28 +1,11 @@
 using System;
 using System.Windows.Forms;
-using Nevron.Collections;
 using Nevron.Diagram;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
 
 namespace Nevron.Diagram.WinForm.Components
 {
-	/// <summary>
-	/// Check Button Diagram command interface.
-	/// </summary>
-	public interface INDiagramCheckButtonCommand : INDiagramButtonCommand
-	{
-		/// <summary>
-		/// Determines whether the check status is checked.
-		/// </summary>
-		bool Checked
-		{
-			// Read-only; implementers report the state, and the UI reads it to show the check
-			// mark.
-			get;
-		}
-	}
-
 	/// <summary>
 	/// A diagram command associated with a check button UI command.
 	/// </summary>

@@ -1,5 +1,4 @@
 using Nevron;
-using Nevron.Collections;
 using Nevron.Dom;
 using Nevron.Diagram;
 using Nevron.Diagram.WinForm;

@@ -449,6 +449,7 @@ namespace Nevron.Diagram.WinForm.Components
 			this.m_Commander.StatusBar = this.m_StatusBar;
 			this.m_Commander.PropertyBrowser = this.m_PropertyBrowser;
 			this.m_Commander.LibraryBrowser = this.m_LibraryBrowser;
+			this.m_Commander.PanAndZoomControl = this.m_PanAndZoomControl;
 		}
 		/// <summary>
 		/// Dettaches from the commander.
@@ -462,6 +463,7 @@ namespace Nevron.Diagram.WinForm.Components
 			this.m_Commander.StatusBar = null;
 			this.m_Commander.PropertyBrowser = null;
 			this.m_Commander.LibraryBrowser = null;
+			this.m_Commander.PanAndZoomControl = null;
 		}
 		/// <summary>
 		/// Attaches the command bar framework to the controlled view.
@@ -549,6 +551,45 @@ namespace Nevron.Diagram.WinForm.Components
 				comboCmd.Execute(((NComboBoxCommandContext)e.Context).ComboBox.Text);
 			
 			return true;
+		}
+		/// <summary>
+		/// Called by the command bars for every context when they refresh (Refresh, SmartRefresh):
+		/// the context takes its command's enabled and checked state, the combo's edit text and
+		/// the option menu's image.
+		/// </summary>
+		protected override void OnCommandContextRefreshing(CommandContextEventArgs e)
+		{
+			if (this.m_Commander == null || this.m_Commander.m_Commands == null || e.Context == null)
+				return;
+
+			NDiagramCommand cmd = this.m_Commander.m_Commands.GetCommandFromId(e.Context.Properties.ID);
+
+			if (cmd == null)
+				return;
+
+			e.Context.Properties.Enabled = cmd.Enabled;
+
+			INDiagramCheckButtonCommand checkCmd = cmd as INDiagramCheckButtonCommand;
+
+			if (checkCmd != null)
+				e.Context.Properties.Checked = checkCmd.Checked;
+
+			// The edit text is left alone while the user types in the combo box.
+			INDiagramComboCommand comboCmd = cmd as INDiagramComboCommand;
+			NComboBoxCommandContext comboContext = e.Context as NComboBoxCommandContext;
+
+			if (comboCmd != null && comboContext != null && !comboContext.ComboBox.Focused)
+				comboContext.ComboBox.Text = comboCmd.GetEditText();
+
+			INDiagramOptionMenuCommand optionCmd = cmd as INDiagramOptionMenuCommand;
+			ImageList imageList;
+			int imageIndex;
+
+			if (optionCmd != null && optionCmd.GetSelectedItemImageInfo(out imageList, out imageIndex))
+			{
+				e.Context.Properties.ImageList = imageList;
+				e.Context.Properties.ImageIndex = imageIndex;
+			}
 		}
 		private void OnTimerTick(object sender, System.EventArgs e)
 		{

@@ -1,17 +1,11 @@
 using System.Windows.Forms;
 
-using Nevron.Main;
-using Nevron.Collections;
-using Nevron.Commands;
-using Nevron.Data;
 using Nevron.Dom;
 using Nevron.Diagram;
 using Nevron.Diagram.Layout;
 using Nevron.Diagram.Shapes;
 using Nevron.Diagram.Templates;
-using Nevron.Graphics;
 using Nevron.Presentation;
-using Nevron.Serialization;
 using Nevron.UI;
 using Nevron.UI.WinForm.Controls;
 using Nevron.UI.WinForm.Docking;

@@ -1,12 +1,9 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using Nevron.Main;
-using Nevron.Collections;
 using Nevron.Dom;
 using Nevron.Diagram;
 using Nevron.Diagram.Templates;
-using Nevron.Graphics;
 using Nevron.Presentation;
 using Nevron.UI;
 

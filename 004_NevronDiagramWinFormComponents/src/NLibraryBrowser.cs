@@ -7,7 +7,6 @@ using System.Drawing.Design;
 using Nevron;
 using Nevron.Dom;
 using Nevron.Reflection;
-using Nevron.ComponentModel;
 using Nevron.GraphicsCore;
 using Nevron.UI.WinForm.Controls;
 using Nevron.UI.WinForm.Docking;
@@ -65,7 +64,7 @@ namespace Nevron.Diagram.WinForm.Components
 			LicenseManager.IsValid(this.GetType());
 			
 			// set up default values
-			this.m_ViewStyle			= LibraryViewStyle.LargeIcons;
+			this.m_ViewStyle			= LibraryViewStyle.IconsAndNames;
 			// The context menu group is set only while a group's context menu is open, so it
 			// starts out null.
 			this.m_ContextMenuGroup 	= null;
@@ -99,7 +98,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		[Category("Appearance")]
 		[Description("Gets/sets the view style")]
-		[DefaultValue(LibraryViewStyle.SmallIcons)]
+		[DefaultValue(LibraryViewStyle.List)]
 		public virtual LibraryViewStyle ViewStyle
 		{
 			get
@@ -728,6 +727,21 @@ namespace Nevron.Diagram.WinForm.Components
 			// Whatever the user delegate returns, including null, is passed straight back to the
 			// caller.
 			return this.m_DelegateBuildContextMenu(obj);
+		}
+		#endregion
+
+		#region INReferenceProvider Implementation
+		/// <summary>
+		/// INReferenceProvider implementation
+		/// </summary>
+		public virtual object ProvideReference(Type parentType)
+		{
+			// The browser is the top of its groups' reference chain, so it answers only for
+			// itself; the groups ask it for the browser.
+			if(parentType.IsInstanceOfType(this))
+				return this;
+
+			return null;
 		}
 		#endregion
 

@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 
-using Nevron.Main;
-using Nevron.Collections;
 using Nevron.Dom;
 using Nevron.Diagram;
 using Nevron.Diagram.Templates;
-using Nevron.Graphics;
 using Nevron.Presentation;
 using Nevron.UI;
 

@@ -807,6 +807,36 @@ namespace Nevron.Diagram.WinForm.Components
 
 
 		/// <summary>
+		/// Gets the protection of the currently selected shape, the protection 
+		/// it inherits from its parent and a corresponding batch action.
+		/// </summary>
+		/// <returns>True if both protections and the batch action were 
+		/// successfully determined or false otherwise.</returns>
+		public virtual bool GetAnchorProtectionAndBatchAction(
+			out Diagram.NAbilities currentProtection, // The anchor's own protection if the method succeeds.
+			out Diagram.NAbilities inheritedProtection, // The protection the anchor inherits.
+			out Diagram.Batches.NBatchAction batchAction) // The batch action for the anchor shape.
+		{
+			currentProtection = new Diagram.NAbilities();
+			inheritedProtection = new Diagram.NAbilities();
+			batchAction = null;
+			Diagram.NDrawingDocument doc = Document;
+			if (m_View == null || doc == null)
+				return false;
+
+			// As for the interaction style, only a shape anchor is accepted.
+			Diagram.NShape shape = m_View.Selection.AnchorNode as Diagram.NShape;
+			if (shape == null)
+				return false;
+			currentProtection = shape.Protection;
+			inheritedProtection = shape.InheritedProtection;
+			batchAction = m_View.Selection.BatchAction;
+
+			return true;
+		}
+
+
+		/// <summary>
 		/// Saves the currently displayed document if it is modified and the
 		/// user confirms the saving.
 		/// </summary>
@@ -836,7 +866,7 @@ namespace Nevron.Diagram.WinForm.Components
 				Diagram.Extensions.NPersistencyManager pm = new Diagram.Extensions.NPersistencyManager();
 				// The return value and any failure of the save are not checked, so true is
 				// returned after Yes whether or not the file was written.
-				pm.SaveDocumentToFile(doc);
+				pm.SaveDrawingToFile(doc);
 			}
 
 			return true;
@@ -858,7 +888,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 		public virtual void ShowOptionsDialog()
 		{
-			Diagram.Editors.lI1111I11I options = new Diagram.Editors.lI1111I11I();
+			Diagram.Editors.NOptionsEditor options = new Diagram.Editors.NOptionsEditor();
 
 			Diagram.NDrawingDocument drawingDocument = Document;
 			if (drawingDocument != null)

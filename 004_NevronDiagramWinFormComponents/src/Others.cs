@@ -1725,6 +1725,22 @@ namespace Nevron.Diagram.WinForm.Components
 		LibraryViewStyleThumbnails,
 		#endregion
 
+		#region Context menu items
+		/// <summary>
+		/// Entries the context menu builder asks for that no command implements; the manager has
+		/// no context for them, so they stay out of the menus.
+		/// </summary>
+		ResetPins,
+		ResetLoopParameters,
+		ReverseDirection,
+		ResetControlPoints,
+		ImageExportSelection,
+		LibraryRename,
+		LibraryDelete,
+		LibraryProperties,
+		LibraryCreateShapeFromMaster,
+		#endregion
+
 		#region Command behavior markers
 
 		/// <summary>

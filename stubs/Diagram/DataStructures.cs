@@ -143,7 +143,7 @@ namespace Nevron.Diagram.DataStructures
 			// link the vertices along the connectors
 			foreach (NGraphVertex vertex in order)
 			{
-				foreach (NConnector connector in vertex.Shape.m_Connectors)
+				foreach (NConnector connector in vertex.Shape.Connectors)
 				{
 					NGraphVertex to;
 					if (connector.FromShape == vertex.Shape && connector.ToShape != vertex.Shape && vertices.TryGetValue(connector.ToShape, out to))
@@ -306,7 +306,7 @@ namespace Nevron.Diagram.DataStructures
 			return Grow(shape, delegate(NShape from)
 			{
 				List<NShape> next = new List<NShape>();
-				foreach (NConnector connector in from.m_Connectors)
+				foreach (NConnector connector in from.Connectors)
 				{
 					if (connector.FromShape == from && NFilters.GraphVertex.Filter(connector.ToShape))
 						next.Add(connector.ToShape);

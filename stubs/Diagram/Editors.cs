@@ -1,6 +1,6 @@
 // Stand-in for the diagram engine's editors (Nevron.Editors), not the real one.
-// Only the members the diagram layouts call: a user control that shows itself in a host form
-// with OK, Cancel and Apply buttons; a form that edits an object (or a copy of it) in a property
+// Only the members the diagram layouts and components call: a user control that shows itself in a
+// host form with OK, Cancel and Apply buttons (OK asks the control first); a form that edits an object (or a copy of it) in a property
 // grid; and the type editors of NPointF, which open that form.
 using System;
 using System.ComponentModel;
@@ -49,6 +49,13 @@ namespace Nevron.Editors
 		/// </summary>
 		public virtual void OnFormApplyButtonClicked()
 		{
+		}
+		/// <summary>
+		/// Called when the OK button of the host form is clicked; false keeps the form open.
+		/// </summary>
+		public virtual bool OnFormOKButtonClicked()
+		{
+			return true;
 		}
 		#endregion
 
@@ -100,13 +107,18 @@ namespace Nevron.Editors
 			if ((buttons & lI1I1IIl1I.Cancel) != 0)
 				CancelButton = AddButton(panel, "Cancel", DialogResult.Cancel);
 			if ((buttons & lI1I1IIl1I.OK) != 0)
-				AcceptButton = AddButton(panel, "OK", DialogResult.OK);
+			{
+				Button ok = AddButton(panel, "OK", DialogResult.None);
+				ok.Click += new EventHandler(OnOKClick);
+				AcceptButton = ok;
+			}
 
+			Size size = control.Size;
 			control.Dock = DockStyle.Fill;
 			Controls.Add(control);
 			Controls.Add(panel);
 			Text = control.GetFormTitle();
-			ClientSize = new Size(control.Width, control.Height + panel.Height);
+			ClientSize = new Size(size.Width, size.Height + panel.Height);
 			FormBorderStyle = control.GetFormSizable() ? FormBorderStyle.Sizable : FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.CenterParent;
 		}
@@ -122,6 +134,11 @@ namespace Nevron.Editors
 		private void OnApplyClick(object sender, EventArgs e)
 		{
 			m_Control.OnFormApplyButtonClicked();
+		}
+		private void OnOKClick(object sender, EventArgs e)
+		{
+			if (m_Control.OnFormOKButtonClicked())
+				DialogResult = DialogResult.OK;
 		}
 
 		internal NHostableUserControl m_Control;
@@ -167,6 +184,20 @@ namespace Nevron.Editors
 			ICloneable cloneable = m_ObjectIn as ICloneable;
 			m_ObjectOut = m_EditCopy && cloneable != null ? cloneable.Clone() : m_ObjectIn;
 			m_Grid.SelectedObject = m_ObjectOut;
+		}
+
+		/// <summary>
+		/// Edits a copy of a cloneable object; returns the edited copy on OK, null on Cancel.
+		/// </summary>
+		internal static object EditCopy(object value, string title)
+		{
+			using (lI1l1I1l1 editor = new lI1l1I1l1(true))
+			{
+				editor.m_ObjectIn = value;
+				editor.Text = title;
+				editor.StartPosition = FormStartPosition.CenterParent;
+				return editor.ShowDialog() == DialogResult.OK ? editor.m_ObjectOut : null;
+			}
 		}
 
 		/// <summary>

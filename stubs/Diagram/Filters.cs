@@ -1,7 +1,7 @@
 // Stand-in for the diagram engine's filters (Nevron.Filters, Nevron.Diagram.Filters), not the real one.
-// Only the members the diagram layouts call: a filter tells whether an object passes, an AND
+// Only the members the diagram layouts and components call: a filter tells whether an object passes, an AND
 // filter needs all of its filters, and NFilters holds the diagram's shape filters, which test the
-// shape's bounds, protection and kind.
+// shape's bounds, protection and kind (1D connectors, 2D shapes).
 using System;
 using System.Collections;
 using Nevron.Dom;
@@ -85,6 +85,21 @@ namespace Nevron.Diagram.Filters
 		public static readonly NFilter Shape2D = new NCheckFilter(delegate(object obj)
 		{
 			return obj is NShape && !(obj is NConnector);
+		});
+		/// <summary>
+		/// One dimensional shapes: connectors.
+		/// </summary>
+		public static readonly NFilter Shape1D = new NCheckFilter(delegate(object obj)
+		{
+			return obj is NConnector;
+		});
+		/// <summary>
+		/// Nodes that may be selected: any node but a shape whose protection forbids it.
+		/// </summary>
+		public static readonly NFilter PermissionSelect = new NCheckFilter(delegate(object obj)
+		{
+			NShape shape = obj as NShape;
+			return obj is INNode && (shape == null || ((shape.Protection | shape.InheritedProtection) & NAbilities.Select) == 0);
 		});
 		/// <summary>
 		/// Shapes that can be vertices of a graph: every two dimensional shape.

@@ -1,7 +1,9 @@
 // Stand-in for the diagram engine's reflection library (Nevron.Reflection), not the real one.
-// Only the members the diagram layouts call: DeepClone copies an object field by field through
+// Only the members the diagram layouts and components call: DeepClone copies an object field by field through
 // reflection, cloning what the fields hold, leaving out [NonSerialized] fields under the
-// serialization schema and copying [NReferenceField] fields as references.
+// serialization schema and copying [NReferenceField] fields as references. UpdateReferences passes
+// a reference provider on to the objects held in an object's fields; CreateNonSerializedObjects
+// makes the [NonSerialized] fields that are empty anew.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -55,7 +57,44 @@ namespace Nevron.Reflection
 			return CloneFields(obj, schemaMask, cloneMask, new Dictionary<object, object>(new NIdentityComparer()));
 		}
 
+		/// <summary>
+		/// Calls UpdateReferences with the provider on every reference holder that a field of the
+		/// object holds; fields that only refer to objects owned elsewhere ([NReferenceField]) are
+		/// left alone.
+		/// </summary>
+		public static void UpdateReferences(object obj, INReferenceProvider provider)
+		{
+			foreach (FieldInfo field in AllFields(obj))
+			{
+				INReferenceHolder holder = field.GetValue(obj) as INReferenceHolder;
+				if (holder != null && holder != obj && !field.IsDefined(typeof(NReferenceFieldAttribute), false))
+					holder.UpdateReferences(provider);
+			}
+		}
+		/// <summary>
+		/// Creates the empty [NonSerialized] fields of the object whose type has a parameterless
+		/// constructor; reference fields are left for UpdateReferences.
+		/// </summary>
+		public static void CreateNonSerializedObjects(object obj)
+		{
+			foreach (FieldInfo field in AllFields(obj))
+			{
+				if (!field.IsNotSerialized || field.IsDefined(typeof(NReferenceFieldAttribute), false) || field.GetValue(obj) != null)
+					continue;
+				Type type = field.FieldType;
+				if (!type.IsAbstract && !type.IsInterface && !typeof(Delegate).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null)
+					field.SetValue(obj, Activator.CreateInstance(type));
+			}
+		}
+
 		#region Implementation
+		private static List<FieldInfo> AllFields(object obj)
+		{
+			List<FieldInfo> fields = new List<FieldInfo>();
+			for (Type type = obj.GetType(); type != null; type = type.BaseType)
+				fields.AddRange(type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+			return fields;
+		}
 		private static object CloneValue(object value, NReflectionSchemaMask schemaMask, NReflectionSchemaMask cloneMask, Dictionary<object, object> clones)
 		{
 			if (value == null)

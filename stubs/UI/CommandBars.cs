@@ -34,7 +34,11 @@ namespace Nevron.UI.WinForm.Controls
 	{
 		Normal,
 		WhenAvailable,
-		Never
+		Never,
+		/// <summary>
+		/// A split button: the button runs the command, the arrow drops its list.
+		/// </summary>
+		DropDownSplit
 	}
 	#endregion
 
@@ -95,7 +99,7 @@ namespace Nevron.UI.WinForm.Controls
 	/// A command of a menu, toolbar or context menu; sub commands make a drop-down.
 	/// </summary>
 	[ToolboxItem(false)]
-	public class NCommand : Component
+	public partial class NCommand : Component
 	{
 		public NCommand()
 		{
@@ -109,7 +113,9 @@ namespace Nevron.UI.WinForm.Controls
 		/// </summary>
 		internal ToolStripItem CreateItem(bool topLevel, bool menuBar, NCommandBarsManager manager)
 		{
-			ToolStripItem item;
+			ToolStripItem item = CreateContextItem(topLevel);
+			if(item != null)
+				return item;
 			if(!topLevel)
 			{
 				ToolStripMenuItem menuItem = new ToolStripMenuItem();
@@ -137,7 +143,7 @@ namespace Nevron.UI.WinForm.Controls
 			item.Image = m_Properties.ImageInfo.Image;
 			item.Tag = this;
 			if(m_Commands.Count == 0)
-				item.Click += delegate { if(manager != null) manager.OnCommandClicked(new CommandEventArgs(this)); };
+				item.Click += delegate { OnClick(manager); };
 			m_Items.Add(item);
 			return item;
 		}
@@ -206,6 +212,8 @@ namespace Nevron.UI.WinForm.Controls
 	{
 		public int Add(NCommand command)
 		{
+			if(command == null)
+				return -1;
 			return List.Add(command);
 		}
 
@@ -287,7 +295,7 @@ namespace Nevron.UI.WinForm.Controls
 	/// A toolbar the manager places in its row of the parent control.
 	/// </summary>
 	[ToolboxItem(false)]
-	public class NDockingToolbar : NToolbar
+	public partial class NDockingToolbar : NToolbar
 	{
 		public Point DefaultLocation
 		{
@@ -433,7 +441,7 @@ namespace Nevron.UI.WinForm.Controls
 	/// Places its toolbars in the parent control, top rows first, and raises CommandClicked when
 	/// a command is clicked or its shortcut is pressed.
 	/// </summary>
-	public class NCommandBarsManager : Component, ISupportInitialize
+	public partial class NCommandBarsManager : Component, ISupportInitialize
 	{
 		public NCommandBarsManager(IContainer container)
 		{
@@ -549,7 +557,7 @@ namespace Nevron.UI.WinForm.Controls
 	/// A popup menu of commands. A menu disposed while it is shown is disposed when it closes.
 	/// </summary>
 	[ToolboxItem(false)]
-	public class NContextMenu : Component
+	public partial class NContextMenu : Component
 	{
 		public NContextMenu()
 		{
@@ -669,7 +677,7 @@ namespace Nevron.UI.WinForm.Classes
 	/// <summary>
 	/// What a command shows and its id.
 	/// </summary>
-	public class NCommandProperties
+	public partial class NCommandProperties
 	{
 		public NCommandProperties()
 		{

@@ -395,7 +395,7 @@ namespace Nevron.UI.WinForm.Controls
 	/// <summary>
 	/// The palette the UI draws with.
 	/// </summary>
-	public class NUIManager
+	public partial class NUIManager
 	{
 		public static NPalette Palette
 		{
