@@ -725,9 +725,16 @@ namespace Nevron.Diagram.Batches
 					NPointF p = shape.PinPoint;
 					float dx = p.X - c.X, dy = p.Y - c.Y;
 					shape.Reposition(CoordinateSystem.Page, new NPointF(c.X + (float)(dx * Math.Cos(a) - dy * Math.Sin(a)), c.Y + (float)(dx * Math.Sin(a) + dy * Math.Cos(a))));
-					shape.Angle = ((shape.Angle + angle) % 360 + 360) % 360;
+					shape.Angle = Snap(((shape.Angle + angle) % 360 + 360) % 360);
 				}
 			});
+		}
+		/// <summary>
+		/// The angle rounded to the nearest multiple of the snap angle, when one is set.
+		/// </summary>
+		private float Snap(float angle)
+		{
+			return m_SnapAngle <= 0 ? angle : (float)Math.Round(angle / m_SnapAngle) * m_SnapAngle % 360;
 		}
 		/// <summary>
 		/// Mirrors the shapes' places left to right.
@@ -766,6 +773,11 @@ namespace Nevron.Diagram.Batches
 		{
 			return horizontal ? new NPointF(axis - p.X, p.Y) : new NPointF(p.X, axis - p.Y);
 		}
+
+		/// <summary>
+		/// The step (degrees) the rotated angles snap to; 0 leaves them as they come.
+		/// </summary>
+		internal float m_SnapAngle;
 	}
 	#endregion
 

@@ -1,6 +1,6 @@
 // Stand-in for the diagram engine's editors (Nevron.Editors), not the real one.
 // Only the members the diagram layouts and components call: a user control that shows itself in a
-// host form with OK, Cancel and Apply buttons (OK asks the control first); a form that edits an object (or a copy of it) in a property
+// host form with OK, Cancel and Apply buttons (OK applies, then asks the control); a form that edits an object (or a copy of it) in a property
 // grid; and the type editors of NPointF, which open that form.
 using System;
 using System.ComponentModel;
@@ -135,8 +135,13 @@ namespace Nevron.Editors
 		{
 			m_Control.OnFormApplyButtonClicked();
 		}
+		/// <summary>
+		/// OK applies first, as Apply does, when the form has an enabled Apply button.
+		/// </summary>
 		private void OnOKClick(object sender, EventArgs e)
 		{
+			if (m_ApplyButton != null && m_ApplyButton.Enabled)
+				m_Control.OnFormApplyButtonClicked();
 			if (m_Control.OnFormOKButtonClicked())
 				DialogResult = DialogResult.OK;
 		}

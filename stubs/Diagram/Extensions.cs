@@ -355,6 +355,8 @@ namespace Nevron.Diagram.Extensions
 			using (PrintDocument printDocument = CreatePrintDocument())
 			using (PrintPreviewDialog dialog = new PrintPreviewDialog())
 			{
+				// wide enough for its toolbar's Close button
+				dialog.ClientSize = new Size(640, 480);
 				dialog.Document = printDocument;
 				dialog.ShowDialog();
 			}

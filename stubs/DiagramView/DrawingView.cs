@@ -299,9 +299,15 @@ namespace Nevron.Diagram.WinForm
 			NDocumentPainter painter = new NDocumentPainter();
 			painter.ShowShadows = m_GlobalVisibility.ShowShadows;
 			painter.ShowArrowheads = m_GlobalVisibility.ShowArrowheads;
-			painter.Paint(g, document);
+			using (Brush brush = new SolidBrush(document.BackgroundStyle.Color))
+				g.FillRectangle(brush, 0, 0, document.Width, document.Height);
 			if (m_Grid.Visible)
 				PaintGrid(g, document);
+			foreach (NLayer layer in document.Layers)
+			{
+				foreach (INNode node in layer.Children(null))
+					painter.PaintShape(g, node as NShape);
+			}
 			if (m_GlobalVisibility.ShowGuidelines)
 				PaintGuidelines(g, document);
 			foreach (INNode node in document.ActiveLayer.Children(null))
@@ -320,7 +326,7 @@ namespace Nevron.Diagram.WinForm
 			PaintRulers(g);
 		}
 		/// <summary>
-		/// Draws the grid over the page in its style: lines, dots, major and minor lines, or bands.
+		/// Draws the grid on the page, under the shapes, in its style: lines, dots, major and minor lines, or bands.
 		/// </summary>
 		private void PaintGrid(Graphics g, NDrawingDocument document)
 		{
@@ -375,7 +381,7 @@ namespace Nevron.Diagram.WinForm
 			if (m_HorizontalRuler.Visible)
 			{
 				g.FillRectangle(SystemBrushes.Control, 0, 0, ClientSize.Width, RulerSize);
-				for (int unit = 0; area.X + unit * ScaleX - m_Pan.X < ClientSize.Width; unit += 50)
+				for (int unit = 0; area.X + unit * ScaleX - m_Pan.X < ClientSize.Width; unit += RulerStep)
 				{
 					float x = area.X + unit * ScaleX - m_Pan.X;
 					g.DrawLine(Pens.Black, x, RulerSize / 2, x, RulerSize);
@@ -385,7 +391,7 @@ namespace Nevron.Diagram.WinForm
 			if (m_VerticalRuler.Visible)
 			{
 				g.FillRectangle(SystemBrushes.Control, 0, 0, RulerSize, ClientSize.Height);
-				for (int unit = 0; area.Y + unit * ScaleY - m_Pan.Y < ClientSize.Height; unit += 50)
+				for (int unit = 0; area.Y + unit * ScaleY - m_Pan.Y < ClientSize.Height; unit += RulerStep)
 				{
 					float y = area.Y + unit * ScaleY - m_Pan.Y;
 					g.DrawLine(Pens.Black, RulerSize / 2, y, RulerSize, y);
@@ -461,6 +467,8 @@ namespace Nevron.Diagram.WinForm
 			}
 			if (m_SnapManager.SnapTo.Guidelines && m_Selection.AnchorNode is NShape)
 				SnapToGuidelines(((NShape)m_Selection.AnchorNode).Bounds, ref dx, ref dy);
+			if (m_SnapManager.SnapTo.Rulers && m_Selection.AnchorNode is NShape)
+				SnapToRulers(((NShape)m_Selection.AnchorNode).Bounds, ref dx, ref dy);
 			if (dx == 0 && dy == 0)
 				return;
 			if (!m_Moving)
@@ -513,6 +521,19 @@ namespace Nevron.Diagram.WinForm
 				else
 					dx += snap;
 			}
+		}
+		/// <summary>
+		/// Changes a move so that the left or top edge of the bounds that comes near a ruler mark lies on it.
+		/// </summary>
+		private void SnapToRulers(NRectangleF bounds, ref float dx, ref float dy)
+		{
+			dx += ToRulerMark(bounds.X + dx);
+			dy += ToRulerMark(bounds.Y + dy);
+		}
+		private float ToRulerMark(float value)
+		{
+			float snap = (float)Math.Round(value / RulerStep) * RulerStep - value;
+			return Math.Abs(snap) < 6 / ScaleX ? snap : 0;
 		}
 		/// <summary>
 		/// Adds what a create tool draws from one point to another (a box at least 20 wide and high):
@@ -572,6 +593,10 @@ namespace Nevron.Diagram.WinForm
 		/// </summary>
 		internal bool m_Guideline;
 		private const int RulerSize = 20;
+		/// <summary>
+		/// The page units between two ruler marks.
+		/// </summary>
+		private const int RulerStep = 50;
 		private new const int Margin = 10;
 		#endregion
 	}

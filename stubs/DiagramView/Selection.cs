@@ -96,7 +96,13 @@ namespace Nevron.Diagram.WinForm
 		}
 		public NBatchTransform BatchTransform
 		{
-			get { return (NBatchTransform)Build(new NBatchTransform(m_View.m_Document)); }
+			get
+			{
+				NBatchTransform batch = new NBatchTransform(m_View.m_Document);
+				NDrawingView view = m_View as NDrawingView;
+				batch.m_SnapAngle = view != null && view.SnapManager.SnapRotation ? SnapRotationAngle : 0;
+				return (NBatchTransform)Build(batch);
+			}
 		}
 		public NBatchTranslate BatchTranslate
 		{
@@ -187,6 +193,10 @@ namespace Nevron.Diagram.WinForm
 		internal NNodeList m_Nodes = new NNodeList();
 		internal DiagramSelectionMode m_Mode;
 		internal SelectionAnchorMode m_AnchorMode;
+		/// <summary>
+		/// With snap rotation on, rotated shapes end at a multiple of this angle.
+		/// </summary>
+		internal const float SnapRotationAngle = 15;
 	}
 	#endregion
 

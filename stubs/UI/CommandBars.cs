@@ -125,6 +125,16 @@ namespace Nevron.UI.WinForm.Controls
 				AddMenuItems(menuItem.DropDownItems, m_Commands, manager);
 				item = menuItem;
 			}
+			else if(m_Commands.Count > 0 && m_Context != null && !menuBar)
+			{
+				// A context with sub contexts on a toolbar: the button runs it, the arrow drops the list
+				// (kept out of the overflow, where Mono does not drop it).
+				ToolStripSplitButton split = new ToolStripSplitButton();
+				split.Overflow = ToolStripItemOverflow.Never;
+				AddMenuItems(split.DropDownItems, m_Commands, manager);
+				split.ButtonClick += delegate { OnClick(manager); };
+				item = split;
+			}
 			else if(m_Commands.Count > 0)
 			{
 				ToolStripDropDownButton button = new ToolStripDropDownButton();

@@ -334,6 +334,42 @@ namespace Nevron.UI.WinForm.Controls
 	public class NComboBox : ComboBox
 	{
 		public ImageList ImageList { get; set; }
+		/// <summary>
+		/// Whether the combo or its edit box has the focus, or the user has typed a text not yet run
+		/// (under Mono a combo in a toolbar's overflow does not report the focus).
+		/// </summary>
+		public override bool Focused
+		{
+			get { return base.Focused || ContainsFocus || m_Typing; }
+		}
+		protected override void OnTextUpdate(EventArgs e)
+		{
+			m_Typing = true;
+			base.OnTextUpdate(e);
+		}
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
+				m_Typing = false;
+			base.OnKeyDown(e);
+		}
+		/// <summary>
+		/// Enter in the edit box is a key down of the combo, before a toolbar's overflow takes it.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData != Keys.Enter)
+				return base.ProcessCmdKey(ref msg, keyData);
+			OnKeyDown(new KeyEventArgs(keyData));
+			return true;
+		}
+		protected override void OnLeave(EventArgs e)
+		{
+			m_Typing = false;
+			base.OnLeave(e);
+		}
+
+		private bool m_Typing;
 	}
 	#endregion
 

@@ -60,7 +60,7 @@ namespace Nevron.UI.WinForm.Controls
 			Refresh();
 		}
 		/// <summary>
-		/// Shows the customize dialog: a check box per toolbar shows or hides it.
+		/// Shows the customize dialog: a check box per toolbar shows or hides it; Close ends it.
 		/// </summary>
 		public void ShowEditor()
 		{
@@ -76,7 +76,13 @@ namespace Nevron.UI.WinForm.Controls
 				}
 				list.DisplayMember = "Text";
 				list.ItemCheck += delegate(object sender, ItemCheckEventArgs e) { ((NDockingToolbar)list.Items[e.Index]).Visible = e.NewValue == CheckState.Checked; };
+				Button close = new Button();
+				close.Text = "Close";
+				close.DialogResult = DialogResult.Cancel;
+				close.Dock = DockStyle.Bottom;
 				form.Controls.Add(list);
+				form.Controls.Add(close);
+				form.CancelButton = close;
 				form.Text = "Customize";
 				form.ClientSize = new Size(240, 240);
 				form.StartPosition = FormStartPosition.CenterParent;

@@ -101,8 +101,10 @@ namespace Nevron.UI.WinForm.Controls
 				{
 					if (e.Button != MouseButtons.Right)
 						return;
+					// taken before the activation, which makes the buttons anew
+					Point screen = button.PointToScreen(e.Location);
 					ActiveBand = band;
-					OnContextMenuRequested(band, button.PointToScreen(e.Location));
+					OnContextMenuRequested(band, screen);
 				};
 				m_Buttons.Controls.Add(button);
 			}
