@@ -17,50 +17,12 @@ namespace DiagramWinFormComponents.Tests
 	/// Runs the example's form: menu items clicked as a user does, the command bars refreshed as
 	/// their timer does.
 	/// </summary>
-	public class CommandBarsTests : IDisposable
+	public class CommandBarsTests : ExampleFormTest
 	{
-		readonly Form m_Form;
-		readonly NDiagramCommandBarsManager m_Manager;
-		readonly NDrawingView m_View;
-
-		public CommandBarsTests()
-		{
-			m_Form = DiagramExample.Program.CreateForm();
-			m_Manager = (NDiagramCommandBarsManager)m_Form.Tag;
-			m_Manager.AutoRefresh = false;
-			m_View = m_Manager.View;
-			m_Form.Show();
-			Application.DoEvents();
-		}
-
-		public void Dispose()
-		{
-			m_Form.Close();
-			m_Form.Dispose();
-		}
-
 		#region Helpers
-		/// <summary>
-		/// The item of the main menu's submenu with the texts on the way, e.g. "View", "Grid".
-		/// </summary>
-		ToolStripItem MenuItem(params string[] path)
-		{
-			ToolStripItemCollection items = m_Form.Controls.OfType<NMenuBar>().Single().Items;
-			ToolStripItem item = null;
-			foreach (string text in path)
-			{
-				item = items.Cast<ToolStripItem>().Single(i => i.Text == text);
-				items = (item as ToolStripDropDownItem)?.DropDownItems;
-			}
-			return item;
-		}
 		NCommandContext Context(DiagramCommand id)
 		{
 			return m_Manager.Contexts.ContextFromID((int)id);
-		}
-		NShape Shape(string name)
-		{
-			return m_View.Document.ActiveLayer.Children(null).OfType<NShape>().Single(s => s.Name == name);
 		}
 		#endregion
 

@@ -18,28 +18,8 @@ namespace DiagramWinFormComponents.Tests
 	/// The edit, view, zoom, tool, format, arrange, action and document commands of the example's
 	/// commander, run on the example's drawing (boxes Start, Left and Right, two connectors).
 	/// </summary>
-	public class DrawingCommandTests : IDisposable
+	public class DrawingCommandTests : ExampleFormTest
 	{
-		readonly Form m_Form;
-		readonly NDiagramCommandBarsManager m_Manager;
-		readonly NDrawingView m_View;
-
-		public DrawingCommandTests()
-		{
-			m_Form = DiagramExample.Program.CreateForm();
-			m_Manager = (NDiagramCommandBarsManager)m_Form.Tag;
-			m_Manager.AutoRefresh = false;
-			m_View = m_Manager.View;
-			m_Form.Show();
-			Application.DoEvents();
-		}
-
-		public void Dispose()
-		{
-			m_Form.Close();
-			m_Form.Dispose();
-		}
-
 		#region Helpers
 		NDiagramCommand Command(DiagramCommand id)
 		{
@@ -53,10 +33,6 @@ namespace DiagramWinFormComponents.Tests
 		bool Checked(DiagramCommand id)
 		{
 			return ((INDiagramCheckButtonCommand)Command(id)).Checked;
-		}
-		NShape Shape(string name)
-		{
-			return m_View.Document.ActiveLayer.Children(null).OfType<NShape>().Single(s => s.Name == name);
 		}
 		string[] Names()
 		{

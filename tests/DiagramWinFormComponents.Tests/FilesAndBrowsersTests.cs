@@ -23,24 +23,17 @@ namespace DiagramWinFormComponents.Tests
 	/// example's form, run from its menus, toolbars and context menus; dialogs are answered as
 	/// they open.
 	/// </summary>
-	public class FilesAndBrowsersTests : IDisposable
+	public class FilesAndBrowsersTests : ExampleFormTest
 	{
 		readonly string m_Dir = Path.Combine(Path.GetTempPath(), "diagram-files-" + Guid.NewGuid().ToString("N"));
 		readonly List<Timer> m_Timers = new List<Timer>();
 		readonly DateTime m_Start = DateTime.Now;
-		readonly Form m_Form;
-		readonly NDiagramCommandBarsManager m_Manager;
-		readonly NDrawingView m_View;
 		readonly NLibraryBrowser m_Browser;
 		readonly NPropertyBrowser m_Properties;
 
 		public FilesAndBrowsersTests()
 		{
 			Directory.CreateDirectory(m_Dir);
-			m_Form = DiagramExample.Program.CreateForm();
-			m_Manager = (NDiagramCommandBarsManager)m_Form.Tag;
-			m_Manager.AutoRefresh = false;
-			m_View = m_Manager.View;
 			m_Browser = m_Manager.LibraryBrowser;
 			m_Properties = m_Manager.PropertyBrowser;
 			m_Properties.AutoRefresh = false;
@@ -54,29 +47,19 @@ namespace DiagramWinFormComponents.Tests
 			};
 			m_Timers.Add(watchdog);
 			watchdog.Start();
-			m_Form.Show();
-			Application.DoEvents();
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			m_Timers.ForEach(t => t.Dispose());
-			if (!m_Form.IsDisposed)
-				m_Form.Dispose();
+			base.Dispose();
 			Directory.Delete(m_Dir, true);
 		}
 
 		#region Helpers
 		void Click(params string[] path)
 		{
-			ToolStripItemCollection items = m_Form.Controls.OfType<NMenuBar>().Single().Items;
-			ToolStripItem item = null;
-			foreach (string text in path)
-			{
-				item = items.Cast<ToolStripItem>().Single(i => i.Text == text);
-				items = (item as ToolStripDropDownItem)?.DropDownItems;
-			}
-			item.PerformClick();
+			MenuItem(path).PerformClick();
 		}
 		ToolStripItem LibraryButton(string text)
 		{
@@ -130,10 +113,6 @@ namespace DiagramWinFormComponents.Tests
 					return found;
 			}
 			return null;
-		}
-		NShape Shape(string name)
-		{
-			return m_View.Document.ActiveLayer.Children(null).OfType<NShape>().Single(s => s.Name == name);
 		}
 		static string[] Shapes(NDocument document)
 		{
