@@ -207,6 +207,8 @@ namespace DiagramWinFormComponents.Tests
 		[Fact]
 		public void PrintFailureShowsItsMessage()
 		{
+			// no print server, so no printer: printing fails
+			Environment.SetEnvironmentVariable("CUPS_SERVER", Path.Combine(m_Dir, "no-print-server"));
 			string message = null;
 			OnDialog(f => f.GetType().Name == "DialogForm", f => Find<Button>(f, b => b.Text == "OK").PerformClick());
 			Answer("OK", text => message = text);
