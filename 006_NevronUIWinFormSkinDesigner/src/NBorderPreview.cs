@@ -17,25 +17,11 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		private NOptionButton nOptionButton1;
 		private NCommand nCommand1;
 		private NCommand nCommand2;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		internal NBorderPreview()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing && components != null )
-				components.Dispose();
-			base.Dispose( disposing );
 		}
 
 		#region Component Designer generated code

@@ -16,25 +16,11 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		private NCheckBox nCheckBox1;
 		private RadioButton radioButton1;
 		private RadioButton radioButton2;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		internal NButtonPreview()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing && components != null )
-				components.Dispose();
-			base.Dispose( disposing );
 		}
 
 		#region Component Designer generated code

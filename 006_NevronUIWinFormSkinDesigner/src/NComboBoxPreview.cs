@@ -12,25 +12,11 @@ namespace Nevron.UI.WinForm.SkinDesigner
 	{
 		private ComboBox comboBox1;
 		private ComboBox comboBox2;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		internal NComboBoxPreview()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing && components != null )
-				components.Dispose();
-			base.Dispose( disposing );
 		}
 
 		#region Component Designer generated code

@@ -21,25 +21,11 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		private NDockingPanel nDockingPanel1;
 		private NDockingPanel nDockingPanel2;
 		private NDockingPanel nDockingPanel3;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		internal NDockingPreview()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing && components != null )
-				components.Dispose();
-			base.Dispose( disposing );
 		}
 
 		#region Component Designer generated code

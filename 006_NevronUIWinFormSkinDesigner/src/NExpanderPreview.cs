@@ -19,25 +19,11 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		private Panel body1;
 		private NButton caption2;
 		private Panel body2;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		internal NExpanderPreview()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing && components != null )
-				components.Dispose();
-			base.Dispose( disposing );
 		}
 
 		/// <summary>

@@ -14,26 +14,12 @@ namespace Nevron.UI.WinForm.SkinDesigner
 	{
 		private NForm nForm1;
 		private NButton nButton1;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		internal NFormPreview()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 			this.nForm1.Show();
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing && components != null )
-				components.Dispose();
-			base.Dispose( disposing );
 		}
 
 		#region Component Designer generated code

@@ -11,10 +11,6 @@ namespace Nevron.UI.WinForm.SkinDesigner
 	internal class NGalleryPanelPreview : NSkinControlPreview
 	{
 		private FlowLayoutPanel galleryPanel;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		internal NGalleryPanelPreview()
 		{
@@ -32,16 +28,6 @@ namespace Nevron.UI.WinForm.SkinDesigner
 				item.TextAlign = ContentAlignment.MiddleCenter;
 				this.galleryPanel.Controls.Add(item);
 			}
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing && components != null )
-				components.Dispose();
-			base.Dispose( disposing );
 		}
 
 		#region Component Designer generated code

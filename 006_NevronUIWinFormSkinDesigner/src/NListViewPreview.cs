@@ -12,10 +12,6 @@ namespace Nevron.UI.WinForm.SkinDesigner
 	internal class NListViewPreview : NSkinControlPreview
 	{
 		private ListView listView1;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		internal NListViewPreview()
 		{
@@ -24,16 +20,6 @@ namespace Nevron.UI.WinForm.SkinDesigner
 
 			for(int i = 1; i < 6; i++)
 				this.listView1.Items.Add(new ListViewItem(new string[] { "Item " + i, "Sub Item " + i, (i * 10).ToString() }));
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing && components != null )
-				components.Dispose();
-			base.Dispose( disposing );
 		}
 
 		private void listView1_ColumnClick(object sender, ColumnClickEventArgs e)

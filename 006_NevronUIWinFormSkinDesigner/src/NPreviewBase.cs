@@ -40,7 +40,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		protected abstract void PaintPreview(Graphics g);
 
 		/// <summary>
-		/// Returns the client area less a margin of Margin pixels on every side.
+		/// Returns the client area less a margin of PreviewMargin pixels on every side.
 		/// </summary>
 		protected NRectangle GetPreviewBounds()
 		{

@@ -35,10 +35,6 @@ namespace Nevron.Diagram.Batches
 			m_Document = document;
 		}
 
-		public NNodeList Nodes
-		{
-			get { return m_Nodes; }
-		}
 		/// <summary>
 		/// Sets the nodes the batch works on.
 		/// </summary>
@@ -72,6 +68,14 @@ namespace Nevron.Diagram.Batches
 			ArrayList shapes = Shapes(action);
 			shapes.Remove(anchor);
 			return shapes;
+		}
+		/// <summary>
+		/// Whether the action may change a shape besides the shape anchor.
+		/// </summary>
+		internal bool HasOthers(INNode anchor, NAbilities action)
+		{
+			ArrayList others = Others(anchor, action);
+			return others != null && others.Count > 0;
 		}
 		/// <summary>
 		/// Runs the work as one transaction; it fails, changing nothing, when it can't run or throws.
@@ -317,7 +321,7 @@ namespace Nevron.Diagram.Batches
 			{
 				NShape shape = node as NShape;
 				NRectangleF b = shape == null || shape is NConnector ? NRectangleF.Empty : shape.Bounds;
-				if (!b.IsEmpty && point.X >= b.X && point.X <= b.Right && point.Y >= b.Y && point.Y <= b.Bottom)
+				if (!b.IsEmpty && b.Contains(point))
 					return shape;
 			}
 			return null;
@@ -380,13 +384,11 @@ namespace Nevron.Diagram.Batches
 		#region Align
 		public bool CanAlignHorizontally(INNode anchor, bool single)
 		{
-			ArrayList others = Others(anchor, NAbilities.MoveX);
-			return others != null && others.Count > 0;
+			return HasOthers(anchor, NAbilities.MoveX);
 		}
 		public bool CanAlignVertically(INNode anchor, bool single)
 		{
-			ArrayList others = Others(anchor, NAbilities.MoveY);
-			return others != null && others.Count > 0;
+			return HasOthers(anchor, NAbilities.MoveY);
 		}
 		/// <summary>
 		/// Moves the other shapes so that their left sides, centers or right sides line up with the anchor's.
@@ -461,18 +463,15 @@ namespace Nevron.Diagram.Batches
 		#region Same size
 		public bool CanMakeSameWidth(INNode anchor, bool single)
 		{
-			ArrayList others = Others(anchor, NAbilities.ResizeX);
-			return others != null && others.Count > 0;
+			return HasOthers(anchor, NAbilities.ResizeX);
 		}
 		public bool CanMakeSameHeight(INNode anchor, bool single)
 		{
-			ArrayList others = Others(anchor, NAbilities.ResizeY);
-			return others != null && others.Count > 0;
+			return HasOthers(anchor, NAbilities.ResizeY);
 		}
 		public bool CanMakeSameSize(INNode anchor, bool single)
 		{
-			ArrayList others = Others(anchor, NAbilities.ResizeX | NAbilities.ResizeY);
-			return others != null && others.Count > 0;
+			return HasOthers(anchor, NAbilities.ResizeX | NAbilities.ResizeY);
 		}
 		/// <summary>
 		/// Gives the other shapes the anchor's width; their left sides stay.
@@ -581,8 +580,7 @@ namespace Nevron.Diagram.Batches
 
 		private bool CanSpace(INNode anchor, bool horizontal)
 		{
-			ArrayList others = Others(anchor, Move(horizontal));
-			return others != null && others.Count > 0;
+			return HasOthers(anchor, Move(horizontal));
 		}
 		private NTransactionResult MakeSpacingEqual(bool horizontal, bool canRun)
 		{

@@ -148,7 +148,7 @@ namespace Nevron.Diagram
 		internal void OnModified()
 		{
 			m_IsModified = true;
-			m_EventSinkService.OnDocumentModified(this);
+			m_EventSinkService.OnDocumentModified();
 			SmartRefreshAllViews();
 		}
 		#endregion
@@ -189,7 +189,7 @@ namespace Nevron.Diagram
 			set
 			{
 				m_Title = value;
-				m_Document.EventSinkService.OnNodeEvent("NodeAttributePropertyChanged", m_Document, new NNodeAttributePropertyEventArgs(m_Document, NDR.AttributeInfo));
+				m_Document.EventSinkService.OnNodeEvent("NodeAttributePropertyChanged", m_Document, new NNodeAttributePropertyEventArgs(NDR.AttributeInfo));
 			}
 		}
 		public override string ToString()
@@ -512,10 +512,10 @@ namespace Nevron.Diagram
 			}
 		}
 
-		internal void OnDocumentModified(NDocument document)
+		internal void OnDocumentModified()
 		{
 			if (!IsPaused && DocumentModified != null)
-				DocumentModified(new NDocumentEventArgs(document));
+				DocumentModified(new NDocumentEventArgs());
 		}
 		internal void OnNodeEvent(string eventName, object node, EventArgs args)
 		{
@@ -540,44 +540,26 @@ namespace Nevron.Diagram
 
 	public class NDocumentEventArgs : EventArgs
 	{
-		public NDocumentEventArgs(NDocument document)
-		{
-			m_Document = document;
-		}
-		public NDocument Document
-		{
-			get { return m_Document; }
-		}
-		internal NDocument m_Document;
 	}
 	public class NDocumentCancelEventArgs : NDocumentEventArgs
 	{
-		public NDocumentCancelEventArgs(NDocument document) : base(document)
-		{
-		}
 		public bool Cancel;
 	}
 	public class NNodeAttributeEventArgs : EventArgs
 	{
-		public NNodeAttributeEventArgs(object node, string attributeName)
+		public NNodeAttributeEventArgs(string attributeName)
 		{
-			m_Node = node;
 			m_AttributeName = attributeName;
-		}
-		public object Node
-		{
-			get { return m_Node; }
 		}
 		public string AttributeName
 		{
 			get { return m_AttributeName; }
 		}
-		internal object m_Node;
 		internal string m_AttributeName;
 	}
 	public class NNodeAttributePropertyEventArgs : NNodeAttributeEventArgs
 	{
-		public NNodeAttributePropertyEventArgs(object node, string attributeName) : base(node, attributeName)
+		public NNodeAttributePropertyEventArgs(string attributeName) : base(attributeName)
 		{
 		}
 	}

@@ -1,7 +1,7 @@
 // Stand-in for the diagram engine's drawing and library documents (Nevron.Diagram), not the real one.
 // Only the members the diagram components call: a drawing document has a page size, settings
-// (nudge, rotation and spacing steps, page settings), a background, style sheets, guidelines and its
-// own styles;
+// (nudge, rotation and spacing steps, page settings), a background, an empty list of style sheets,
+// guidelines and its own styles;
 // a library document holds masters as the children of its layer.
 using System;
 using System.Collections;
@@ -146,29 +146,12 @@ namespace Nevron.Diagram
 	}
 	#endregion
 
-	#region NStyleSheet
+	#region NStyleSheetCollection
 	/// <summary>
-	/// A named style that shapes can share.
+	/// The style sheets of a drawing; nothing in this project adds one.
 	/// </summary>
-	public class NStyleSheet
-	{
-		public string Name { get; set; } = "Style sheet";
-		public NStyle Style { get; set; } = new NStyle();
-		public override string ToString()
-		{
-			return Name;
-		}
-	}
 	public class NStyleSheetCollection : CollectionBase
 	{
-		public NStyleSheet this[int index]
-		{
-			get { return (NStyleSheet)List[index]; }
-		}
-		public int Add(NStyleSheet styleSheet)
-		{
-			return List.Add(styleSheet);
-		}
 	}
 	#endregion
 

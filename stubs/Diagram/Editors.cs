@@ -95,10 +95,7 @@ namespace Nevron.Editors
 			control.m_HostForm = this;
 			lI1I1IIl1I buttons = control.GetFormButtons();
 
-			FlowLayoutPanel panel = new FlowLayoutPanel();
-			panel.Dock = DockStyle.Bottom;
-			panel.FlowDirection = FlowDirection.RightToLeft;
-			panel.Height = 36;
+			FlowLayoutPanel panel = ButtonPanel();
 			if ((buttons & lI1I1IIl1I.Apply) != 0)
 			{
 				m_ApplyButton = AddButton(panel, "Apply", DialogResult.None);
@@ -123,7 +120,18 @@ namespace Nevron.Editors
 			StartPosition = FormStartPosition.CenterParent;
 		}
 
-		private Button AddButton(FlowLayoutPanel panel, string text, DialogResult result)
+		/// <summary>
+		/// A row for buttons at the bottom of a form, filled from the right.
+		/// </summary>
+		internal static FlowLayoutPanel ButtonPanel()
+		{
+			FlowLayoutPanel panel = new FlowLayoutPanel();
+			panel.Dock = DockStyle.Bottom;
+			panel.FlowDirection = FlowDirection.RightToLeft;
+			panel.Height = 36;
+			return panel;
+		}
+		internal static Button AddButton(FlowLayoutPanel panel, string text, DialogResult result)
 		{
 			Button button = new Button();
 			button.Text = text;
@@ -164,23 +172,13 @@ namespace Nevron.Editors
 
 			m_Grid = new PropertyGrid();
 			m_Grid.Dock = DockStyle.Fill;
-			FlowLayoutPanel panel = new FlowLayoutPanel();
-			panel.Dock = DockStyle.Bottom;
-			panel.FlowDirection = FlowDirection.RightToLeft;
-			panel.Height = 36;
-			Button cancel = new Button();
-			cancel.Text = "Cancel";
-			cancel.DialogResult = DialogResult.Cancel;
-			Button ok = new Button();
-			ok.Text = "OK";
-			ok.DialogResult = DialogResult.OK;
-			panel.Controls.Add(cancel);
-			panel.Controls.Add(ok);
+			FlowLayoutPanel panel = NFormSelector.ButtonPanel();
+			CancelButton = NFormSelector.AddButton(panel, "Cancel", DialogResult.Cancel);
+			AcceptButton = NFormSelector.AddButton(panel, "OK", DialogResult.OK);
 			Controls.Add(m_Grid);
 			Controls.Add(panel);
-			AcceptButton = ok;
-			CancelButton = cancel;
 			ClientSize = new Size(360, 400);
+			StartPosition = FormStartPosition.CenterParent;
 		}
 
 		protected override void OnLoad(EventArgs e)
@@ -200,7 +198,6 @@ namespace Nevron.Editors
 			{
 				editor.m_ObjectIn = value;
 				editor.Text = title;
-				editor.StartPosition = FormStartPosition.CenterParent;
 				return editor.ShowDialog() == DialogResult.OK ? editor.m_ObjectOut : null;
 			}
 		}
@@ -236,7 +233,6 @@ namespace Nevron.Editors
 				// the point is boxed anew, so the grid edits a copy and Cancel keeps the value
 				editor.m_ObjectIn = (NPointF)value;
 				editor.Text = "Point Editor";
-				editor.StartPosition = FormStartPosition.CenterParent;
 				return editor.ShowDialog() == DialogResult.OK ? editor.m_ObjectOut : value;
 			}
 		}

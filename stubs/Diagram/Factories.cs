@@ -154,7 +154,6 @@ namespace Nevron.Diagram.Templates
 			{
 				editor.m_ObjectIn = this;
 				editor.Text = "Template Wizard";
-				editor.StartPosition = FormStartPosition.CenterParent;
 				DialogResult result = editor.ShowDialog();
 				if (result == DialogResult.OK)
 					Apply();

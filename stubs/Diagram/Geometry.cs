@@ -131,6 +131,13 @@ namespace Nevron.GraphicsCore
 			Height += 2 * dy;
 		}
 		/// <summary>
+		/// Whether the point lies in the rectangle or on its edges.
+		/// </summary>
+		public bool Contains(NPointF point)
+		{
+			return point.X >= X && point.X <= Right && point.Y >= Y && point.Y <= Bottom;
+		}
+		/// <summary>
 		/// Returns the smallest rectangle that contains both rectangles.
 		/// </summary>
 		public static NRectangleF Union(NRectangleF a, NRectangleF b)

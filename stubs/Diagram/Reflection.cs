@@ -129,19 +129,15 @@ namespace Nevron.Reflection
 			object clone = FormatterServices.GetUninitializedObject(obj.GetType());
 			clones[obj] = clone;
 
-			for (Type type = obj.GetType(); type != null; type = type.BaseType)
+			foreach (FieldInfo field in AllFields(obj))
 			{
-				FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				foreach (FieldInfo field in fields)
-				{
-					if ((schemaMask & NReflectionSchemaMask.Serialization) != 0 && field.IsNotSerialized)
-						continue;
+				if ((schemaMask & NReflectionSchemaMask.Serialization) != 0 && field.IsNotSerialized)
+					continue;
 
-					object value = field.GetValue(obj);
-					if (!field.IsDefined(typeof(NReferenceFieldAttribute), false))
-						value = CloneValue(value, schemaMask, cloneMask, clones);
-					field.SetValue(clone, value);
-				}
+				object value = field.GetValue(obj);
+				if (!field.IsDefined(typeof(NReferenceFieldAttribute), false))
+					value = CloneValue(value, schemaMask, cloneMask, clones);
+				field.SetValue(clone, value);
 			}
 			return clone;
 		}

@@ -138,16 +138,6 @@ namespace Nevron.Diagram
 			get { return m_AutoUpdateModelBounds; }
 			set { m_AutoUpdateModelBounds = value; }
 		}
-		[Browsable(false)]
-		public NGroup Parent
-		{
-			get { return m_Parent; }
-		}
-		[Browsable(false)]
-		public NDocument Document
-		{
-			get { return m_Document; }
-		}
 		#endregion
 
 		#region INStyleable

@@ -66,7 +66,7 @@ namespace Nevron.GraphicsCore
 
 	#region NGraphicsUnit
 	/// <summary>
-	/// The graphics units: pixels, points, inches and millimeters.
+	/// The graphics units: pixels, inches and millimeters.
 	/// </summary>
 	[Serializable]
 	public class NGraphicsUnit : NMeasurementUnit
@@ -77,7 +77,6 @@ namespace Nevron.GraphicsCore
 		}
 
 		public static readonly NGraphicsUnit Pixel = new NGraphicsUnit("Pixel", 0);
-		public static readonly NGraphicsUnit Point = new NGraphicsUnit("Point", 72);
 		public static readonly NGraphicsUnit Inch = new NGraphicsUnit("Inch", 1);
 		public static readonly NGraphicsUnit Millimeter = new NGraphicsUnit("Millimeter", 25.4f);
 	}

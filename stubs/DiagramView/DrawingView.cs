@@ -1,8 +1,7 @@
 // Stand-in for the diagram engine's WinForms view library (Nevron.Diagram.WinForm), not the real one.
 // Only the members the diagram components call: the drawing view with its document, grid, rulers,
 // guidelines (dragged from a ruler), visibility and snap settings, zoom and view layout, tools and
-// status bar information; the pan and zoom control, which shows the whole page with the part the
-// view shows.
+// status bar information; the pan and zoom control, a plain control the commander shows and hides.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -69,17 +68,17 @@ namespace Nevron.Diagram.WinForm
 		public event DocumentCancelEventHandler DisplayedDocumentChanging;
 		public event DocumentEventHandler DisplayedDocumentChanged;
 
-		internal bool OnChanging(NDocument document)
+		internal bool OnChanging()
 		{
-			NDocumentCancelEventArgs args = new NDocumentCancelEventArgs(document);
+			NDocumentCancelEventArgs args = new NDocumentCancelEventArgs();
 			if (DisplayedDocumentChanging != null)
 				DisplayedDocumentChanging(args);
 			return !args.Cancel;
 		}
-		internal void OnChanged(NDocument document)
+		internal void OnChanged()
 		{
 			if (DisplayedDocumentChanged != null)
-				DisplayedDocumentChanged(new NDocumentEventArgs(document));
+				DisplayedDocumentChanged(new NDocumentEventArgs());
 		}
 	}
 	public class NDiagramWinFormLoadAssemblyType
@@ -105,10 +104,10 @@ namespace Nevron.Diagram.WinForm
 			get { return (NDrawingDocument)m_Document; }
 			set
 			{
-				if (!m_EventSinkService.OnChanging(m_Document))
+				if (!m_EventSinkService.OnChanging())
 					return;
 				SetDocument(value);
-				m_EventSinkService.OnChanged(value);
+				m_EventSinkService.OnChanged();
 			}
 		}
 		[Browsable(false)]
@@ -415,7 +414,7 @@ namespace Nevron.Diagram.WinForm
 				NConnector connector = children[i] as NConnector;
 				NRectangleF b = ((INBoundable)children[i]).Bounds;
 				b.Inflate(3, 3);
-				if (p.X >= b.X && p.X <= b.Right && p.Y >= b.Y && p.Y <= b.Bottom && (connector == null || Distance(p, connector.StartPoint, connector.EndPoint) <= 4 / ScaleX))
+				if (b.Contains(p) && (connector == null || Distance(p, connector.StartPoint, connector.EndPoint) <= 4 / ScaleX))
 					return children[i];
 			}
 			return null;
@@ -565,8 +564,7 @@ namespace Nevron.Diagram.WinForm
 		{
 			foreach (INNode node in Document.ActiveLayer.Children(Filters.NFilters.Shape2D))
 			{
-				NRectangleF b = ((NShape)node).Bounds;
-				if (p.X >= b.X && p.X <= b.Right && p.Y >= b.Y && p.Y <= b.Bottom)
+				if (((NShape)node).Bounds.Contains(p))
 					return (NShape)node;
 			}
 			return null;
@@ -604,42 +602,10 @@ namespace Nevron.Diagram.WinForm
 
 	#region NPanAndZoomControl
 	/// <summary>
-	/// Shows the whole page of a view's document and a frame around the part the view shows.
+	/// The pan and zoom window that the commander shows and hides (nothing here gives it a view to draw).
 	/// </summary>
 	public class NPanAndZoomControl : Control
 	{
-		public NPanAndZoomControl()
-		{
-			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
-			BackColor = Color.Gray;
-		}
-
-		public NDrawingView View
-		{
-			get { return m_View; }
-			set
-			{
-				m_View = value;
-				Invalidate();
-			}
-		}
-
-		protected override void OnPaint(PaintEventArgs e)
-		{
-			base.OnPaint(e);
-			if (m_View == null || m_View.Document == null)
-				return;
-			NDrawingDocument document = m_View.Document;
-			float scale = Math.Min(ClientSize.Width / document.Width, ClientSize.Height / document.Height);
-			e.Graphics.ScaleTransform(scale, scale);
-			new NDocumentPainter().Paint(e.Graphics, document);
-			NPointF a = m_View.DeviceToScene(Point.Empty);
-			NPointF b = m_View.DeviceToScene(new Point(m_View.ClientSize.Width, m_View.ClientSize.Height));
-			using (Pen pen = new Pen(Color.Red, 2 / scale))
-				e.Graphics.DrawRectangle(pen, a.X, a.Y, b.X - a.X, b.Y - a.Y);
-		}
-
-		internal NDrawingView m_View;
 	}
 	#endregion
 }

@@ -171,12 +171,9 @@ namespace Nevron.UI
 		Close
 	}
 
-	[Flags]
 	public enum AutoSizeMask
 	{
-		None = 0,
-		Width = 1,
-		Height = 2
+		None
 	}
 
 	public enum ItemStyle
@@ -260,9 +257,9 @@ namespace Nevron.UI
 			{
 				callback.OnTimerTick(sender, e);
 				if(left > 0 && --left == 0)
-					Stop(callback, timer);
+					Stop(timer);
 			};
-			m_Timers.Add(new object[] { callback, timer });
+			m_Timers.Add(timer, callback);
 			timer.Start();
 		}
 
@@ -271,22 +268,22 @@ namespace Nevron.UI
 		/// </summary>
 		public void StopAll(INTimerCallBack callback)
 		{
-			foreach(object[] pair in m_Timers.ToArray())
+			foreach(Timer timer in new System.Collections.Generic.List<Timer>(m_Timers.Keys))
 			{
-				if(pair[0] == callback)
-					Stop(callback, (Timer)pair[1]);
+				if(m_Timers[timer] == callback)
+					Stop(timer);
 			}
 		}
 
-		private void Stop(INTimerCallBack callback, Timer timer)
+		private void Stop(Timer timer)
 		{
 			timer.Stop();
 			timer.Dispose();
-			m_Timers.RemoveAll(delegate(object[] pair) { return pair[1] == timer; });
+			m_Timers.Remove(timer);
 		}
 
 		public static readonly NTimerManager Instance = new NTimerManager();
-		private System.Collections.Generic.List<object[]> m_Timers = new System.Collections.Generic.List<object[]>();
+		private System.Collections.Generic.Dictionary<Timer, INTimerCallBack> m_Timers = new System.Collections.Generic.Dictionary<Timer, INTimerCallBack>();
 	}
 	#endregion
 }
@@ -295,8 +292,7 @@ namespace Nevron.UI.ToolStrips
 {
 	public enum ItemLayout
 	{
-		Horizontal,
-		Vertical
+		Horizontal
 	}
 }
 
@@ -310,7 +306,6 @@ namespace Nevron.UI.WinForm.Input
 	{
 		None = 0,
 		Shift = 0x10000,
-		Control = 0x20000,
-		Alt = 0x40000
+		Control = 0x20000
 	}
 }

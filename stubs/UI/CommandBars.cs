@@ -34,7 +34,6 @@ namespace Nevron.UI.WinForm.Controls
 	{
 		Normal,
 		WhenAvailable,
-		Never,
 		/// <summary>
 		/// A split button: the button runs the command, the arrow drops its list.
 		/// </summary>
@@ -138,7 +137,7 @@ namespace Nevron.UI.WinForm.Controls
 			else if(m_Commands.Count > 0)
 			{
 				ToolStripDropDownButton button = new ToolStripDropDownButton();
-				button.ShowDropDownArrow = !menuBar && m_Properties.ShowArrowStyle != ShowArrowStyle.Never;
+				button.ShowDropDownArrow = !menuBar;
 				AddMenuItems(button.DropDownItems, m_Commands, manager);
 				item = button;
 			}
@@ -231,14 +230,6 @@ namespace Nevron.UI.WinForm.Controls
 		{
 			foreach(NCommand command in commands)
 				List.Add(command);
-		}
-
-		public NCommand this[int index]
-		{
-			get
-			{
-				return (NCommand)List[index];
-			}
 		}
 	}
 	#endregion
@@ -428,14 +419,6 @@ namespace Nevron.UI.WinForm.Controls
 			return List.Add(toolbar);
 		}
 
-		public NDockingToolbar this[int index]
-		{
-			get
-			{
-				return (NDockingToolbar)List[index];
-			}
-		}
-
 		protected override void OnInsertComplete(int index, object value)
 		{
 			((NToolbar)value).m_Manager = m_Manager;
@@ -453,10 +436,14 @@ namespace Nevron.UI.WinForm.Controls
 	/// </summary>
 	public partial class NCommandBarsManager : Component, ISupportInitialize
 	{
-		public NCommandBarsManager(IContainer container)
+		public NCommandBarsManager()
 		{
 			m_Toolbars = new NToolbarCollection(this);
 			m_Palette = new NPalette();
+		}
+
+		public NCommandBarsManager(IContainer container) : this()
+		{
 			container.Add(this);
 		}
 

@@ -79,8 +79,8 @@ namespace Nevron.UI.WinForm.Controls
 			}
 		}
 
-		internal NCommandProperties m_Properties;
-		internal NCommandContextCollection m_Contexts;
+		private NCommandProperties m_Properties;
+		private NCommandContextCollection m_Contexts;
 		internal NCommandBarsManager m_Manager;
 		/// <summary>
 		/// The commands made from the context.
@@ -97,10 +97,6 @@ namespace Nevron.UI.WinForm.Controls
 			m_Manager = manager;
 		}
 
-		public NCommandContext this[int index]
-		{
-			get { return (NCommandContext)List[index]; }
-		}
 		/// <summary>
 		/// When true, a context whose id is taken already is refused.
 		/// </summary>
@@ -127,7 +123,7 @@ namespace Nevron.UI.WinForm.Controls
 			return null;
 		}
 
-		internal NCommandBarsManager m_Manager;
+		private NCommandBarsManager m_Manager;
 	}
 	#endregion
 
@@ -142,10 +138,6 @@ namespace Nevron.UI.WinForm.Controls
 	}
 	public class NRangeCollection : CollectionBase
 	{
-		public NRange this[int index]
-		{
-			get { return (NRange)List[index]; }
-		}
 		public int Add(NRange range)
 		{
 			return List.Add(range);
@@ -225,8 +217,8 @@ namespace Nevron.UI.WinForm.Controls
 				m_Manager.ExecuteContext(this);
 		}
 
-		internal NComboBox m_ComboBox;
-		internal NListProperties m_ListProperties;
+		private NComboBox m_ComboBox;
+		private NListProperties m_ListProperties;
 	}
 	public class NListProperties
 	{
@@ -292,6 +284,9 @@ namespace Nevron.UI.WinForm.Controls
 		}
 		private NListBoxItemCollection m_Items = new NListBoxItemCollection();
 	}
+	/// <summary>
+	/// A text item; its image index and selection are not kept, the lists here show text only.
+	/// </summary>
 	public class NListBoxItem
 	{
 		public NListBoxItem(int imageIndex, string text) : this(imageIndex, text, false)
@@ -299,10 +294,8 @@ namespace Nevron.UI.WinForm.Controls
 		}
 		public NListBoxItem(int imageIndex, string text, bool selected)
 		{
-			ImageIndex = imageIndex;
 			Text = text;
 		}
-		public int ImageIndex { get; set; }
 		public string Text { get; set; }
 		public override string ToString()
 		{
@@ -318,10 +311,6 @@ namespace Nevron.UI.WinForm.Controls
 		public int Add(string text)
 		{
 			return List.Add(new NListBoxItem(-1, text));
-		}
-		public int Add(NListBoxItem item)
-		{
-			return List.Add(item);
 		}
 	}
 	#endregion

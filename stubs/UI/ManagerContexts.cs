@@ -13,12 +13,6 @@ namespace Nevron.UI.WinForm.Controls
 	#region NCommandBarsManager (contexts)
 	public partial class NCommandBarsManager
 	{
-		public NCommandBarsManager()
-		{
-			m_Toolbars = new NToolbarCollection(this);
-			m_Palette = new NPalette();
-		}
-
 		/// <summary>
 		/// The command contexts of the manager.
 		/// </summary>

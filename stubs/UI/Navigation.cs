@@ -72,7 +72,6 @@ namespace Nevron.UI.WinForm.Controls
 					if (first == null)
 						first = control as NNavigationPaneBand;
 				}
-				m_ActiveBand = null;
 				ActiveBand = first;
 			}
 			else
@@ -159,15 +158,11 @@ namespace Nevron.UI.WinForm.Controls
 			control.ForeColor = s_Palette.ControlText;
 		}
 		/// <summary>
-		/// Remembers that controls of the type use the default theme (the palette).
+		/// Controls of the type use the default theme, the palette, the only one here: nothing to do.
 		/// </summary>
 		public static void InitializeDefaultTheme(Type type)
 		{
-			if (!s_Themed.Contains(type))
-				s_Themed.Add(type);
 		}
-
-		private static System.Collections.ArrayList s_Themed = new System.Collections.ArrayList();
 	}
 	#endregion
 
@@ -211,8 +206,6 @@ namespace Nevron.UI.WinForm.Controls
 
 namespace Nevron.UI.WinForm
 {
-	using Nevron.UI.WinForm.Controls;
-
 	#region NControlHelper
 	/// <summary>
 	/// Finds the parent of a control (the skin designer's helper of the same name, in the Controls

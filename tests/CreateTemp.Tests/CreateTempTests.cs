@@ -61,19 +61,12 @@ namespace CreateTemp.Tests
 			Start(Path.Combine(m_Environment["windir"], "Microsoft.NET", "Framework", "v2.0.50727", "aspnet_regiis.exe"), "-ir");
 		}
 
-		string Start(string fileName, string arguments)
+		void Start(string fileName, string arguments)
 		{
-			ProcessStartInfo startInfo = new ProcessStartInfo(fileName, arguments);
-			startInfo.UseShellExecute = false;
-			startInfo.RedirectStandardOutput = true;
+			ProcessStartInfo startInfo = NProcessManagement.GetProcessStartInfo(fileName);
 			foreach (KeyValuePair<string, string> variable in m_Environment)
 				startInfo.EnvironmentVariables[variable.Key] = variable.Value;
-			using (Process process = Process.Start(startInfo))
-			{
-				string output = process.StandardOutput.ReadToEnd();
-				process.WaitForExit();
-				return output;
-			}
+			NProcessManagement.StartProcess(startInfo, arguments);
 		}
 
 		/// <summary>
