@@ -224,11 +224,13 @@ namespace Nevron.Diagram.WinForm.Components
 
 			// Reassigning SelectedObject rebuilds the grid and loses its scroll and expansion
 			// state, so the timer path only does it when the target node changed; a complete
-			// update forces it.
+			// update forces it and also refreshes the grid, which may ignore an unchanged object.
 			if(m_PropertyGrid.SelectedObject != node || complete)
 			{
 				// set the selected object
 				m_PropertyGrid.SelectedObject = node;
+				if(complete)
+					m_PropertyGrid.Refresh();
 			}
 		}
 		/// <summary>

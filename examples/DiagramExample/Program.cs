@@ -1,6 +1,7 @@
 // The example of parts 004 and 003: a form with a drawing view on a document of a few shapes and
 // connectors, the command bars (menus, toolbars, context menus) of the diagram command bars
-// manager, a status bar, a property browser and a library browser with the basic shapes.
+// manager, a status bar, a pan and zoom control, a property browser and a library browser with the
+// basic shapes.
 using System;
 using System.Windows.Forms;
 using Nevron.Diagram;
@@ -40,9 +41,12 @@ namespace DiagramExample
 			propertyBrowser.Dock = DockStyle.Right;
 			propertyBrowser.Width = 240;
 			propertyBrowser.View = view;
+			NPanAndZoomControl panAndZoom = new NPanAndZoomControl();
+			panAndZoom.Dock = DockStyle.Bottom;
+			panAndZoom.Height = 120;
 			NDiagramStatusBar statusBar = new NDiagramStatusBar();
 			statusBar.View = view;
-			form.Controls.AddRange(new Control[] { view, libraryBrowser, propertyBrowser, statusBar });
+			form.Controls.AddRange(new Control[] { view, panAndZoom, libraryBrowser, propertyBrowser, statusBar });
 
 			NDiagramCommandBarsManager manager = new NDiagramCommandBarsManager();
 			manager.ParentControl = form;
@@ -50,6 +54,7 @@ namespace DiagramExample
 			manager.StatusBar = statusBar;
 			manager.PropertyBrowser = propertyBrowser;
 			manager.LibraryBrowser = libraryBrowser;
+			manager.PanAndZoomControl = panAndZoom;
 			manager.Commander.DelegateExit = new SimpleMethod(form.Close);
 			form.Tag = manager;
 			return form;

@@ -1,8 +1,8 @@
 // Stand-in for the diagram engine's document model (Nevron.Diagram), not the real one.
 // Only the members the diagram layouts and components call, on a small in-memory model: a
 // document with layers of shapes, a history of undoable steps and the events of its views.
-// A transaction takes a snapshot of the layers and shapes when it starts; Rollback puts it back,
-// Commit keeps the step with a second snapshot, so that Undo and Redo can go back and forth.
+// A transaction takes a snapshot of the document's style, layers and shapes when it starts;
+// Rollback puts it back, Commit keeps the step with a second snapshot, so that Undo and Redo can go back and forth.
 using System;
 using System.Collections;
 using System.Windows.Forms;
@@ -343,12 +343,15 @@ namespace Nevron.Diagram
 
 	#region NDocumentState
 	/// <summary>
-	/// A snapshot of a document: the children of its layers and a copy of every shape's state.
+	/// A snapshot of a document: its style, the children of its layers and a copy of every shape's state.
 	/// </summary>
 	internal class NDocumentState
 	{
 		public NDocumentState(NDocument document)
 		{
+			m_Styleable = document as INStyleable;
+			if (m_Styleable != null)
+				m_Style = m_Styleable.Style;
 			foreach (NLayer layer in document.Layers)
 			{
 				m_Children[layer] = new ArrayList(layer.m_Children);
@@ -370,10 +373,12 @@ namespace Nevron.Diagram
 			}
 		}
 		/// <summary>
-		/// Puts the layers' children and the shapes' states back.
+		/// Puts the document's style, the layers' children and the shapes' states back.
 		/// </summary>
 		public void Restore()
 		{
+			if (m_Styleable != null)
+				m_Styleable.Style = m_Style;
 			foreach (DictionaryEntry entry in m_Children)
 			{
 				NLayer layer = (NLayer)entry.Key;
@@ -387,6 +392,8 @@ namespace Nevron.Diagram
 
 		internal Hashtable m_Children = new Hashtable();
 		internal Hashtable m_Shapes = new Hashtable();
+		internal INStyleable m_Styleable;
+		internal NStyle m_Style;
 	}
 	#endregion
 

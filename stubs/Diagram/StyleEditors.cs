@@ -1,7 +1,8 @@
 // Stand-in for the diagram engine's type editors (Nevron.Editors, Nevron.Diagram.Editors), not the real ones.
 // Only the members the diagram components call: each Edit shows a modal dialog over a copy of the
 // value (a property grid, or check boxes for a protection) and on OK returns true with the edited
-// copy; the container editor lists a document's layers or style sheets and edits the picked one.
+// copy (Cancel leaves the value); the container editor lists a document's layers or style sheets and
+// edits the picked one in place, closing with OK or Esc.
 using System;
 using System.Collections;
 using System.Drawing;
@@ -131,13 +132,11 @@ namespace Nevron.Diagram.Editors
 					if (bit != 0 && (bit & (bit - 1)) == 0)
 						list.Items.Add(value, (current & bit) != 0);
 				}
-				Button ok = new Button();
-				ok.Text = "OK";
-				ok.DialogResult = DialogResult.OK;
-				ok.Dock = DockStyle.Bottom;
+				FlowLayoutPanel panel = NFormSelector.ButtonPanel();
+				form.CancelButton = NFormSelector.AddButton(panel, "Cancel", DialogResult.Cancel);
+				form.AcceptButton = NFormSelector.AddButton(panel, "OK", DialogResult.OK);
 				form.Controls.Add(list);
-				form.Controls.Add(ok);
-				form.AcceptButton = ok;
+				form.Controls.Add(panel);
 				form.Text = title;
 				form.ClientSize = new Size(220, 200);
 				form.StartPosition = FormStartPosition.CenterParent;
@@ -169,10 +168,16 @@ namespace Nevron.Diagram.Editors
 				foreach (object element in container)
 					list.Items.Add(element);
 				list.SelectedIndexChanged += delegate { grid.SelectedObject = list.SelectedItem; };
+				grid.PropertyValueChanged += delegate { list.Items[list.SelectedIndex] = list.SelectedItem; };
 				if (list.Items.Count > 0)
 					list.SelectedIndex = 0;
+				FlowLayoutPanel panel = NFormSelector.ButtonPanel();
+				Button ok = NFormSelector.AddButton(panel, "OK", DialogResult.OK);
+				form.AcceptButton = ok;
+				form.CancelButton = ok;
 				form.Controls.Add(grid);
 				form.Controls.Add(list);
+				form.Controls.Add(panel);
 				form.Text = "Edit";
 				form.ClientSize = new Size(460, 300);
 				form.StartPosition = FormStartPosition.CenterParent;

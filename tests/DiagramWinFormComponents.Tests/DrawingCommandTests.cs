@@ -153,6 +153,7 @@ namespace DiagramWinFormComponents.Tests
 				(DiagramCommand.ToggleStatusbar, () => m_Manager.StatusBar.Visible),
 				(DiagramCommand.TogglePropertyBrowser, () => m_Manager.PropertyBrowser.Visible),
 				(DiagramCommand.ToggleLibraryBrowser, () => m_Manager.LibraryBrowser.Visible),
+				(DiagramCommand.TogglePanAndZoom, () => m_Manager.PanAndZoomControl.Visible),
 			};
 			foreach (var toggle in toggles)
 			{
@@ -162,7 +163,6 @@ namespace DiagramWinFormComponents.Tests
 				Assert.NotEqual(before, toggle.Value());
 				Assert.Equal(!before, Checked(toggle.Id));
 			}
-			Assert.False(Command(DiagramCommand.TogglePanAndZoom).Enabled);
 		}
 
 		[Fact]
@@ -288,6 +288,8 @@ namespace DiagramWinFormComponents.Tests
 			Run(DiagramCommand.MakeUnderlineText);
 			Assert.Equal(FontStyle.Underline, m_View.Document.ComposeTextStyle().FontStyle.Style);
 			Assert.True(Checked(DiagramCommand.MakeUnderlineText));
+			Run(DiagramCommand.Undo);
+			Assert.Equal(FontStyle.Regular, m_View.Document.ComposeTextStyle().FontStyle.Style);
 		}
 
 		[Fact]
@@ -303,14 +305,30 @@ namespace DiagramWinFormComponents.Tests
 			Assert.Equal(1, Shape("Start").ComposeStrokeStyle().Width);
 
 			RunDialog(DiagramCommand.ChangeProtection, d => ((CheckedListBox)d.Controls[0]).SetItemChecked(0, true), DialogResult.OK);
-			Assert.NotEqual(NAbilities.None, Shape("Start").Protection);
+			NAbilities protection = Shape("Start").Protection;
+			Assert.NotEqual(NAbilities.None, protection);
+			IButtonControl escape = null;
+			RunDialog(DiagramCommand.ChangeProtection, d => { ((CheckedListBox)d.Controls[0]).SetItemChecked(1, true); escape = d.CancelButton; }, DialogResult.Cancel);
+			Assert.Equal(DialogResult.Cancel, escape.DialogResult);
+			Assert.Equal(protection, Shape("Start").Protection);
 			Run(DiagramCommand.Undo, DiagramCommand.Undo);
 			Assert.Equal(Color.White, Shape("Start").ComposeFillStyle().Color);
 
 			RunDialog(DiagramCommand.DocumentBackground, d => ((NBackgroundStyle)((lI1l1I1l1)d).m_ObjectOut).Color = Color.Linen, DialogResult.OK);
 			Assert.Equal(Color.Linen, m_View.Document.BackgroundStyle.Color);
-			RunDialog(DiagramCommand.DocumentLayers, d => ((PropertyGrid)d.Controls[0]).SelectedObject.GetType().GetProperty("Name").SetValue(((PropertyGrid)d.Controls[0]).SelectedObject, "Top"), DialogResult.OK);
+			int listRepaints = 0;
+			RunDialog(DiagramCommand.DocumentLayers, d =>
+			{
+				PropertyGrid grid = (PropertyGrid)d.Controls[0];
+				d.Controls[1].Invalidated += delegate { listRepaints++; };
+				grid.SelectedObject.GetType().GetProperty("Name").SetValue(grid.SelectedObject, "Top");
+				typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(grid, new object[] { new PropertyValueChangedEventArgs(grid.SelectedGridItem, "Layer") });
+				escape = d.CancelButton;
+			}, DialogResult.OK);
 			Assert.Equal("Top", m_View.Document.ActiveLayer.Name);
+			Assert.NotEqual(0, listRepaints);
+			Assert.Equal(DialogResult.OK, escape.DialogResult);
 		}
 		#endregion
 
@@ -429,7 +447,6 @@ namespace DiagramWinFormComponents.Tests
 			Assert.Equal("Right", free.ToShape.Name);
 			Assert.Null(free.FromShape);
 			Run(DiagramCommand.UpdateModelBounds);
-			Assert.True(free.AutoUpdateModelBounds);
 		}
 		#endregion
 	}

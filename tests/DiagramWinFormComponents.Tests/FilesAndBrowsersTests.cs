@@ -379,6 +379,12 @@ namespace DiagramWinFormComponents.Tests
 			m_View.Selection.SingleSelect(Shape("Left"));
 			m_Properties.ObjectSelectorPanel.Controls.OfType<NButton>().Single().PerformClick();
 			Assert.Same(Shape("Left"), m_Properties.PropertyGrid.SelectedObject);
+			// the grid shows the moved shape again, and repaints to show its new Left and Top
+			Shape("Left").Bounds = new NRectangleF(70, 90, 100, 60);
+			int gridRepaints = 0;
+			m_Properties.PropertyGrid.Invalidated += delegate { gridRepaints++; };
+			m_Properties.ObjectSelectorPanel.Controls.OfType<NButton>().Single().PerformClick();
+			Assert.NotEqual(0, gridRepaints);
 			int repaints = 0;
 			m_View.Invalidated += delegate { repaints++; };
 
