@@ -269,11 +269,13 @@ namespace Nevron.UI.WinForm.Controls
 		/// </summary>
 		public void NotifySkinChange(Control control)
 		{
-			control.Invalidate(true);
+			control.Invalidate();
+			foreach(Control child in control.Controls)
+				NotifySkinChange(child);
 		}
 
 		/// <summary>
-		/// Repaints every open form that is skinned.
+		/// Repaints every open form that is skinned, and every control in it.
 		/// </summary>
 		public void UpdateSkinFrameAppearance()
 		{
@@ -281,7 +283,7 @@ namespace Nevron.UI.WinForm.Controls
 			{
 				NForm skinned = form as NForm;
 				if(skinned != null && skinned.EnableSkinning)
-					skinned.Invalidate(true);
+					NotifySkinChange(skinned);
 			}
 		}
 
@@ -293,7 +295,22 @@ namespace Nevron.UI.WinForm.Controls
 			}
 		}
 
-		public NSkin Skin { get; set; }
+		/// <summary>
+		/// The skin in use; setting it repaints every open form and every control in it.
+		/// </summary>
+		public NSkin Skin
+		{
+			get
+			{
+				return m_Skin;
+			}
+			set
+			{
+				m_Skin = value;
+				foreach(Form form in Application.OpenForms)
+					NotifySkinChange(form);
+			}
+		}
 
 		public NSkinPainter Painter
 		{
@@ -305,6 +322,7 @@ namespace Nevron.UI.WinForm.Controls
 
 		private static NSkinManager s_Instance = new NSkinManager();
 		private NSkinPainter m_Painter;
+		private NSkin m_Skin;
 	}
 	#endregion
 

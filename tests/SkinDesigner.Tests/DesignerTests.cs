@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -198,8 +199,11 @@ namespace SkinDesigner.Tests
 			Assert.Same(state, Find<PropertyGrid>(m_Designer, g => true).SelectedObject);
 
 			m_Designer.skinModified = false;
+			int buttonRepaints = 0;
+			Find<NButton>(m_Designer.controlPreview, b => b.Text == "Push Button").Invalidated += delegate { buttonRepaints++; };
 			EditState("BackColor", Color.Red);
 			Assert.True(m_Designer.skinModified);
+			Assert.NotEqual(0, buttonRepaints);
 			using(Bitmap bitmap = new Bitmap(m_Designer.m_StatePreview.Width, m_Designer.m_StatePreview.Height))
 			{
 				m_Designer.m_StatePreview.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
@@ -246,13 +250,17 @@ namespace SkinDesigner.Tests
 			Assert.False(m_Designer.skinModified);
 			Assert.Equal(path, m_Designer.m_sCurrFilePath);
 
-			// New and Load Skin replace a modified skin with an unmodified one
+			// New and Load Skin replace a modified skin with an unmodified one, and the preview's
+			// button repaints with it
 			Select("Buttons", "PushButton", "Hot");
 			Click(6);
+			List<NSkin> paintedSkins = new List<NSkin>();
+			Find<NButton>(m_Designer.controlPreview, b => b.Text == "Push Button").Invalidated += delegate { paintedSkins.Add(NSkinManager.Instance.Skin); };
 			Answer("No");
 			Click(1);
 			Assert.Null(m_Designer.currentSkin.GetEntry(ButtonNormal));
 			Assert.False(m_Designer.skinModified);
+			Assert.Contains(m_Designer.currentSkin, paintedSkins);
 
 			Select("Buttons", "PushButton", "Hot");
 			Click(6);
@@ -260,6 +268,7 @@ namespace SkinDesigner.Tests
 			Click(2);
 			Assert.False(m_Designer.skinModified);
 			Assert.Same(m_Designer.currentSkin, NSkinManager.Instance.Skin);
+			Assert.Contains(m_Designer.currentSkin, paintedSkins);
 			Assert.Null(m_Designer.currentSkin.GetEntry(new NSkinKey((int)SkinElementId.Button, 1)));
 			Assert.Equal(Color.Navy.ToArgb(), m_Designer.currentSkin.GetEntry(ButtonNormal).BorderColor.ToArgb());
 			Assert.Equal(Color.Empty, m_Designer.currentSkin.GetEntry(ButtonNormal).BackColor2);
