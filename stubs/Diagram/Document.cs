@@ -2,7 +2,8 @@
 // Only the members the diagram layouts and components call, on a small in-memory model: a
 // document with layers of shapes, a history of undoable steps and the events of its views.
 // A transaction takes a snapshot of the document's style, layers and shapes when it starts;
-// Rollback puts it back, Commit keeps the step with a second snapshot, so that Undo and Redo can go back and forth.
+// Rollback puts it back, Commit keeps the step with a second snapshot, so that Undo and Redo
+// can go back and forth.
 using System;
 using System.Collections;
 using System.Windows.Forms;
