@@ -35,8 +35,6 @@ namespace Nevron.Examples.Framework.WebForm
 
 		protected override void OnInit(System.EventArgs e)
 		{      
-			base.OnInit(e); 
-			
 			Control ParentContainer = FindControl("Form1");
 			ParentContainer.Controls.Clear();
 		   

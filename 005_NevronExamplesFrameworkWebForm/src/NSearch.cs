@@ -63,7 +63,7 @@ namespace Nevron.Examples.Framework.WebForm
 				// search in the description - it is inside a Label control tag and is the first encountered paragraph
 				if(m_bSearchDescriptions)
 				{
-					Regex Regex = new Regex("(?<=<(p\\sclass\\=\\\"Description\\\".*)>).*(?=</p>)",RegexOpts); 
+					Regex Regex = new Regex("(?<=<(p\\sclass\\=\\\"Description\\\".*)>).*?(?=</p>)",RegexOpts); 
 					string Content; 
 
 					using(StreamReader sr = new StreamReader(m_Server.MapPath("~/" + ExampleNode.m_sNavigateUrl)))
@@ -126,10 +126,12 @@ namespace Nevron.Examples.Framework.WebForm
 		private int GetResult(string searchString,SearchMatch searchMatch, string content)
 		{
 			char [] Delimiters = new char[]{' '};  
-			string [] aWords = searchString.Split(Delimiters); 
+			string [] aWords = searchString.Split(Delimiters, StringSplitOptions.RemoveEmptyEntries); 
 
 			int WordsCount = aWords.Length; 
 			int SearchResult = 0; 
+			if(WordsCount == 0)
+				return 0; 
 
 			switch(searchMatch)
 			{
@@ -139,7 +141,7 @@ namespace Nevron.Examples.Framework.WebForm
 					{
 						string Word = aWords[i]; 
 
-						Regex Regex = new Regex(Word,RegexOpts);
+						Regex Regex = new Regex(Regex.Escape(Word),RegexOpts);
 						int MatchCount = Regex.Matches(content).Count;
 						
 						if(MatchCount == 0)
@@ -155,19 +157,19 @@ namespace Nevron.Examples.Framework.WebForm
 					{
 						string Word = aWords[i]; 
 
-						Regex Regex = new Regex(Word,RegexOpts);
+						Regex Regex = new Regex(Regex.Escape(Word),RegexOpts);
 						int MatchCount = Regex.Matches(content).Count;
 
 						SearchResult += MatchCount; 
 					}
 
-					SearchResult = SearchResult / WordsCount; 
+					SearchResult = (SearchResult + WordsCount - 1) / WordsCount; 
 					break; 
 
 				case SearchMatch.Phrase: 
 					
 					// Replace spaces with a whitespace regex pattern in the searchString
-					searchString = searchString.Replace(" ","\\s");
+					searchString = Regex.Escape(searchString).Replace("\\ ","\\s");
 					Regex regex = new Regex(searchString,NSearch.RegexOpts);
 					SearchResult = regex.Matches(content).Count; 
 					

@@ -57,8 +57,13 @@ namespace ExamplesWebForm.Tests
 		{
 			// All: every word must match, the ranks add up; best first
 			Assert.Equal(new[] { "Bar Chart Bar Series:3", "Bar Chart:2" }, Search("bar CHART", SearchMatch.All));
-			// Any: the matches are divided by the number of words
-			Assert.Equal(new[] { "Bar Chart Bar Series:1" }, Search("bar pie", SearchMatch.Any));
+			// Any: the matches are divided by the number of words, rounded up, so one match of one word counts
+			Assert.Equal(new[] { "Bar Chart Bar Series:2", "Bar Chart:1" }, Search("bar series", SearchMatch.Any));
+			// the words are plain text, and spaces around them make no empty words
+			Assert.Equal(new[] { "Bar Chart Bar Series:3", "Bar Chart:2" }, Search("  bar  CHART ", SearchMatch.All));
+			Assert.Empty(Search(" ", SearchMatch.Any));
+			Assert.Empty(Search("bar (", SearchMatch.All));
+			Assert.Empty(Search("chart.", SearchMatch.Phrase));
 			// Phrase: the words in their order
 			Assert.Equal(new[] { "Bar Chart Bar Series:1" }, Search("chart bar", SearchMatch.Phrase));
 			Assert.Empty(Search("line", SearchMatch.Any));

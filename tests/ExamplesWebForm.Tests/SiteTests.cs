@@ -67,6 +67,9 @@ namespace ExamplesWebForm.Tests
 			string sTitles = NSite.Name(page, "name=\"([^\"]+)\" checked=\"checked\" /><label for=\"[^\"]+\">Search In Titles");
 			found = m_Site.Post(Navigation, page, sText, "answers", sTitles, null, sDescriptions, "on", sButton, "Search");
 			Assert.Equal(new[] { "Greeting|" + GreetingUrl }, ResultLinks(found));
+			// the description is the first paragraph alone: the counter's markup after it is not searched
+			found = m_Site.Post(Navigation, page, sText, "server", sTitles, null, sDescriptions, "on", sButton, "Search");
+			Assert.Empty(ResultLinks(found));
 
 			Assert.Empty(ResultLinks(m_Site.Post(Navigation, page, sText, "", sButton, "Search")));
 		}
