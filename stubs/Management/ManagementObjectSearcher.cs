@@ -1,6 +1,7 @@
 // Stand-in for System.Management (WMI), not the real one.
 // Only the members this project calls: WQL queries of the form
-// select * from <class> [where <property> = "<value>"] on root\CIMV2.
+// select * from <class> [where <property> = "<value>"] on root\CIMV2, and the release of the
+// searcher and its results.
 // It really answers them from the store folder of WmiStore and the file system.
 using System;
 using System.Collections;
@@ -11,7 +12,7 @@ namespace System.Management
 	/// <summary>
 	/// Runs a WQL query in a namespace.
 	/// </summary>
-	public class ManagementObjectSearcher
+	public class ManagementObjectSearcher : IDisposable
 	{
 		#region Fields
 
@@ -66,13 +67,20 @@ namespace System.Management
 			return new ManagementObjectCollection(accounts);
 		}
 
+		/// <summary>
+		/// Holds nothing once the query has run.
+		/// </summary>
+		public void Dispose()
+		{
+		}
+
 		#endregion
 	}
 
 	/// <summary>
 	/// The result of a query.
 	/// </summary>
-	public class ManagementObjectCollection : IEnumerable
+	public class ManagementObjectCollection : IEnumerable, IDisposable
 	{
 		#region Fields
 
@@ -94,6 +102,18 @@ namespace System.Management
 		public IEnumerator GetEnumerator()
 		{
 			return m_Objects.GetEnumerator();
+		}
+
+		#endregion
+
+		#region IDisposable
+
+		/// <summary>
+		/// Lets go of the results.
+		/// </summary>
+		public void Dispose()
+		{
+			m_Objects = new ArrayList();
 		}
 
 		#endregion

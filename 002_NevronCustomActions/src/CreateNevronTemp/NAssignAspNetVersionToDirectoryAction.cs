@@ -44,6 +44,12 @@ namespace Nevron.CustomActions.CreateNevronTemp
 				manager.CreateVirtualDirectory(m_VirtualPath,path);
 
 				NLog.Instance.AddMessage("End creating virtual directory ");
+
+				// The latest installed framework of the major version that the VS version uses is
+				// mapped to the new virtual directory.
+				NDotNetManager dotNetManager = new NDotNetManager();
+				dotNetManager.EnumerateDotNetVersions();
+				dotNetManager.InstallScriptMapForDirectory(context.VSVersion == VSVersion.VS2003 ? 1 : 2, manager, m_VirtualPath);
 			}
 			catch(Exception exc)
 			{

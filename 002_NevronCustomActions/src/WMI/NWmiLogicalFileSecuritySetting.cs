@@ -36,8 +36,11 @@ namespace Nevron.CustomActions.WMI
 				// method's input signature.
 				ManagementBaseObject baseObject = m_ManagementObject.GetMethodParameters("SetSecurityDescriptor");
 				baseObject["Descriptor"] = value.ManagementBaseObject;
-				// The return value, which is a status code, is ignored.
-				m_ManagementObject.InvokeMethod("SetSecurityDescriptor",baseObject,options);
+				// The return value is a status code; anything but 0 means the descriptor was not set.
+				ManagementBaseObject result = m_ManagementObject.InvokeMethod("SetSecurityDescriptor",baseObject,options);
+				uint status = Convert.ToUInt32(result["ReturnValue"]);
+				if(status != 0)
+					throw new Exception("SetSecurityDescriptor failed with status [" + status + "]");
 			}
 		}
 

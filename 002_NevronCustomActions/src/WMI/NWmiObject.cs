@@ -44,13 +44,15 @@ namespace Nevron.CustomActions.WMI
 		{	
 			try
 			{
-				ManagementObjectCollection managementObjectCollection = 
-											CreateManagementCollection(WMIClassName,whereClause);
-				// Returns the first match only; with several matches, the order of the results
-				// decides which one is used.
-				foreach(ManagementObject managementObject in managementObjectCollection)
+				using(ManagementObjectCollection managementObjectCollection = 
+											CreateManagementCollection(WMIClassName,whereClause))
 				{
-					return managementObject;
+					// Returns the first match only; with several matches, the order of the results
+					// decides which one is used.
+					foreach(ManagementObject managementObject in managementObjectCollection)
+					{
+						return managementObject;
+					}
 				}
 			}
 			catch(Exception exc)
@@ -72,8 +74,10 @@ namespace Nevron.CustomActions.WMI
 			// nothing after it.
 			if(""!=whereClause)
 				query += " where " + whereClause;			
-			ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(configNamespace,query);
-			return managementObjectSearcher.Get();
+			using(ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(configNamespace,query))
+			{
+				return managementObjectSearcher.Get();
+			}
 		}
 	}
 }

@@ -43,11 +43,13 @@ namespace Nevron.CustomActions.WMI
 		/// <returns></returns>
 		public bool CreateFromUserAccount(NWmiUserAccount wmiUserAccount)
 		{
-			ManagementObjectCollection managementObjectCollection = wmiUserAccount.ManagementObject.GetRelated(WMIClassName);
-			// Keeps the last related object; if there is none, a previous value is kept.
-			foreach(ManagementObject managementObject in managementObjectCollection)
+			using(ManagementObjectCollection managementObjectCollection = wmiUserAccount.ManagementObject.GetRelated(WMIClassName))
 			{
-				m_ManagementObject = managementObject;
+				// Keeps the last related object; if there is none, a previous value is kept.
+				foreach(ManagementObject managementObject in managementObjectCollection)
+				{
+					m_ManagementObject = managementObject;
+				}
 			}
 			return m_ManagementObject != null;
 		}
