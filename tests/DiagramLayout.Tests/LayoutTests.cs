@@ -224,19 +224,23 @@ namespace DiagramLayout.Tests
 				AssertAt(shapes[i], expected[2 * i], expected[2 * i + 1]);
 		}
 
-		[Fact]
-		public void MinimalTableWithoutSpacingStopsAtTheItemCount()
+		[Theory]
+		[InlineData(ItemLayoutExpandMode.Horizontal, new float[] { 0, 0, 20, 0, 50, 0 })]
+		[InlineData(ItemLayoutExpandMode.Vertical, new float[] { 0, 0, 0, 10, 0, 20 })]
+		public void MinimalTableWithoutSpacingStopsAtTheItemCount(ItemLayoutExpandMode expand, float[] expected)
 		{
 			NShape a = Shape(50, 50, 20, 10), b = Shape(0, 0, 30, 10), c = Shape(9, 90, 10, 10);
 			NTableLayout layout = new NTableLayout(m_Document);
+			layout.ItemLayout.ExpandMode = expand;
 			layout.ItemLayout.MaxWidth = 1000;
+			layout.ItemLayout.MaxHeight = 1000;
 			layout.ItemLayout.ItemContentAlignment = System.Drawing.ContentAlignment.TopLeft;
 
 			Assert.True(layout.Layout(List(a, b, c)));
 
-			AssertAt(a, 0, 0);
-			AssertAt(b, 20, 0);
-			AssertAt(c, 50, 0);
+			AssertAt(a, expected[0], expected[1]);
+			AssertAt(b, expected[2], expected[3]);
+			AssertAt(c, expected[4], expected[5]);
 		}
 		#endregion
 
@@ -255,6 +259,28 @@ namespace DiagramLayout.Tests
 			Assert.InRange(Distance(a, b), 295, 310);
 			Assert.InRange(Distance(b, c), 295, 310);
 			Assert.InRange(Distance(c, a), 295, 310);
+		}
+
+		[Fact]
+		public void ForceDirectedLayoutWeighsAndClampsForcesInBothDirections()
+		{
+			// the springs push the centre left harder than the stop force, the leaves right less
+			NShape a = Shape(-10, -10, 20, 20), b = Shape(130, 132.8f, 20, 20), c = Shape(130, -152.8f, 20, 20);
+			Connect(a, b);
+			Connect(a, c);
+			NForceDirectedLayout layout = new NForceDirectedLayout(m_Document);
+			layout.StopForce = new NPointF(100, 100);
+
+			Assert.True(layout.Layout(List(a, b, c)));
+			Assert.InRange(Distance(a, b), 220, 300);
+
+			// one step of two shapes almost on each other moves each by MaxForce at most
+			NShape d = Shape(0, 0, 20, 20), e = Shape(2, 0, 20, 20);
+			Connect(d, e);
+			layout.MaxIterations = 1;
+
+			Assert.True(layout.Layout(List(d, e)));
+			Assert.InRange(Math.Abs(e.PinPoint.X - d.PinPoint.X), 150, 202.01f);
 		}
 
 		[Fact]

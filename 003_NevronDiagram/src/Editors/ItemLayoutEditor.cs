@@ -25,17 +25,19 @@ namespace Nevron.Diagram.Editors
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider,object inObj)
 		{
 			// The constructor argument is passed as true; its meaning is defined by that editor.
-			Nevron.Editors.lI1l1I1l1 layoutEditor = new Nevron.Editors.lI1l1I1l1(true);
-			layoutEditor.Text = "Item Layout Editor";
-			layoutEditor.m_ObjectIn = inObj;
-			layoutEditor.StartPosition = FormStartPosition.CenterParent;
+			using(Nevron.Editors.lI1l1I1l1 layoutEditor = new Nevron.Editors.lI1l1I1l1(true))
+			{
+				layoutEditor.Text = "Item Layout Editor";
+				layoutEditor.m_ObjectIn = inObj;
+				layoutEditor.StartPosition = FormStartPosition.CenterParent;
 
-			// Cancel hands back the incoming object unchanged, so the edited property keeps its
-			// old value.
-			if(layoutEditor.ShowDialog()==System.Windows.Forms.DialogResult.Cancel)
-				return inObj;
+				// Cancel hands back the incoming object unchanged, so the edited property keeps its
+				// old value.
+				if(layoutEditor.ShowDialog()==System.Windows.Forms.DialogResult.Cancel)
+					return inObj;
 
-			return layoutEditor.m_ObjectOut;
+				return layoutEditor.m_ObjectOut;
+			}
 		}
 	}
 }

@@ -300,8 +300,8 @@ namespace Nevron.Diagram.Layout
 
 		private NPointF GetMaxForce()
 		{
-			// The maximum starts at zero, so only positive components are considered. A graph with
-			// only negative forces reports (0,0).
+			// The maximum is taken over the size of each component, so forces in the negative
+			// direction count as much as positive ones.
 			NPointF MaxForce = NPointF.Empty;
 			NPointF CurrentForce = NPointF.Empty;
 			NGraphVertexList vertices = m_Graph.Vertices;
@@ -314,13 +314,13 @@ namespace Nevron.Diagram.Layout
 
 				CurrentForce = (vertex.Tag as NGraphVertexData).CurrentForce;
 
-				if (CurrentForce.X > MaxForce.X)
+				if (Math.Abs(CurrentForce.X) > MaxForce.X)
 				{
-					MaxForce.X = CurrentForce.X;
+					MaxForce.X = Math.Abs(CurrentForce.X);
 				}
-				if (CurrentForce.Y > MaxForce.Y)
+				if (Math.Abs(CurrentForce.Y) > MaxForce.Y)
 				{
-					MaxForce.Y = CurrentForce.Y;
+					MaxForce.Y = Math.Abs(CurrentForce.Y);
 				}
 			}
 
@@ -349,12 +349,15 @@ namespace Nevron.Diagram.Layout
 			float fX = vertexData.m_CurrentForce.X * layout.m_ForceMagnitudeFactor;
 			float fY = vertexData.m_CurrentForce.Y * layout.m_ForceMagnitudeFactor;
 
-			// The clamp applies only from above. Negative motions of any size pass through
-			// unlimited.
+			// The motion is clamped in both directions.
 			if (fX > layout.m_MaxForce.X)
 				fX = layout.m_MaxForce.X;
+			else if (fX < -layout.m_MaxForce.X)
+				fX = -layout.m_MaxForce.X;
 			if (fY > layout.m_MaxForce.Y)
 				fY = layout.m_MaxForce.Y;
+			else if (fY < -layout.m_MaxForce.Y)
+				fY = -layout.m_MaxForce.Y;
 
 			// move the vertex
 			vertexData.Translate (fX, fY);
@@ -444,16 +447,16 @@ namespace Nevron.Diagram.Layout
 				dx = Location1.X - Location2.X;
 				dy = Location1.Y - Location2.Y;
 
-				// Small offsets are replaced by +Rmin, not by a signed value, so near-aligned
-				// vertices are always pushed toward the positive side on that axis.
+				// Small offsets are replaced by Rmin with their sign, so near-aligned vertices are
+				// pushed apart; only an offset of exactly zero counts as positive.
 				if (Math.Abs(dx) < Rmin)
 				{
-					dx = Rmin;
+					dx = dx < 0 ? -Rmin : Rmin;
 				}
 
 				if (Math.Abs(dy) < Rmin)
 				{
-					dy = Rmin;
+					dy = dy < 0 ? -Rmin : Rmin;
 				}
 				
 				r = (float)Math.Sqrt(dx * dx + dy * dy);
