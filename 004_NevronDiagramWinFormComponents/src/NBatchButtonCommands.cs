@@ -68,10 +68,9 @@ namespace Nevron.Diagram.WinForm.Components
 			// tests, so it relies on the base class calling it only once they exist.
 			NDrawingView view = this.nMainForm.m_View;
 			NDrawingDocument dd = this.nMainForm.Document;
-			// Enabling is tested with the NudgeBottom setting and an offset of (0, -dy), not the
-			// same call that Execute makes, so the button state and the actual move can differ
-			// when the two settings differ.
-			float dy = dd.Settings.NudgeBottom / view.SceneScaleToDeviceY;
+			// Enabling is tested with the NudgeTop setting and an offset of (0, -dy), the same
+			// move that Execute makes north.
+			float dy = dd.Settings.NudgeTop / view.SceneScaleToDeviceY;
 			
 			// Asks the batch translator whether the whole selection may move; any shape whose
 			// permissions forbid it can disable the command.

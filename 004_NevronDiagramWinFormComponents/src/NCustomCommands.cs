@@ -27,6 +27,7 @@ namespace Nevron.Diagram.WinForm.Components
 			dlg.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			// Shown modally, so the call blocks until the dialog closes.
 			dlg.ShowDialog();
+			dlg.Dispose();
 		}
 
 		#endregion

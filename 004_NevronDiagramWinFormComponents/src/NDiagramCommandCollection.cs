@@ -160,6 +160,10 @@ namespace Nevron.Diagram.WinForm.Components
 
 			this.m_CmdIDTable = null;
 		}
+		protected override void OnClear()
+		{
+			this.m_CmdIDTable = null;
+		}
 		protected override void OnValidate(object obj)
 		{
 			if (!(typeof(NDiagramCommand).IsInstanceOfType(obj)))
@@ -171,16 +175,17 @@ namespace Nevron.Diagram.WinForm.Components
 			if (this.m_CmdIDTable == null)
 			{
 				// Built lazily on the first lookup. Two commands with the same Id make
-				// Hashtable.Add throw here.
-				this.m_CmdIDTable = new Hashtable();
+				// Hashtable.Add throw here, and the table is kept only once it is complete.
+				Hashtable table = new Hashtable();
 
 				int count = this.Count;
 				for(int i = 0; i < count; i++)
 				{
 					NDiagramCommand item = this[i];
 
-					this.m_CmdIDTable.Add(item.Id, item);
+					table.Add(item.Id, item);
 				}
+				this.m_CmdIDTable = table;
 			}
 
 			// An unknown id gives null, not an exception.

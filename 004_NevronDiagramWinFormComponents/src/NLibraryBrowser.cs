@@ -98,7 +98,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		[Category("Appearance")]
 		[Description("Gets/sets the view style")]
-		[DefaultValue(LibraryViewStyle.List)]
+		[DefaultValue(LibraryViewStyle.IconsAndNames)]
 		public virtual LibraryViewStyle ViewStyle
 		{
 			get
@@ -699,13 +699,14 @@ namespace Nevron.Diagram.WinForm.Components
 				if(buttonClicked == DialogResult.Cancel)
 					return false;
 			
-				// if Yes is clicked save the library
-				if(buttonClicked == DialogResult.Yes)
-					group.SaveLibrary();
+				// if Yes is clicked save the library; a cancelled or failed save keeps the group open
+				if(buttonClicked == DialogResult.Yes && !group.SaveLibrary())
+					return false;
 			}
 			
-			// remove the group
+			// remove the group and release its view and document listeners
 			this.Controls.Remove(group);
+			group.Dispose();
 
 			// return the result
 			return true;

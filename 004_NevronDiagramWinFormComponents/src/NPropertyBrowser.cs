@@ -149,9 +149,9 @@ namespace Nevron.Diagram.WinForm.Components
 				if(m_Mode == value)
 					return;
 
-				// Only the field changes here; the grid picks up the new target on the next timer
-				// tick or refresh.
+				// The combo shows the new mode, and its change handler updates the grid at once.
 				m_Mode = value;
+				m_ComboMode.SelectedIndex = (int)value;
 			}
 		}
 		/// <summary>

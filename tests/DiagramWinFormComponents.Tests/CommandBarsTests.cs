@@ -36,6 +36,8 @@ namespace DiagramWinFormComponents.Tests
 			Assert.Equal(ids.Count, ids.Distinct().Count());
 			Assert.All(ids, id => Assert.Same(commands[ids.IndexOf(id)], commands.GetCommandFromId(id)));
 			Assert.Equal(ids.OrderBy(i => i), m_Manager.Contexts.Cast<NCommandContext>().Select(c => c.Properties.ID).OrderBy(i => i));
+			commands.Clear();
+			Assert.Null(commands.GetCommandFromId(ids[0]));
 		}
 
 		[Fact]

@@ -302,6 +302,20 @@ namespace DiagramWinFormComponents.Tests
 		}
 
 		[Fact]
+		public void CancellingTheSaveOfAClosingGroupKeepsIt()
+		{
+			NLibraryGroup group = m_Browser.ExpandedGroup;
+			group.Document.IsModified = true;
+			Answer("Yes");
+			OnDialog(f => f.GetType().Name == "DialogForm", f => Find<Button>(f, b => b.Text == "Cancel").PerformClick());
+
+			LibraryButton("Close library...").PerformClick();
+
+			Assert.Same(group, Groups().Single());
+			Assert.True(group.Document.IsModified);
+		}
+
+		[Fact]
 		public void ClosingTheLastGroupLeavesNothingToSaveOrClose()
 		{
 			LibraryButton("Close library...").PerformClick();
@@ -323,6 +337,11 @@ namespace DiagramWinFormComponents.Tests
 				LibraryButton(buttons[(int)style]).PerformClick();
 				Assert.All(Groups(), g => Assert.Equal(style, g.View.ViewStyle));
 			}
+			// a designer writes every style but the one the browser starts with
+			PropertyDescriptor viewStyle = TypeDescriptor.GetProperties(m_Browser)["ViewStyle"];
+			Assert.False(viewStyle.ShouldSerializeValue(m_Browser));
+			m_Browser.ViewStyle = LibraryViewStyle.List;
+			Assert.True(viewStyle.ShouldSerializeValue(m_Browser));
 		}
 
 		[Fact]
