@@ -149,12 +149,17 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			skinModified = false;
 			NSkinManager.Instance.Skin = currentSkin;
 
+			UpdateText();
 			UpdateProperties();	
 		
 			Invalidate(true);
 		}
 		protected virtual bool OnLoadSkin()
 		{
+			// prompt the user to save the skin being replaced
+			if(!PromptForSave())
+				return false;
+
 			OpenFileDialog dialog = new OpenFileDialog();
 			dialog.Title = "Select File:";
 			dialog.Filter = "Xml Files (*.xml)|*.xml";
@@ -180,6 +185,10 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		}
 		protected virtual bool OnLoadAssembly()
 		{
+			// prompt the user to save the skin being replaced
+			if(!PromptForSave())
+				return false;
+
 			NLoadAssemblyDialog dlg = new NLoadAssemblyDialog();			
 			if(dlg.ShowDialog() != DialogResult.OK)
 				return false;
@@ -251,9 +260,9 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		}
 		protected virtual void OnExit()
 		{
-			// Close only after a successful save; OnClosing then prompts again only if the skin is
-			// still marked modified.
-			if(!OnSaveSkin())
+			// A modified skin is saved first and the form closes only after a successful save;
+			// OnClosing then prompts again only if the skin is still marked modified.
+			if(skinModified && !OnSaveSkin())
 				return;
 
 			Close();

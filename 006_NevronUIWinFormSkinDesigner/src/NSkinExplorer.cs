@@ -100,7 +100,9 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			NSkinElementGroup[] groups = GetGroups();
 			
 			// BeginUpdate and EndUpdate stop the tree from repainting once for every node added.
+			// A recreated handle fills the tree again, so the old nodes go first.
 			this.BeginUpdate();
+			this.Nodes.Clear();
 
 			foreach(NSkinElementGroup group in groups)// create the group nodes
 			{

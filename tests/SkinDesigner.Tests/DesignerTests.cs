@@ -178,6 +178,10 @@ namespace SkinDesigner.Tests
 				previews++;
 			}
 			Assert.Equal(22, previews);
+			// a recreated handle fills the tree anew, not twice
+			int groups = m_Designer.m_Explorer.Nodes.Count;
+			typeof(Control).GetMethod("RecreateHandle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_Designer.m_Explorer, null);
+			Assert.Equal(groups, m_Designer.m_Explorer.Nodes.Count);
 
 			Select("Buttons", "PushButton", "Normal");
 			NButton button = Find<NButton>(m_Designer.controlPreview, b => b.Text == "Push Button");
@@ -262,8 +266,20 @@ namespace SkinDesigner.Tests
 			Assert.False(m_Designer.skinModified);
 			Assert.Contains(m_Designer.currentSkin, paintedSkins);
 
+			// Load Skin asks first whether to save the modified skin; Cancel keeps it
 			Select("Buttons", "PushButton", "Hot");
 			Click(6);
+			NSkin modified = m_Designer.currentSkin;
+			string shown = null;
+			OnDialog(f => f.GetType().Name == "NTaskDialogForm" || f.GetType().Name == "DialogForm", f =>
+			{
+				shown = f.GetType().Name;
+				Find<Button>(f, b => b.Text == "Cancel").PerformClick();
+			});
+			Click(2);
+			Assert.Equal("NTaskDialogForm", shown);
+			Assert.Same(modified, m_Designer.currentSkin);
+			Answer("No");
 			ChooseFile(path);
 			Click(2);
 			Assert.False(m_Designer.skinModified);
