@@ -69,7 +69,7 @@ namespace Nevron.CustomActions.RegisterInAssemblyFolders
 		public static NAssemblyInfo FromPath(string assemblyFileName)
 		{
 			// LoadFrom loads each library into this process to read its name and version; a file
-			// that fails to load throws and stops the whole list.
+			// that fails to load throws, and BuildAssemblyList leaves it out of the list.
 			Assembly asm = Assembly.LoadFrom(assemblyFileName);
 
 			if (asm == null)
@@ -212,14 +212,21 @@ namespace Nevron.CustomActions.RegisterInAssemblyFolders
 				}
 			}
 
-			NAssemblyInfo[] assemblies = new NAssemblyInfo[names.Count];
+			ArrayList assemblies = new ArrayList();
 	
 			for (int i = 0; i < names.Count; i++)
 			{
-				assemblies[i] = NAssemblyInfo.FromPath((string)names[i]);
+				try
+				{
+					assemblies.Add(NAssemblyInfo.FromPath((string)names[i]));
+				}
+				catch(Exception ex)
+				{
+					NLog.Instance.AddError("Failed to load assembly [" + names[i] + "] [" + ex.Message + "]");
+				}
 			}
 
-			return assemblies;
+			return (NAssemblyInfo[])assemblies.ToArray(typeof(NAssemblyInfo));
 		}
 		private void UnRegisterAssembly(NInstallationContext context, NAssemblyInfo assemblyInfo)
 		{
