@@ -19,7 +19,7 @@ namespace ExamplesWebForm.Tests
 		public NSite()
 		{
 			string sFolder = AppDomain.CurrentDomain.BaseDirectory;
-			while(!Directory.Exists(Path.Combine(sFolder, "005_NevronExamplesFrameworkWebForm")))
+			while(!Directory.Exists(Path.Combine(sFolder, "ExamplesWebForm")))
 				sFolder = Path.GetDirectoryName(sFolder);
 
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -27,7 +27,7 @@ namespace ExamplesWebForm.Tests
 			int nPort = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
 
-			ProcessStartInfo start = new ProcessStartInfo("mono", "005_NevronExamplesFrameworkWebForm/site/bin/WebHost.exe " + nPort);
+			ProcessStartInfo start = new ProcessStartInfo("mono", "ExamplesWebForm/site/bin/WebHost.exe " + nPort);
 			start.WorkingDirectory = sFolder;
 			start.UseShellExecute = false;
 			start.RedirectStandardOutput = true;
