@@ -97,7 +97,7 @@ namespace Nevron.CustomActions.RegisterInAssemblyFolders
 
 	public class NProgram
 	{
-		#region Startup 
+		#region Startup
 
 		private static void Main(string[] args)
 		{
@@ -202,13 +202,13 @@ namespace Nevron.CustomActions.RegisterInAssemblyFolders
 
 			ArrayList names = new ArrayList();
 
-			foreach (FileInfo i in files)
+			foreach (FileInfo file in files)
 			{
 				// Only files whose name starts with "Nevron." and whose extension ends with ".dll"
 				// are taken; the match is case-sensitive.
-				if (i.Name.StartsWith("Nevron.") && i.Extension.EndsWith(".dll"))
+				if (file.Name.StartsWith("Nevron.") && file.Extension.EndsWith(".dll"))
 				{						
-					names.Add(i.FullName);
+					names.Add(file.FullName);
 				}
 			}
 
@@ -264,9 +264,7 @@ namespace Nevron.CustomActions.RegisterInAssemblyFolders
 
 				NLog.Instance.AddMessage("Registering assembly [" + assemblyInfo.FilePath + "]");
 
-				RegistryKey nevronAssemblyKey = null;
-
-				nevronAssemblyKey = Registry.LocalMachine.CreateSubKey(registryKey);
+				RegistryKey nevronAssemblyKey = Registry.LocalMachine.CreateSubKey(registryKey);
 
 				try
 				{
@@ -308,14 +306,14 @@ namespace Nevron.CustomActions.RegisterInAssemblyFolders
 			// The key name is the fixed prefix plus the assembly version plus the VSVersion text,
 			// with no separator, so each version/VSVersion pair gets its own key and uninstall
 			// must rebuild exactly the same name to find it.
-			return (AssemblyFoldersregistryKey + assemblyInfo.Version + context.VSVersion.ToString());
+			return AssemblyFoldersRegistryKey + assemblyInfo.Version + context.VSVersion.ToString();
 		} 
 
 		#endregion
 
 		#region Fields
 
-		protected static string	AssemblyFoldersregistryKey    = @"Software\Microsoft\.NETFramework\AssemblyFolders\Nevron.Components.Version.";
+		protected static string	AssemblyFoldersRegistryKey    = @"Software\Microsoft\.NETFramework\AssemblyFolders\Nevron.Components.Version.";
 
 		#endregion
 	}
