@@ -153,7 +153,7 @@ namespace Nevron.Examples.Framework.WebForm
 		/// </summary>		
 		protected virtual View InitPageSourceView()
 		{
-			View sourceView		= new View();
+			View pageSourceView	= new View();
 			
 			string sExampleUrl = GetExampleUrl();
 			if(sExampleUrl != null)
@@ -162,10 +162,10 @@ namespace Nevron.Examples.Framework.WebForm
 				sourceCode.Style.Add("white-space", "nowrap");
 				sourceCode.Text = LoadSourceCode(sExampleUrl, false);
 
-                sourceView.Controls.Add(sourceCode);
+                pageSourceView.Controls.Add(sourceCode);
 			}
 			
-			return sourceView;
+			return pageSourceView;
 		}
 
 		/// <summary>

@@ -44,18 +44,18 @@ namespace Nevron.Examples.Framework.WebForm
 			ParentContainer.Controls.Add(TabStrip1);
 
 			// Create the first tab
-			Microsoft.Web.UI.WebControls.Tab Tab1 = new Microsoft.Web.UI.WebControls.Tab();
+			Microsoft.Web.UI.WebControls.Tab ExampleTab = new Microsoft.Web.UI.WebControls.Tab();
 
-			Tab1.Text = "Example";
-			Tab1.TargetID = "ViewExample";
-			TabStrip1.Items.Add(Tab1);
+			ExampleTab.Text = "Example";
+			ExampleTab.TargetID = "ViewExample";
+			TabStrip1.Items.Add(ExampleTab);
 
 			// Create the second tab
-			Microsoft.Web.UI.WebControls.Tab Tab2 = new Microsoft.Web.UI.WebControls.Tab();
+			Microsoft.Web.UI.WebControls.Tab SourceTab = new Microsoft.Web.UI.WebControls.Tab();
 
-			Tab2.Text = m_IsVBContext?"VB.NET Source":"C# Source"; 
-			Tab2.TargetID = "ViewSource"; 
-			TabStrip1.Items.Add(Tab2); 
+			SourceTab.Text = m_IsVBContext?"VB.NET Source":"C# Source"; 
+			SourceTab.TargetID = "ViewSource"; 
+			TabStrip1.Items.Add(SourceTab); 
 
 			// Setup the tab strip style info
 			TabStrip1.TabDefaultStyle = NNavigationForm.TabCssStyle;

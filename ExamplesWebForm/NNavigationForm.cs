@@ -46,20 +46,20 @@ namespace Nevron.Examples.Framework.WebForm
 			TabStrip1.EnableViewState = false;
 			
 			// Create the tabs
-			Microsoft.Web.UI.WebControls.Tab Tab1 = new Microsoft.Web.UI.WebControls.Tab();
+			Microsoft.Web.UI.WebControls.Tab ContentsTab = new Microsoft.Web.UI.WebControls.Tab();
 			
-			Tab1.Text = "Contents"; 			
+			ContentsTab.Text = "Contents"; 			
 			// Indicate the ID of corresponding page view
-			Tab1.TargetID = "ViewContents";    
+			ContentsTab.TargetID = "ViewContents";    
 			// Add the first tab the the strip
-			TabStrip1.Items.Add(Tab1); 
+			TabStrip1.Items.Add(ContentsTab); 
 
-			Microsoft.Web.UI.WebControls.Tab Tab2 = new Microsoft.Web.UI.WebControls.Tab();
-			Tab2.Text = "Search";
-			Tab2.TargetID = "ViewSearch"; 
+			Microsoft.Web.UI.WebControls.Tab SearchTab = new Microsoft.Web.UI.WebControls.Tab();
+			SearchTab.Text = "Search";
+			SearchTab.TargetID = "ViewSearch"; 
 			
 			// Add the second tab the the strip
-			TabStrip1.Items.Add(Tab2); 
+			TabStrip1.Items.Add(SearchTab); 
 			
 			// Setup the tab strip style info
 			TabStrip1.TabDefaultStyle = TabCssStyle; 

@@ -50,9 +50,9 @@ namespace Nevron.Examples.Framework.WebForm
 		{
 			base.InitClient ();
 
-			View treeVeiw					= new View();
-			treeVeiw.Controls.Add(m_TreeView);
-			m_MultiView.Views.Add(treeVeiw);
+			View treeView					= new View();
+			treeView.Controls.Add(m_TreeView);
+			m_MultiView.Views.Add(treeView);
 
 			View searchView						= new View();
 			searchView.Controls.Add(m_SearchControl);

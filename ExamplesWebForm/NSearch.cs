@@ -57,13 +57,13 @@ namespace Nevron.Examples.Framework.WebForm
 			int Count = m_arrExampleNodes.Count;   
 			for(int i=0; i<Count; i++)
 			{
-				int SearchResult = 0; 
+				int Rank = 0; 
 				NExampleNode ExampleNode = (NExampleNode)m_arrExampleNodes[i]; 
 				
 				// search in the description - it is inside a Label control tag and is the first encountered paragraph
 				if(m_bSearchDescriptions)
 				{
-					Regex Regex = new Regex("(?<=<(p\\sclass\\=\\\"Description\\\".*)>).*?(?=</p>)",RegexOpts); 
+					Regex DescriptionRegex = new Regex("(?<=<(p\\sclass\\=\\\"Description\\\".*)>).*?(?=</p>)",RegexOpts); 
 					string Content; 
 
 					using(StreamReader sr = new StreamReader(m_Server.MapPath("~/" + ExampleNode.m_sNavigateUrl)))
@@ -71,15 +71,15 @@ namespace Nevron.Examples.Framework.WebForm
 						Content = sr.ReadToEnd(); 
 					}
 
-					Content = Regex.Match(Content).Value; 
+					Content = DescriptionRegex.Match(Content).Value; 
 					
-					SearchResult = GetResult(searchString,match,Content); 
+					Rank = GetResult(searchString,match,Content); 
 				}
 				
 				// Search in titles
 				if(m_bSearchTitles)
 				{
-					SearchResult += GetResult(searchString,match,ExampleNode.m_sName); 
+					Rank += GetResult(searchString,match,ExampleNode.m_sName); 
 				}
 
 				// search in the source code
@@ -102,15 +102,15 @@ namespace Nevron.Examples.Framework.WebForm
 								Content = sr.ReadToEnd(); 
 							}
 						
-							SearchResult += GetResult(searchString,match,Content); 
+							Rank += GetResult(searchString,match,Content); 
 						}
 					}
 				}
 				
 				// If there is a match add it to the result array
-				if(SearchResult > 0)
+				if(Rank > 0)
 				{
-					NSearchResult Result = new NSearchResult(SearchResult,ExampleNode); 
+					NSearchResult Result = new NSearchResult(Rank,ExampleNode); 
 					arrResults.Add(Result); 
 				}
 			}
@@ -129,7 +129,7 @@ namespace Nevron.Examples.Framework.WebForm
 			string [] aWords = searchString.Split(Delimiters, StringSplitOptions.RemoveEmptyEntries); 
 
 			int WordsCount = aWords.Length; 
-			int SearchResult = 0; 
+			int Rank = 0; 
 			if(WordsCount == 0)
 				return 0; 
 
@@ -141,13 +141,13 @@ namespace Nevron.Examples.Framework.WebForm
 					{
 						string Word = aWords[i]; 
 
-						Regex Regex = new Regex(Regex.Escape(Word),RegexOpts);
-						int MatchCount = Regex.Matches(content).Count;
+						Regex WordRegex = new Regex(Regex.Escape(Word),RegexOpts);
+						int MatchCount = WordRegex.Matches(content).Count;
 						
 						if(MatchCount == 0)
 							return 0; 
 						else
-							SearchResult += MatchCount; 
+							Rank += MatchCount; 
 					}
 					break;
 				
@@ -157,13 +157,13 @@ namespace Nevron.Examples.Framework.WebForm
 					{
 						string Word = aWords[i]; 
 
-						Regex Regex = new Regex(Regex.Escape(Word),RegexOpts);
-						int MatchCount = Regex.Matches(content).Count;
+						Regex WordRegex = new Regex(Regex.Escape(Word),RegexOpts);
+						int MatchCount = WordRegex.Matches(content).Count;
 
-						SearchResult += MatchCount; 
+						Rank += MatchCount; 
 					}
 
-					SearchResult = (SearchResult + WordsCount - 1) / WordsCount; 
+					Rank = (Rank + WordsCount - 1) / WordsCount; 
 					break; 
 
 				case SearchMatch.Phrase: 
@@ -171,12 +171,12 @@ namespace Nevron.Examples.Framework.WebForm
 					// Replace spaces with a whitespace regex pattern in the searchString
 					searchString = Regex.Escape(searchString).Replace("\\ ","\\s");
 					Regex regex = new Regex(searchString,NSearch.RegexOpts);
-					SearchResult = regex.Matches(content).Count; 
+					Rank = regex.Matches(content).Count; 
 					
 					break; 
 			}
 
-			return SearchResult; 
+			return Rank; 
 		}
 		#endregion
 

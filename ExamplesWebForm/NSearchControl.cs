@@ -92,8 +92,8 @@ namespace Nevron.Examples.Framework.WebForm
 
 			m_SearchOptions.CssClass = "ComboBox"; 
 			
-			foreach(object o in Enum.GetValues(typeof(SearchMatch)))
-				m_SearchOptions.Items.Add(o.ToString()); 
+			foreach(object match in Enum.GetValues(typeof(SearchMatch)))
+				m_SearchOptions.Items.Add(match.ToString()); 
 
 			m_SearchOptions.SelectedIndex = 0;
 			m_SearchOptions.Style.Add("width","100%");
@@ -206,18 +206,18 @@ namespace Nevron.Examples.Framework.WebForm
 
 			m_Search.m_Server = Page.Server; 
 
-			ArrayList Result = m_Search.PerformSearch(Context.Server.MapPath("~/TreeNodes.xml"),m_SearchText.Text,(SearchMatch)m_SearchOptions.SelectedIndex); 
+			ArrayList Results = m_Search.PerformSearch(Context.Server.MapPath("~/TreeNodes.xml"),m_SearchText.Text,(SearchMatch)m_SearchOptions.SelectedIndex); 
 
-			int Count = Result.Count; 
+			int Count = Results.Count; 
 
 			// Check if there were resuls founds
-			if(Result.Count == 0)
+			if(Results.Count == 0)
 				return;
 						
 			// Append results
 			for(int i=0; i<Count; i++)
 			{
-				NSearchResult SearchResult = (NSearchResult)Result[i]; 
+				NSearchResult SearchResult = (NSearchResult)Results[i]; 
 
 				NExampleNode ExampleNode = SearchResult.Node; 
 

@@ -49,12 +49,12 @@ namespace Nevron.Examples.Framework.WebForm
 			mainTable.Rows.Add(row);
 
 			// Add the left filler
-			Label blanket	= new Label();
-			blanket.Text	= "&nbsp;";
-			blanket.CssClass= "TabControlTabStripSeparator";
+			Label filler	= new Label();
+			filler.Text	= "&nbsp;";
+			filler.CssClass= "TabControlTabStripSeparator";
 
 			// Add the left border
-			cell.Controls.Add(blanket);
+			cell.Controls.Add(filler);
 			row.Cells.Add(cell);
 			
 
@@ -67,11 +67,11 @@ namespace Nevron.Examples.Framework.WebForm
 			// Add the right border
 			cell			= new TableCell();
 			cell.Style.Add("width", "100%");
-			blanket			= new Label();
-			blanket.Text	= "&nbsp;";
-			blanket.Style.Add("width", "100%");
-			blanket.CssClass= "TabControlTabStripSeparator";
-			cell.Controls.Add(blanket);
+			filler			= new Label();
+			filler.Text	= "&nbsp;";
+			filler.Style.Add("width", "100%");
+			filler.CssClass= "TabControlTabStripSeparator";
+			cell.Controls.Add(filler);
 			row.Cells.Add(cell);
 
 			// Finally add the table to the host

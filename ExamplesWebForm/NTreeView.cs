@@ -56,12 +56,12 @@ namespace Nevron.Examples.Framework.WebForm
 			TreeNode treeViewRoot = m_TreeStructure.CreateTreeNode();
 			Nodes.Add(treeViewRoot);
 
-			ArrayList arrEampleNodes = new ArrayList();
-			NTreeNode.GetExampleNodes(m_TreeStructure, arrEampleNodes);
+			ArrayList arrExampleNodes = new ArrayList();
+			NTreeNode.GetExampleNodes(m_TreeStructure, arrExampleNodes);
 
 			// 3. store the tree view structure in the session
 			Page.Session.Add("NavigationTree", m_TreeStructure);
-			Page.Session.Add("ExampleNodes", arrEampleNodes);
+			Page.Session.Add("ExampleNodes", arrExampleNodes);
 
 			treeViewRoot.Expand();
 		}
