@@ -25,7 +25,6 @@ namespace Nevron.Examples.Framework.WebForm
 			base.OnInit (e);
 
 			m_sCurrentTheme = Application["themeName"] as string;
-			string sCurrentStyleSheet		= PathToRoot + "Themes/" + m_sCurrentTheme + "/Styles.css";
 
 			string sGlobalScript			= PathToRoot + "Scripts/Scripts.js";
 			string sTabStripScript			= PathToRoot + "Scripts/TabStrip.js";

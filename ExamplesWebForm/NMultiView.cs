@@ -48,7 +48,7 @@ namespace Nevron.Examples.Framework.WebForm
 
 			// 1. Deal with the hidden field that stores the current selected tab
 			// Check if hidden field is available in the request form
-			string sTabStripSelIndex = Page.Request.Form[("Nevron_TabStrip_SelectedIndex")];
+			string sTabStripSelIndex = Page.Request.Form["Nevron_TabStrip_SelectedIndex"];
 
 			// If hidden field is defined use it to determine the selected index in the tab strip
 			if(sTabStripSelIndex != null)

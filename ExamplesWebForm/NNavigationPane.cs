@@ -94,8 +94,6 @@ namespace Nevron.Examples.Framework.WebForm
 		/// </summary>
 		protected virtual TableRow InitCaption()
 		{
-			object themeName		= Page.Application["themeName"];
-
 			TableRow topRow			= new TableRow();
 			
 			TableCell tc			= new TableCell();

@@ -68,10 +68,6 @@ namespace Nevron.Examples.Framework.WebForm
 			RootNode.Expanded = true;   
 			TreeView1.Nodes.Add(RootNode);
 			
-			ArrayList arrExampleNodes = new ArrayList(); 
-
-			NTreeNode.GetExampleNodes(m_TreeStructure,arrExampleNodes); 
-
 			Session.Add("NavigationTree",m_TreeStructure);  
 		}
 		#endregion

@@ -46,9 +46,7 @@ namespace Nevron.Examples.Framework.WebForm
 			if(obSearched == null)
 				return; 
 
-			bool bSearched = (bool)obSearched; 
-            
-			if(bSearched)
+			if((bool)obSearched)
 				PopulateResults(); 
 		}
 		

@@ -32,14 +32,12 @@ namespace Nevron.Examples.Framework.WebForm
 		/// </summary>
 		public virtual void Update()
 		{
-			bool bIsSelected		= m_bIsSelected;
-
 			// Set the tab CSS style
-			CssClass				= bIsSelected ? m_Parent.SelectedTabCssClass : m_Parent.TabCssClass;
+			CssClass				= m_bIsSelected ? m_Parent.SelectedTabCssClass : m_Parent.TabCssClass;
 
 			// Create the elemntns displayed in the tab
 			string sTabImageSrc		= "";
-			if(bIsSelected && SelectedImageUrl.Length > 0)
+			if(m_bIsSelected && SelectedImageUrl.Length > 0)
 			{
 				sTabImageSrc		= SelectedImageUrl;
 			}

@@ -36,7 +36,7 @@ namespace Nevron.Examples.Framework.WebForm
 		protected override void OnInit(EventArgs e)
 		{
 			// Check if hidden field is available in the request form
-			string sTabStripSelIndex = Page.Request.Form[("Nevron_TabStrip_SelectedIndex")];
+			string sTabStripSelIndex = Page.Request.Form["Nevron_TabStrip_SelectedIndex"];
 
 			if(sTabStripSelIndex != null)
 				SelectedIndex = Int32.Parse(sTabStripSelIndex);
@@ -97,18 +97,17 @@ namespace Nevron.Examples.Framework.WebForm
 
 		protected virtual string GetClientScript()
 		{
-			string resultScript  = @"
+			return @"
                 <script language='javascript'>
-                var tabStyle = '" + ((TabCssClass.Length == 0) ? "" : TabCssClass) + @"';
-                var selectedTabStyle = '" + ((SelectedTabCssClass.Length == 0) ? "" : SelectedTabCssClass) + @"';
-                var hoveredTabStyle = '" + ((HoveredTabCssClass.Length == 0) ? "" : HoveredTabCssClass) + @"';
+                var tabStyle = '" + TabCssClass + @"';
+                var selectedTabStyle = '" + SelectedTabCssClass + @"';
+                var hoveredTabStyle = '" + HoveredTabCssClass + @"';
 
                 var tabStripID = '" + ID + @"';
                 var hiddenID = 'Nevron_TabStrip_SelectedIndex';
                 var tabHeight = " + TabHeight + @";
                 var tabCount = " + m_arrTabs.Count + @";
                 </script>";
-			return resultScript;
 		}
 		#endregion
 
