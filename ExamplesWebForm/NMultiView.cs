@@ -40,7 +40,7 @@ namespace Nevron.Examples.Framework.WebForm
 		{
 			base.OnLoad (e);
 
-			// Return if the mutiview controller has no views
+			// Return if the multi view controller has no views
 			if(m_MultiView.Views.Count == 0)
 			{
 				return;
@@ -57,7 +57,7 @@ namespace Nevron.Examples.Framework.WebForm
 			}
 			else
 			{
-				// Otherwise the mutiviews is divided into tabs, select the 0 tab.
+				// Otherwise the multi view is divided into tabs, select the 0 tab.
 				m_MultiView.ActiveViewIndex = 0;
 			}
 		}

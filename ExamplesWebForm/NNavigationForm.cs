@@ -51,14 +51,14 @@ namespace Nevron.Examples.Framework.WebForm
 			ContentsTab.Text = "Contents"; 			
 			// Indicate the ID of corresponding page view
 			ContentsTab.TargetID = "ViewContents";    
-			// Add the first tab the the strip
+			// Add the first tab to the strip
 			TabStrip1.Items.Add(ContentsTab); 
 
 			Microsoft.Web.UI.WebControls.Tab SearchTab = new Microsoft.Web.UI.WebControls.Tab();
 			SearchTab.Text = "Search";
 			SearchTab.TargetID = "ViewSearch"; 
 			
-			// Add the second tab the the strip
+			// Add the second tab to the strip
 			TabStrip1.Items.Add(SearchTab); 
 			
 			// Setup the tab strip style info

@@ -32,7 +32,7 @@ namespace Nevron.Examples.Framework.WebForm
 
 			m_NavigationPane.MultiViewHost.CssClass	= "NavigationPaneClient";	
 
-			// Initialize the tree and searchstyles
+			// Initialize the tree and search styles
 			m_NavigationPane.TreeView.HoverNodeStyle.CssClass	= "HoveredNode";
 			m_NavigationPane.TreeView.NodeStyle.CssClass		= "DefaultNode";	
 			m_NavigationPane.TreeView.LeafNodeStyle.ImageUrl	= "../Images/TreeView/ExampleNode.png";

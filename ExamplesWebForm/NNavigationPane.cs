@@ -63,7 +63,7 @@ namespace Nevron.Examples.Framework.WebForm
 
 		protected override void InitTabStrip()
 		{
-			// Add tab strip to the tab strip, IE bug if it is continious
+			// Add tab strip to the tab strip, IE bug if it is continuous
 			m_TabStripHost.Controls.Add(m_TabStrip);
 		}
 

@@ -17,7 +17,7 @@ namespace Nevron.Examples.Framework.WebForm
 		Phrase
 	}
 
-	#region CSearch
+	#region NSearch
 
 	/// <summary>
 	/// Defines a search class

@@ -208,7 +208,7 @@ namespace Nevron.Examples.Framework.WebForm
 
 			int Count = Results.Count; 
 
-			// Check if there were resuls founds
+			// Check if there were results found
 			if(Results.Count == 0)
 				return;
 						
@@ -252,7 +252,7 @@ namespace Nevron.Examples.Framework.WebForm
 
 		#endregion
 
-		#region HAndlers
+		#region Handlers
 		private void OnSearchButtonClick(object sender, System.EventArgs e)
 		{
 			PopulateResults(); 

@@ -35,7 +35,7 @@ namespace Nevron.Examples.Framework.WebForm
 			// Set the tab CSS style
 			CssClass				= m_bIsSelected ? m_Parent.SelectedTabCssClass : m_Parent.TabCssClass;
 
-			// Create the elemntns displayed in the tab
+			// Create the elements displayed in the tab
 			string sTabImageSrc		= "";
 			if(m_bIsSelected && SelectedImageUrl.Length > 0)
 			{

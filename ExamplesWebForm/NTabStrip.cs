@@ -63,7 +63,7 @@ namespace Nevron.Examples.Framework.WebForm
 		#region Virtual Methods
 
 		/// <summary>
-		/// Populates the existing taps
+		/// Populates the existing tabs
 		/// </summary>
 		protected virtual void PopulateTabs()
 		{

@@ -44,7 +44,7 @@ namespace Nevron.Examples.Framework.WebForm
 		/// </summary>
 		protected virtual void LoadFromXml()
 		{
-			// 1. Load the nsvigtaion xml in an Xml document
+			// 1. Load the navigation xml in an Xml document
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.XmlResolver = null;
 			xmlDoc.Load(Page.MapPath(m_sXmlFilePath));
