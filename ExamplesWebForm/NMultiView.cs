@@ -40,7 +40,7 @@ namespace Nevron.Examples.Framework.WebForm
 		{
 			base.OnLoad (e);
 
-			// Return if the mutiview controller has no views
+			// Return if the multi view controller has no views
 			if(m_MultiView.Views.Count == 0)
 			{
 				return;
@@ -48,7 +48,7 @@ namespace Nevron.Examples.Framework.WebForm
 
 			// 1. Deal with the hidden field that stores the current selected tab
 			// Check if hidden field is available in the request form
-			string sTabStripSelIndex = Page.Request.Form[("Nevron_TabStrip_SelectedIndex")];
+			string sTabStripSelIndex = Page.Request.Form["Nevron_TabStrip_SelectedIndex"];
 
 			// If hidden field is defined use it to determine the selected index in the tab strip
 			if(sTabStripSelIndex != null)
@@ -57,7 +57,7 @@ namespace Nevron.Examples.Framework.WebForm
 			}
 			else
 			{
-				// Otherwise the mutiviews is divided into tabs, select the 0 tab.
+				// Otherwise the multi view is divided into tabs, select the 0 tab.
 				m_MultiView.ActiveViewIndex = 0;
 			}
 		}

@@ -50,9 +50,9 @@ namespace Nevron.Examples.Framework.WebForm
 		{
 			base.InitClient ();
 
-			View treeVeiw					= new View();
-			treeVeiw.Controls.Add(m_TreeView);
-			m_MultiView.Views.Add(treeVeiw);
+			View treeView					= new View();
+			treeView.Controls.Add(m_TreeView);
+			m_MultiView.Views.Add(treeView);
 
 			View searchView						= new View();
 			searchView.Controls.Add(m_SearchControl);
@@ -63,7 +63,7 @@ namespace Nevron.Examples.Framework.WebForm
 
 		protected override void InitTabStrip()
 		{
-			// Add tab strip to the tab strip, IE bug if it is continious
+			// Add tab strip to the tab strip, IE bug if it is continuous
 			m_TabStripHost.Controls.Add(m_TabStrip);
 		}
 
@@ -94,8 +94,6 @@ namespace Nevron.Examples.Framework.WebForm
 		/// </summary>
 		protected virtual TableRow InitCaption()
 		{
-			object themeName		= Page.Application["themeName"];
-
 			TableRow topRow			= new TableRow();
 			
 			TableCell tc			= new TableCell();

@@ -44,7 +44,7 @@ namespace Nevron.Examples.Framework.WebForm
 		/// </summary>
 		protected virtual void LoadFromXml()
 		{
-			// 1. Load the nsvigtaion xml in an Xml document
+			// 1. Load the navigation xml in an Xml document
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.XmlResolver = null;
 			xmlDoc.Load(Page.MapPath(m_sXmlFilePath));
@@ -56,12 +56,12 @@ namespace Nevron.Examples.Framework.WebForm
 			TreeNode treeViewRoot = m_TreeStructure.CreateTreeNode();
 			Nodes.Add(treeViewRoot);
 
-			ArrayList arrEampleNodes = new ArrayList();
-			NTreeNode.GetExampleNodes(m_TreeStructure, arrEampleNodes);
+			ArrayList arrExampleNodes = new ArrayList();
+			NTreeNode.GetExampleNodes(m_TreeStructure, arrExampleNodes);
 
 			// 3. store the tree view structure in the session
 			Page.Session.Add("NavigationTree", m_TreeStructure);
-			Page.Session.Add("ExampleNodes", arrEampleNodes);
+			Page.Session.Add("ExampleNodes", arrExampleNodes);
 
 			treeViewRoot.Expand();
 		}
