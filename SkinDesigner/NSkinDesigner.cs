@@ -281,7 +281,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			{
 				// Form entries need the form-specific state type; every other element gets a plain
 				// NSkinState.
-				case 59: // form element
+				case (int)SkinElementId.FormFrame:
 					state = new NFormSkinState();
 					break;
 				default:
