@@ -12,7 +12,6 @@ namespace Nevron.UI.WinForm.SkinDesigner
 	using Nevron.UI;
 	using Nevron.UI.WinForm.Controls;
 	using Nevron.UI.WinForm.Docking;
-	using Nevron.UI.WinForm.Input;
 	#endregion
 
 	#region NSkinEditor
@@ -776,20 +775,20 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			// 
 			this.newSkinCommand.Properties.ID = 1;
 			this.newSkinCommand.Properties.ImageInfo.Image = ((System.Drawing.Image)(resources.GetObject("resource.Image")));
-			this.newSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.N, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
+			this.newSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.N, System.Windows.Forms.Keys.Control);
 			this.newSkinCommand.Properties.Text = "&New Skin";
 			// 
 			// loadSkinCommand
 			// 
 			this.loadSkinCommand.Properties.ID = 2;
 			this.loadSkinCommand.Properties.ImageInfo.Image = ((System.Drawing.Image)(resources.GetObject("resource.Image1")));
-			this.loadSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.O, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
+			this.loadSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.O, System.Windows.Forms.Keys.Control);
 			this.loadSkinCommand.Properties.Text = "Load Skin...";
 			// 
 			// loadAssemblyCommand
 			// 
 			this.loadAssemblyCommand.Properties.ID = 8;
-			this.loadAssemblyCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.O, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control | Nevron.UI.WinForm.Input.WinFormsModifierKeys.Shift);
+			this.loadAssemblyCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.O, System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift);
 			this.loadAssemblyCommand.Properties.Text = "Load Assembly...";
 			// 
 			// saveSkinCommand
@@ -797,13 +796,13 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			this.saveSkinCommand.Properties.BeginGroup = true;
 			this.saveSkinCommand.Properties.ID = 3;
 			this.saveSkinCommand.Properties.ImageInfo.Image = ((System.Drawing.Image)(resources.GetObject("resource.Image2")));
-			this.saveSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.S, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
+			this.saveSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.S, System.Windows.Forms.Keys.Control);
 			this.saveSkinCommand.Properties.Text = "&Save Skin";
 			// 
 			// saveSkinAsCommand
 			// 
 			this.saveSkinAsCommand.Properties.ID = 4;
-			this.saveSkinAsCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.S, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control | Nevron.UI.WinForm.Input.WinFormsModifierKeys.Shift);
+			this.saveSkinAsCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.S, System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift);
 			this.saveSkinAsCommand.Properties.Text = "Save Skin &As...";
 			// 
 			// nCommand3
@@ -823,20 +822,20 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			// addNewEntryCommand
 			// 
 			this.addNewEntryCommand.Properties.ID = 6;
-			this.addNewEntryCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.N, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control | Nevron.UI.WinForm.Input.WinFormsModifierKeys.Shift);
+			this.addNewEntryCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.N, System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift);
 			this.addNewEntryCommand.Properties.Text = "&Add New Entry";
 			// 
 			// removeCurrentEntryCommand
 			// 
 			this.removeCurrentEntryCommand.Properties.ID = 7;
-			this.removeCurrentEntryCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.Delete, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
+			this.removeCurrentEntryCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.Delete, System.Windows.Forms.Keys.Control);
 			this.removeCurrentEntryCommand.Properties.Text = "&Remove Current Entry";
 			// 
 			// nCommand4
 			// 
 			this.nCommand4.Properties.BeginGroup = true;
 			this.nCommand4.Properties.ID = 9;
-			this.nCommand4.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.P, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
+			this.nCommand4.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.P, System.Windows.Forms.Keys.Control);
 			this.nCommand4.Properties.Text = "Properties...";
 			// 
 			// NSkinEditor

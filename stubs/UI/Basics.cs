@@ -295,17 +295,3 @@ namespace Nevron.UI.ToolStrips
 		Horizontal
 	}
 }
-
-namespace Nevron.UI.WinForm.Input
-{
-	/// <summary>
-	/// Modifier keys of a shortcut, with the values of System.Windows.Forms.Keys.
-	/// </summary>
-	[Flags]
-	public enum WinFormsModifierKeys
-	{
-		None = 0,
-		Shift = 0x10000,
-		Control = 0x20000
-	}
-}

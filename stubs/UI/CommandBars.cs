@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Classes;
-using Nevron.UI.WinForm.Input;
 
 namespace Nevron.UI.WinForm.Controls
 {
@@ -47,10 +46,6 @@ namespace Nevron.UI.WinForm.Controls
 	/// </summary>
 	public class NShortcut
 	{
-		public NShortcut(Keys key, WinFormsModifierKeys modifiers) : this(key, (Keys)modifiers)
-		{
-		}
-
 		public NShortcut(Keys key, Keys modifiers)
 		{
 			m_Keys = key | modifiers;
