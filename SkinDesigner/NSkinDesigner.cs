@@ -14,9 +14,10 @@ namespace Nevron.UI.WinForm.SkinDesigner
 	using Nevron.UI.WinForm.Docking;
 	#endregion
 
-	#region NSkinEditor
+	#region NSkinDesigner
 	/// <summary>
-	/// Summary description for NSkinEditor.
+	/// Main window of the skin designer: the skin explorer, the control and state previews and
+	/// the state properties.
 	/// </summary>
 	public class NSkinDesigner : NForm
 	{
@@ -601,18 +602,18 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		#region Components
 		private Nevron.UI.WinForm.Controls.NCommandBarsManager nCommandBarsManager1;
 		private Nevron.UI.WinForm.Controls.NMenuBar nMenuBar1;
-		private Nevron.UI.WinForm.Controls.NCommand nCommand1;
+		private Nevron.UI.WinForm.Controls.NCommand fileCommand;
 		private Nevron.UI.WinForm.Controls.NCommand newSkinCommand;
 		private Nevron.UI.WinForm.Controls.NCommand saveSkinCommand;
 		private Nevron.UI.WinForm.Controls.NCommand saveSkinAsCommand;
 		private Nevron.UI.WinForm.Controls.NCommand loadSkinCommand;
-		private Nevron.UI.WinForm.Controls.NCommand nCommand3;
-		private Nevron.UI.WinForm.Controls.NCommand nCommand2;
+		private Nevron.UI.WinForm.Controls.NCommand exitCommand;
+		private Nevron.UI.WinForm.Controls.NCommand skinCommand;
 		private Nevron.UI.WinForm.Controls.NCommand addNewEntryCommand;
 		private Nevron.UI.WinForm.Controls.NCommand removeCurrentEntryCommand;
 		private System.Windows.Forms.PropertyGrid stateProperties;
 		private Nevron.UI.WinForm.Controls.NCommand loadAssemblyCommand;
-		private Nevron.UI.WinForm.Controls.NCommand nCommand4;
+		private Nevron.UI.WinForm.Controls.NCommand skinPropertiesCommand;
 		private NDockingPanel statePreviewPanel;
 		#endregion
 
@@ -635,17 +636,17 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			this.statePreviewPanel = new Nevron.UI.WinForm.Docking.NDockingPanel();
 			this.nCommandBarsManager1 = new Nevron.UI.WinForm.Controls.NCommandBarsManager(this.components);
 			this.nMenuBar1 = new Nevron.UI.WinForm.Controls.NMenuBar();
-			this.nCommand1 = new Nevron.UI.WinForm.Controls.NCommand();
+			this.fileCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.newSkinCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.loadSkinCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.loadAssemblyCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.saveSkinCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.saveSkinAsCommand = new Nevron.UI.WinForm.Controls.NCommand();
-			this.nCommand3 = new Nevron.UI.WinForm.Controls.NCommand();
-			this.nCommand2 = new Nevron.UI.WinForm.Controls.NCommand();
+			this.exitCommand = new Nevron.UI.WinForm.Controls.NCommand();
+			this.skinCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.addNewEntryCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.removeCurrentEntryCommand = new Nevron.UI.WinForm.Controls.NCommand();
-			this.nCommand4 = new Nevron.UI.WinForm.Controls.NCommand();
+			this.skinPropertiesCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			((System.ComponentModel.ISupportInitialize)(this.nDockManager1)).BeginInit();
 			this.statePropertiesPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.nCommandBarsManager1)).BeginInit();
@@ -749,8 +750,8 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			// 
 			this.nMenuBar1.AutoDropDownDelay = false;
 			this.nMenuBar1.BackgroundType = Nevron.UI.WinForm.Controls.BackgroundType.Custom;
-			this.nMenuBar1.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.nCommand1,
-																					  this.nCommand2});
+			this.nMenuBar1.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.fileCommand,
+																					  this.skinCommand});
 			this.nMenuBar1.DefaultCommandStyle = Nevron.UI.WinForm.Controls.CommandStyle.ImageAndText;
 			this.nMenuBar1.DefaultLocation = new System.Drawing.Point(0, 0);
 			this.nMenuBar1.HasPendantCommand = false;
@@ -760,16 +761,16 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			this.nMenuBar1.ShowTooltips = false;
 			this.nMenuBar1.Text = "Menu Bar";
 			// 
-			// nCommand1
+			// fileCommand
 			// 
-			this.nCommand1.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.newSkinCommand,
+			this.fileCommand.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.newSkinCommand,
 																						   this.loadSkinCommand,
 																						   this.loadAssemblyCommand,
 																						   this.saveSkinCommand,
 																						   this.saveSkinAsCommand,
-																						   this.nCommand3});
-			this.nCommand1.Properties.ShowArrowStyle = Nevron.UI.WinForm.Controls.ShowArrowStyle.WhenAvailable;
-			this.nCommand1.Properties.Text = "&File";
+																						   this.exitCommand});
+			this.fileCommand.Properties.ShowArrowStyle = Nevron.UI.WinForm.Controls.ShowArrowStyle.WhenAvailable;
+			this.fileCommand.Properties.Text = "&File";
 			// 
 			// newSkinCommand
 			// 
@@ -805,19 +806,19 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			this.saveSkinAsCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.S, System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift);
 			this.saveSkinAsCommand.Properties.Text = "Save Skin &As...";
 			// 
-			// nCommand3
+			// exitCommand
 			// 
-			this.nCommand3.Properties.BeginGroup = true;
-			this.nCommand3.Properties.ID = 5;
-			this.nCommand3.Properties.Text = "E&xit";
+			this.exitCommand.Properties.BeginGroup = true;
+			this.exitCommand.Properties.ID = 5;
+			this.exitCommand.Properties.Text = "E&xit";
 			// 
-			// nCommand2
+			// skinCommand
 			// 
-			this.nCommand2.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.addNewEntryCommand,
+			this.skinCommand.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.addNewEntryCommand,
 																						   this.removeCurrentEntryCommand,
-																						   this.nCommand4});
-			this.nCommand2.Properties.ShowArrowStyle = Nevron.UI.WinForm.Controls.ShowArrowStyle.WhenAvailable;
-			this.nCommand2.Properties.Text = "&Skin";
+																						   this.skinPropertiesCommand});
+			this.skinCommand.Properties.ShowArrowStyle = Nevron.UI.WinForm.Controls.ShowArrowStyle.WhenAvailable;
+			this.skinCommand.Properties.Text = "&Skin";
 			// 
 			// addNewEntryCommand
 			// 
@@ -831,12 +832,12 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			this.removeCurrentEntryCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.Delete, System.Windows.Forms.Keys.Control);
 			this.removeCurrentEntryCommand.Properties.Text = "&Remove Current Entry";
 			// 
-			// nCommand4
+			// skinPropertiesCommand
 			// 
-			this.nCommand4.Properties.BeginGroup = true;
-			this.nCommand4.Properties.ID = 9;
-			this.nCommand4.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.P, System.Windows.Forms.Keys.Control);
-			this.nCommand4.Properties.Text = "Properties...";
+			this.skinPropertiesCommand.Properties.BeginGroup = true;
+			this.skinPropertiesCommand.Properties.ID = 9;
+			this.skinPropertiesCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.P, System.Windows.Forms.Keys.Control);
+			this.skinPropertiesCommand.Properties.Text = "Properties...";
 			// 
 			// NSkinEditor
 			// 
