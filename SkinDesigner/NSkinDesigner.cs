@@ -35,7 +35,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		{
 			// The layout file sits in the application's startup folder, so it is shared by every
 			// user of that install.
-			panelsState = Application.StartupPath + Path.DirectorySeparatorChar + "PanelsState.xml";
+			panelsStatePath = Application.StartupPath + Path.DirectorySeparatorChar + "PanelsState.xml";
 		}
 		#endregion
 
@@ -82,7 +82,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			NDockingFrameworkState state = new NDockingFrameworkState(nDockManager1);
 			// The layout is written on every close, to the file next to the executable that OnLoad
 			// reads back.
-			state.Save(panelsState);
+			state.Save(panelsStatePath);
 		}
 		#endregion
 
@@ -93,7 +93,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		protected override void OnLoad(EventArgs e)
 		{
 			// load the panels state
-			if(File.Exists(panelsState))
+			if(File.Exists(panelsStatePath))
 				LoadPanelsState();
 
 			// The layout is restored before the first skin is created and before Load handlers
@@ -423,8 +423,8 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			dialog.Content.Text = "Save current skin first?";
 			dialog.PredefinedButtons = TaskDialogButtons.Cancel | TaskDialogButtons.No | TaskDialogButtons.Yes;
 
-			int mr = dialog.Show();
-			switch(mr)
+			int result = dialog.Show();
+			switch(result)
 			{
 				case Win32.IDCANCEL:
 					return false;
@@ -442,7 +442,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		internal bool LoadPanelsState()
 		{
 			NDockingFrameworkState state = new NDockingFrameworkState(nDockManager1);
-			return state.Load(panelsState);
+			return state.Load(panelsStatePath);
 		}
 		#endregion
 		#endregion
@@ -460,8 +460,8 @@ namespace Nevron.UI.WinForm.SkinDesigner
 
 			// BeginUpdate and EndUpdate are called only when the panel has a handle, and always as
 			// a pair.
-			bool bVisible = controlPreviewPanel.IsHandleCreated;
-			if(bVisible)
+			bool bHasHandle = controlPreviewPanel.IsHandleCreated;
+			if(bHasHandle)
 				NControlHelper.BeginUpdate(controlPreviewPanel);
 
 			// The old preview is disposed before its replacement is made so only one lives in the
@@ -477,7 +477,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			}
 
 			controlPreviewPanel.ResumeLayout();
-			if(bVisible)
+			if(bHasHandle)
 				NControlHelper.EndUpdate(controlPreviewPanel, true);
 		}
 		#endregion
@@ -583,7 +583,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		#endregion
 
 		#region Static
-		internal static string panelsState;
+		internal static string panelsStatePath;
 		#endregion
 
 		#region Designer Generated

@@ -45,7 +45,7 @@ namespace SkinDesigner.Tests
 		#region Helpers
 		NSkinDesigner Open()
 		{
-			NSkinDesigner.panelsState = Path.Combine(m_Dir, "PanelsState.xml");
+			NSkinDesigner.panelsStatePath = Path.Combine(m_Dir, "PanelsState.xml");
 			NSkinDesigner designer = new NSkinDesigner();
 			designer.Show();
 			Application.DoEvents();
@@ -155,7 +155,7 @@ namespace SkinDesigner.Tests
 			NDockingPanelHost host = (NDockingPanelHost)Find<NDockingPanel>(m_Designer, p => p.Text == "Skin Explorer").Parent;
 			host.SizeInfo.PrefferedSize = new Size(300, 200);
 			m_Designer.Close();
-			Assert.True(File.Exists(NSkinDesigner.panelsState));
+			Assert.True(File.Exists(NSkinDesigner.panelsStatePath));
 
 			m_Designer = Open();
 			Assert.Equal(300, Find<NDockingPanel>(m_Designer, p => p.Text == "Skin Explorer").Parent.Width);
