@@ -1,7 +1,7 @@
 namespace Nevron.UI.WinForm.SkinDesigner
 {
 	/// <summary>
-	/// This class represents a NSkinElementGroup.
+	/// A group of the skin explorer: its name, its elements and the SkinPart that picks its preview.
 	/// </summary>
     internal class NSkinElementGroup
     {
@@ -14,16 +14,16 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		internal NSkinElementGroup(string name, NSkinElementPair[] pairs, SkinPart group)
+		internal NSkinElementGroup(string name, NSkinElementPair[] pairs, SkinPart part)
 		{
 			// The array is stored as passed, not copied, so later changes by the caller show
 			// through here.
 			m_Pairs = pairs;
 			m_Name = name;
-			GroupInfo = group;
+			m_Part = part;
 		}
 		#endregion
 
-        internal SkinPart GroupInfo;
+        internal SkinPart m_Part;
     }
 }

@@ -3,7 +3,7 @@ using System;
 namespace Nevron.UI.WinForm.SkinDesigner
 {
 	/// <summary>
-	/// This class represents a NSkinElementPair.
+	/// An element of the skin explorer: its id, the enum of its states and its name.
 	/// </summary>
 	internal class NSkinElementPair
 	{
@@ -11,11 +11,11 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		internal NSkinElementPair(Controls.SkinElementId id, Type stateEnum, string elName)
+		internal NSkinElementPair(Controls.SkinElementId id, Type stateEnum, string elementName)
 		{
 			m_Id = id;
 			m_StateEnumType = stateEnum;
-			m_ElementName = elName;
+			m_ElementName = elementName;
 		}
 		#endregion
 

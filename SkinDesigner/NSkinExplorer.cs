@@ -58,7 +58,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		protected override void OnAfterSelect(TreeViewEventArgs e)
 		{
 			NSkinExplorerTreeNode node = e.Node as NSkinExplorerTreeNode;
-			// The root node's Tag holds the group's SkinPart, set by Populate from GroupInfo. Any
+			// The root node's Tag holds the group's SkinPart, set by Populate from m_Part. Any
 			// node in the tree resolves to it, whatever its depth.
 			NSkinExplorerTreeNode groupNode = node.RootNode;
 			SkinPart group = (SkinPart)groupNode.Tag;
@@ -67,7 +67,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			// between elements or states of the same group keeps the current preview.
 			if(group != m_LastSelectedGroup)
 			{
-				//raise a piew requested event
+				//raise a preview requested event
 				OnPreviewRequested();
 			}
 			// This is stored after the comparison so that the next selection is compared against
@@ -108,7 +108,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			{
 				groupNode = new NSkinExplorerTreeNode(group.m_Name, SkinPartKind.Group);
 				// CreatePreview and OnAfterSelect both cast this Tag back to SkinPart.
-				groupNode.Tag = group.GroupInfo;
+				groupNode.Tag = group.m_Part;
 				
 				foreach(NSkinElementPair elementPair in group.m_Pairs) // create the element nodes
 				{
@@ -146,9 +146,9 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		{
 			// The handler is copied to a local first, so a handler removed after the lookup is
 			// still safe to call.
-			EventHandler Handler = Events[EventPreviewRequested] as EventHandler;
-			if(Handler != null)
-				Handler(this, System.EventArgs.Empty);		
+			EventHandler handler = Events[EventPreviewRequested] as EventHandler;
+			if(handler != null)
+				handler(this, System.EventArgs.Empty);		
 		}
 		/// <summary>
 		/// This returns a new NSkinPreview holding the control preview for the selected node's
