@@ -16,9 +16,9 @@ namespace Nevron.UI.WinForm.SkinDesigner
 	internal class NSkinPreview : System.Windows.Forms.UserControl
 	{
 		/// <summary>
-		/// Docked to the top despite its name, 24 pixels high; fillPanel fills the space below it.
+		/// Docked to the top, 24 pixels high; fillPanel fills the space below it.
 		/// </summary>
-		private System.Windows.Forms.Panel bottomPanel;
+		private System.Windows.Forms.Panel topPanel;
 		internal System.Windows.Forms.Panel fillPanel;
 		private NCheckBox enableCheck;
 
@@ -59,20 +59,20 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		/// </summary>
 		private void InitializeComponent()
 		{
-            this.bottomPanel = new System.Windows.Forms.Panel();
+            this.topPanel = new System.Windows.Forms.Panel();
             this.enableCheck = new NCheckBox();
             this.fillPanel = new System.Windows.Forms.Panel();
-            this.bottomPanel.SuspendLayout();
+            this.topPanel.SuspendLayout();
             this.SuspendLayout();
             // 
-            // bottomPanel
+            // topPanel
             // 
-            this.bottomPanel.Controls.Add(this.enableCheck);
-            this.bottomPanel.Dock = System.Windows.Forms.DockStyle.Top;
-            this.bottomPanel.Location = new System.Drawing.Point(0, 0);
-            this.bottomPanel.Name = "bottomPanel";
-            this.bottomPanel.Size = new System.Drawing.Size(456, 24);
-            this.bottomPanel.TabIndex = 0;
+            this.topPanel.Controls.Add(this.enableCheck);
+            this.topPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.topPanel.Location = new System.Drawing.Point(0, 0);
+            this.topPanel.Name = "topPanel";
+            this.topPanel.Size = new System.Drawing.Size(456, 24);
+            this.topPanel.TabIndex = 0;
             // 
             // enableCheck
             // 
@@ -97,10 +97,10 @@ namespace Nevron.UI.WinForm.SkinDesigner
             // NSkinPreview
             // 
             this.Controls.Add(this.fillPanel);
-            this.Controls.Add(this.bottomPanel);
+            this.Controls.Add(this.topPanel);
             this.Name = "NSkinPreview";
             this.Size = new System.Drawing.Size(456, 288);
-            this.bottomPanel.ResumeLayout(false);
+            this.topPanel.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
