@@ -76,7 +76,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 				return;
 			}
 
-			NContextMenu cm = new NContextMenu();
+			NContextMenu menu = new NContextMenu();
 			{
 				NCommand command;
 				// The bounds 1 to 10 give ten entries, numbered "Sub Command 1" to "Sub Command
@@ -85,15 +85,15 @@ namespace Nevron.UI.WinForm.SkinDesigner
 				{
 					command = new NCommand();
 					command.Properties.Text = "Sub Command " + i;
-					cm.Commands.Add(command);
+					menu.Commands.Add(command);
 				}
 			}
 			// Control.MousePosition is in screen coordinates, so the menu opens at the cursor and
 			// not relative to the label.
-			cm.Show(Control.MousePosition);
+			menu.Show(Control.MousePosition);
 			// Each right-click builds and disposes its own menu, and no instance is kept between
 			// clicks.
-			cm.Dispose();
+			menu.Dispose();
 		}
 
 		//--------------------------------------------------------------------------

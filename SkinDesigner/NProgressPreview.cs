@@ -96,7 +96,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
                 {
                     components.Dispose();
                 }
-			    NTimerManager.Instance.StopAll(this as INTimerCallBack);
+			    NTimerManager.Instance.StopAll(this);
 			}
 			base.Dispose( disposing );
 		}
