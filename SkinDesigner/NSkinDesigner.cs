@@ -12,12 +12,12 @@ namespace Nevron.UI.WinForm.SkinDesigner
 	using Nevron.UI;
 	using Nevron.UI.WinForm.Controls;
 	using Nevron.UI.WinForm.Docking;
-	using Nevron.UI.WinForm.Input;
 	#endregion
 
-	#region NSkinEditor
+	#region NSkinDesigner
 	/// <summary>
-	/// Summary description for NSkinEditor.
+	/// Main window of the skin designer: the skin explorer, the control and state previews and
+	/// the state properties.
 	/// </summary>
 	public class NSkinDesigner : NForm
 	{
@@ -35,7 +35,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		{
 			// The layout file sits in the application's startup folder, so it is shared by every
 			// user of that install.
-			panelsState = Application.StartupPath + Path.DirectorySeparatorChar + "PanelsState.xml";
+			panelsStatePath = Application.StartupPath + Path.DirectorySeparatorChar + "PanelsState.xml";
 		}
 		#endregion
 
@@ -82,7 +82,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			NDockingFrameworkState state = new NDockingFrameworkState(nDockManager1);
 			// The layout is written on every close, to the file next to the executable that OnLoad
 			// reads back.
-			state.Save(panelsState);
+			state.Save(panelsStatePath);
 		}
 		#endregion
 
@@ -93,7 +93,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		protected override void OnLoad(EventArgs e)
 		{
 			// load the panels state
-			if(File.Exists(panelsState))
+			if(File.Exists(panelsStatePath))
 				LoadPanelsState();
 
 			// The layout is restored before the first skin is created and before Load handlers
@@ -281,7 +281,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			{
 				// Form entries need the form-specific state type; every other element gets a plain
 				// NSkinState.
-				case 59: // form element
+				case (int)SkinElementId.FormFrame:
 					state = new NFormSkinState();
 					break;
 				default:
@@ -423,8 +423,8 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			dialog.Content.Text = "Save current skin first?";
 			dialog.PredefinedButtons = TaskDialogButtons.Cancel | TaskDialogButtons.No | TaskDialogButtons.Yes;
 
-			int mr = dialog.Show();
-			switch(mr)
+			int result = dialog.Show();
+			switch(result)
 			{
 				case Win32.IDCANCEL:
 					return false;
@@ -442,7 +442,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		internal bool LoadPanelsState()
 		{
 			NDockingFrameworkState state = new NDockingFrameworkState(nDockManager1);
-			return state.Load(panelsState);
+			return state.Load(panelsStatePath);
 		}
 		#endregion
 		#endregion
@@ -460,8 +460,8 @@ namespace Nevron.UI.WinForm.SkinDesigner
 
 			// BeginUpdate and EndUpdate are called only when the panel has a handle, and always as
 			// a pair.
-			bool bVisible = controlPreviewPanel.IsHandleCreated;
-			if(bVisible)
+			bool bHasHandle = controlPreviewPanel.IsHandleCreated;
+			if(bHasHandle)
 				NControlHelper.BeginUpdate(controlPreviewPanel);
 
 			// The old preview is disposed before its replacement is made so only one lives in the
@@ -477,7 +477,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			}
 
 			controlPreviewPanel.ResumeLayout();
-			if(bVisible)
+			if(bHasHandle)
 				NControlHelper.EndUpdate(controlPreviewPanel, true);
 		}
 		#endregion
@@ -583,7 +583,7 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		#endregion
 
 		#region Static
-		internal static string panelsState;
+		internal static string panelsStatePath;
 		#endregion
 
 		#region Designer Generated
@@ -602,18 +602,18 @@ namespace Nevron.UI.WinForm.SkinDesigner
 		#region Components
 		private Nevron.UI.WinForm.Controls.NCommandBarsManager nCommandBarsManager1;
 		private Nevron.UI.WinForm.Controls.NMenuBar nMenuBar1;
-		private Nevron.UI.WinForm.Controls.NCommand nCommand1;
+		private Nevron.UI.WinForm.Controls.NCommand fileCommand;
 		private Nevron.UI.WinForm.Controls.NCommand newSkinCommand;
 		private Nevron.UI.WinForm.Controls.NCommand saveSkinCommand;
 		private Nevron.UI.WinForm.Controls.NCommand saveSkinAsCommand;
 		private Nevron.UI.WinForm.Controls.NCommand loadSkinCommand;
-		private Nevron.UI.WinForm.Controls.NCommand nCommand3;
-		private Nevron.UI.WinForm.Controls.NCommand nCommand2;
+		private Nevron.UI.WinForm.Controls.NCommand exitCommand;
+		private Nevron.UI.WinForm.Controls.NCommand skinCommand;
 		private Nevron.UI.WinForm.Controls.NCommand addNewEntryCommand;
 		private Nevron.UI.WinForm.Controls.NCommand removeCurrentEntryCommand;
 		private System.Windows.Forms.PropertyGrid stateProperties;
 		private Nevron.UI.WinForm.Controls.NCommand loadAssemblyCommand;
-		private Nevron.UI.WinForm.Controls.NCommand nCommand4;
+		private Nevron.UI.WinForm.Controls.NCommand skinPropertiesCommand;
 		private NDockingPanel statePreviewPanel;
 		#endregion
 
@@ -636,17 +636,17 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			this.statePreviewPanel = new Nevron.UI.WinForm.Docking.NDockingPanel();
 			this.nCommandBarsManager1 = new Nevron.UI.WinForm.Controls.NCommandBarsManager(this.components);
 			this.nMenuBar1 = new Nevron.UI.WinForm.Controls.NMenuBar();
-			this.nCommand1 = new Nevron.UI.WinForm.Controls.NCommand();
+			this.fileCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.newSkinCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.loadSkinCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.loadAssemblyCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.saveSkinCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.saveSkinAsCommand = new Nevron.UI.WinForm.Controls.NCommand();
-			this.nCommand3 = new Nevron.UI.WinForm.Controls.NCommand();
-			this.nCommand2 = new Nevron.UI.WinForm.Controls.NCommand();
+			this.exitCommand = new Nevron.UI.WinForm.Controls.NCommand();
+			this.skinCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.addNewEntryCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			this.removeCurrentEntryCommand = new Nevron.UI.WinForm.Controls.NCommand();
-			this.nCommand4 = new Nevron.UI.WinForm.Controls.NCommand();
+			this.skinPropertiesCommand = new Nevron.UI.WinForm.Controls.NCommand();
 			((System.ComponentModel.ISupportInitialize)(this.nDockManager1)).BeginInit();
 			this.statePropertiesPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.nCommandBarsManager1)).BeginInit();
@@ -750,8 +750,8 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			// 
 			this.nMenuBar1.AutoDropDownDelay = false;
 			this.nMenuBar1.BackgroundType = Nevron.UI.WinForm.Controls.BackgroundType.Custom;
-			this.nMenuBar1.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.nCommand1,
-																					  this.nCommand2});
+			this.nMenuBar1.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.fileCommand,
+																					  this.skinCommand});
 			this.nMenuBar1.DefaultCommandStyle = Nevron.UI.WinForm.Controls.CommandStyle.ImageAndText;
 			this.nMenuBar1.DefaultLocation = new System.Drawing.Point(0, 0);
 			this.nMenuBar1.HasPendantCommand = false;
@@ -761,35 +761,35 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			this.nMenuBar1.ShowTooltips = false;
 			this.nMenuBar1.Text = "Menu Bar";
 			// 
-			// nCommand1
+			// fileCommand
 			// 
-			this.nCommand1.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.newSkinCommand,
+			this.fileCommand.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.newSkinCommand,
 																						   this.loadSkinCommand,
 																						   this.loadAssemblyCommand,
 																						   this.saveSkinCommand,
 																						   this.saveSkinAsCommand,
-																						   this.nCommand3});
-			this.nCommand1.Properties.ShowArrowStyle = Nevron.UI.WinForm.Controls.ShowArrowStyle.WhenAvailable;
-			this.nCommand1.Properties.Text = "&File";
+																						   this.exitCommand});
+			this.fileCommand.Properties.ShowArrowStyle = Nevron.UI.WinForm.Controls.ShowArrowStyle.WhenAvailable;
+			this.fileCommand.Properties.Text = "&File";
 			// 
 			// newSkinCommand
 			// 
 			this.newSkinCommand.Properties.ID = 1;
 			this.newSkinCommand.Properties.ImageInfo.Image = ((System.Drawing.Image)(resources.GetObject("resource.Image")));
-			this.newSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.N, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
+			this.newSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.N, System.Windows.Forms.Keys.Control);
 			this.newSkinCommand.Properties.Text = "&New Skin";
 			// 
 			// loadSkinCommand
 			// 
 			this.loadSkinCommand.Properties.ID = 2;
 			this.loadSkinCommand.Properties.ImageInfo.Image = ((System.Drawing.Image)(resources.GetObject("resource.Image1")));
-			this.loadSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.O, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
+			this.loadSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.O, System.Windows.Forms.Keys.Control);
 			this.loadSkinCommand.Properties.Text = "Load Skin...";
 			// 
 			// loadAssemblyCommand
 			// 
 			this.loadAssemblyCommand.Properties.ID = 8;
-			this.loadAssemblyCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.O, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control | Nevron.UI.WinForm.Input.WinFormsModifierKeys.Shift);
+			this.loadAssemblyCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.O, System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift);
 			this.loadAssemblyCommand.Properties.Text = "Load Assembly...";
 			// 
 			// saveSkinCommand
@@ -797,47 +797,47 @@ namespace Nevron.UI.WinForm.SkinDesigner
 			this.saveSkinCommand.Properties.BeginGroup = true;
 			this.saveSkinCommand.Properties.ID = 3;
 			this.saveSkinCommand.Properties.ImageInfo.Image = ((System.Drawing.Image)(resources.GetObject("resource.Image2")));
-			this.saveSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.S, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
+			this.saveSkinCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.S, System.Windows.Forms.Keys.Control);
 			this.saveSkinCommand.Properties.Text = "&Save Skin";
 			// 
 			// saveSkinAsCommand
 			// 
 			this.saveSkinAsCommand.Properties.ID = 4;
-			this.saveSkinAsCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.S, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control | Nevron.UI.WinForm.Input.WinFormsModifierKeys.Shift);
+			this.saveSkinAsCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.S, System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift);
 			this.saveSkinAsCommand.Properties.Text = "Save Skin &As...";
 			// 
-			// nCommand3
+			// exitCommand
 			// 
-			this.nCommand3.Properties.BeginGroup = true;
-			this.nCommand3.Properties.ID = 5;
-			this.nCommand3.Properties.Text = "E&xit";
+			this.exitCommand.Properties.BeginGroup = true;
+			this.exitCommand.Properties.ID = 5;
+			this.exitCommand.Properties.Text = "E&xit";
 			// 
-			// nCommand2
+			// skinCommand
 			// 
-			this.nCommand2.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.addNewEntryCommand,
+			this.skinCommand.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] {this.addNewEntryCommand,
 																						   this.removeCurrentEntryCommand,
-																						   this.nCommand4});
-			this.nCommand2.Properties.ShowArrowStyle = Nevron.UI.WinForm.Controls.ShowArrowStyle.WhenAvailable;
-			this.nCommand2.Properties.Text = "&Skin";
+																						   this.skinPropertiesCommand});
+			this.skinCommand.Properties.ShowArrowStyle = Nevron.UI.WinForm.Controls.ShowArrowStyle.WhenAvailable;
+			this.skinCommand.Properties.Text = "&Skin";
 			// 
 			// addNewEntryCommand
 			// 
 			this.addNewEntryCommand.Properties.ID = 6;
-			this.addNewEntryCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.N, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control | Nevron.UI.WinForm.Input.WinFormsModifierKeys.Shift);
+			this.addNewEntryCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.N, System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift);
 			this.addNewEntryCommand.Properties.Text = "&Add New Entry";
 			// 
 			// removeCurrentEntryCommand
 			// 
 			this.removeCurrentEntryCommand.Properties.ID = 7;
-			this.removeCurrentEntryCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.Delete, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
+			this.removeCurrentEntryCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.Delete, System.Windows.Forms.Keys.Control);
 			this.removeCurrentEntryCommand.Properties.Text = "&Remove Current Entry";
 			// 
-			// nCommand4
+			// skinPropertiesCommand
 			// 
-			this.nCommand4.Properties.BeginGroup = true;
-			this.nCommand4.Properties.ID = 9;
-			this.nCommand4.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.P, Nevron.UI.WinForm.Input.WinFormsModifierKeys.Control);
-			this.nCommand4.Properties.Text = "Properties...";
+			this.skinPropertiesCommand.Properties.BeginGroup = true;
+			this.skinPropertiesCommand.Properties.ID = 9;
+			this.skinPropertiesCommand.Properties.Shortcut = new Nevron.UI.WinForm.Controls.NShortcut(System.Windows.Forms.Keys.P, System.Windows.Forms.Keys.Control);
+			this.skinPropertiesCommand.Properties.Text = "Properties...";
 			// 
 			// NSkinEditor
 			// 
