@@ -81,11 +81,11 @@ namespace Nevron.CustomActions
 					return;
 				}
 
-				NWmiTrustee trustee1 = wmiUserAccount.Trustee;
+				NWmiTrustee trustee = wmiUserAccount.Trustee;
 				wmiACE.AccessMask = AccessMask;
 				wmiACE.AceType = AceType;
 				wmiACE.AceFlags = AceFlags;
-				wmiACE.Trustee = trustee1;
+				wmiACE.Trustee = trustee;
 
 				// The change takes effect only after the whole chain is written back: DACL, then
 				// descriptor, then SetSecurityDescriptor.

@@ -32,17 +32,17 @@ namespace Nevron.CustomActions.CreateNevronTemp
 			NDotNetVersion dotNetVersion = null;
 			for(int i = 0; i < m_DotNetVersions.Count; i++)
 			{
-				NDotNetVersion curent = (NDotNetVersion)m_DotNetVersions[i];
-				if(curent.Version.Major == majorVersion)
+				NDotNetVersion current = (NDotNetVersion)m_DotNetVersions[i];
+				if(current.Version.Major == majorVersion)
 				{
 					if(dotNetVersion == null)
-						dotNetVersion = curent;
+						dotNetVersion = current;
 					else
 					{
 						// A result of -1 means the version kept so far is older than the current
 						// one. With 2.0.50727 and 2.0.50215, the first is kept.
-						if(dotNetVersion.CompareTo(curent)== -1)
-						dotNetVersion = curent;
+						if(dotNetVersion.CompareTo(current)== -1)
+							dotNetVersion = current;
 					}
 				}				
 			}

@@ -112,7 +112,7 @@ namespace Nevron.CustomActions.CreateNevronTemp
 				GetTempPath(NInstallationPaths.NevronDiagramExamplesRoot,Language.CSharp),
 				GetTempPath(NInstallationPaths.NevronDiagramExamplesRoot,Language.VBDotNET)
 			};
-			string[] applicationsPaths = new string[]
+			string[] applicationPaths = new string[]
 			{
 				GetApplicationPath(NInstallationPaths.NevronWebChartExamplesVirtualPathRoot,context.VSVersion,Language.CSharp),
 				GetApplicationPath(NInstallationPaths.NevronWebChartExamplesVirtualPathRoot,context.VSVersion,Language.VBDotNET),
@@ -125,18 +125,18 @@ namespace Nevron.CustomActions.CreateNevronTemp
 			{
 				string rootPath = rootPaths[i];
 				string path = tempPaths[i];
-				string virtualPath = applicationsPaths[i];
+				string virtualPath = applicationPaths[i];
 
 				// 1. Create Directory
 				customActions.Add(new NCreateDirectoryAction(path));
 
 				// 2. Assign permissions
-				NAssignPermissionToDirectoryAction asignPermissionAction = new NAssignPermissionToDirectoryAction(path,@"ASPNET");
+				NAssignPermissionToDirectoryAction assignPermissionAction = new NAssignPermissionToDirectoryAction(path,@"ASPNET");
 				// These are raw Win32_ACE values; AceType 0 is an access-allowed entry.
-				asignPermissionAction.AccessMask = 483;
-				asignPermissionAction.AceType = 0;
-				asignPermissionAction.AceFlags = 5;			
-				customActions.Add(asignPermissionAction);
+				assignPermissionAction.AccessMask = 483;
+				assignPermissionAction.AceType = 0;
+				assignPermissionAction.AceFlags = 5;			
+				customActions.Add(assignPermissionAction);
 
 				// 3. Create Virtual Directory
 				NCreateVirtualDirectoryAction createVirtualDirectoryAction = new NCreateVirtualDirectoryAction(rootPath,virtualPath);

@@ -18,26 +18,26 @@ namespace Nevron.CustomActions.WMI
 			{
 				InvokeMethodOptions options = new InvokeMethodOptions();
 				// Reads the current descriptor; CreateFromPath must have succeeded first.
-				ManagementBaseObject baseObject = m_ManagementObject.InvokeMethod("GetSecurityDescriptor",null,options);
+				ManagementBaseObject outParameters = m_ManagementObject.InvokeMethod("GetSecurityDescriptor",null,options);
 				
-				if(baseObject == null)
+				if(outParameters == null)
 					return null;
 
-				ManagementBaseObject managementBaseObject = (ManagementBaseObject)baseObject["Descriptor"];
-				if(managementBaseObject == null)
+				ManagementBaseObject descriptor = (ManagementBaseObject)outParameters["Descriptor"];
+				if(descriptor == null)
 					return null;
 				
-				return new NWmiSecurityDescriptor(managementBaseObject);
+				return new NWmiSecurityDescriptor(descriptor);
 			}
 			set
 			{
 				InvokeMethodOptions options = new InvokeMethodOptions();
 				// The parameter object must come from GetMethodParameters so that it carries the
 				// method's input signature.
-				ManagementBaseObject baseObject = m_ManagementObject.GetMethodParameters("SetSecurityDescriptor");
-				baseObject["Descriptor"] = value.ManagementBaseObject;
+				ManagementBaseObject inParameters = m_ManagementObject.GetMethodParameters("SetSecurityDescriptor");
+				inParameters["Descriptor"] = value.ManagementBaseObject;
 				// The return value is a status code; anything but 0 means the descriptor was not set.
-				ManagementBaseObject result = m_ManagementObject.InvokeMethod("SetSecurityDescriptor",baseObject,options);
+				ManagementBaseObject result = m_ManagementObject.InvokeMethod("SetSecurityDescriptor",inParameters,options);
 				uint status = Convert.ToUInt32(result["ReturnValue"]);
 				if(status != 0)
 					throw new Exception("SetSecurityDescriptor failed with status [" + status + "]");

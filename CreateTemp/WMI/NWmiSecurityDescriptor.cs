@@ -7,7 +7,7 @@ namespace Nevron.CustomActions.WMI
 	/// </summary>
 	public class NWmiSecurityDescriptor : NWmiBaseObject
 	{
-		public NWmiSecurityDescriptor(ManagementBaseObject managemendBaseObject) : base(managemendBaseObject)
+		public NWmiSecurityDescriptor(ManagementBaseObject managementBaseObject) : base(managementBaseObject)
 		{
 		}
 
