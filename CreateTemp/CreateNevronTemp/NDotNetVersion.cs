@@ -44,10 +44,9 @@ namespace Nevron.CustomActions.CreateNevronTemp
 				// Built from %windir%; if the variable is unset, the path begins with
 				// "\Microsoft.NET".
 				string windir = Environment.GetEnvironmentVariable("windir");
-				string shortBaseDir = this.ShortBaseDir;
 
 				return String.Format(
-					@"{0}\Microsoft.NET\Framework\{1}",windir,shortBaseDir);				
+					@"{0}\Microsoft.NET\Framework\{1}",windir,this.ShortBaseDir);				
 			}
 		}
 		

@@ -33,7 +33,7 @@ namespace Nevron.CustomActions.CreateNevronTemp
 			DirectoryEntry root = m_IIServer.Children.Find("Root",VirDirSchemaName);			
 			// Invokes the ADSI Delete method on Root; a missing child raises a COM exception to
 			// the caller.
-			root.Invoke("Delete", new object[] {"IIsWebVirtualDir",virtualPath});
+			root.Invoke("Delete", new object[] {VirDirSchemaName,virtualPath});
 			root.CommitChanges();
 			m_IIServer.CommitChanges();
 		}

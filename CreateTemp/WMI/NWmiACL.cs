@@ -15,7 +15,7 @@ namespace Nevron.CustomActions.WMI
 
 		public NWmiACE GetACEAt(int index)
 		{
-			return new NWmiACE((ManagementBaseObject)m_ManagementBaseObjects.GetValue(index));
+			return new NWmiACE(m_ManagementBaseObjects[index]);
 		}
 
 		public void AddACE(NWmiACE ace)
