@@ -6,7 +6,7 @@ namespace Nevron.CustomActions.CreateNevronTemp
 	internal class NAspNetManager
 	{
 		/// <summary>
-		/// Holds no state or behaviour; nothing in these files constructs it.
+		/// Holds no state or behaviour; nothing constructs it.
 		/// </summary>
 		public NAspNetManager()
 		{
