@@ -1,0 +1,8 @@
+namespace Nevron.Diagram.Layout
+{
+	#region NDiagramLayoutLoadAssemblyType
+	public class NDiagramLayoutLoadAssemblyType
+	{
+	}
+	#endregion
+}
