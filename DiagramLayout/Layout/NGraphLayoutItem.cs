@@ -186,7 +186,7 @@ namespace Nevron.Diagram.Layout
 		/// </summary>
 		/// <param name="dx">Delta movement in x</param>
 		/// <param name="dy">Delta movement in y</param>
-		public override void Translate(System.Single dx, System.Single dy)
+		public override void Translate(float dx, float dy)
 		{
 			// get the vertices from the graph
 			NGraphVertexList vertices = m_Graph.Vertices;
@@ -247,15 +247,15 @@ namespace Nevron.Diagram.Layout
 				NGraphVertexData vertexData = vertex.Tag as NGraphVertexData;
 
 				// get the initial and final locations
-				NPointF StartLocation = vertexData.StartLocation;
-				NPointF FinalLocation = vertexData.Location;
+				NPointF startLocation = vertexData.StartLocation;
+				NPointF finalLocation = vertexData.Location;
 
 				// calculate current location
-				NPointF CurrentLocation = new NPointF (StartLocation.X + (FinalLocation.X - StartLocation.X) * percent, 
-													StartLocation.Y + (FinalLocation.Y - StartLocation.Y) * percent);
+				NPointF currentLocation = new NPointF (startLocation.X + (finalLocation.X - startLocation.X) * percent, 
+													startLocation.Y + (finalLocation.Y - startLocation.Y) * percent);
 
 				// align the vertex to the new location
-				vertex.Shape.Reposition(CoordinateSystem.Page, CurrentLocation); 
+				vertex.Shape.Reposition(CoordinateSystem.Page, currentLocation); 
 			}
 		}
 
@@ -265,7 +265,7 @@ namespace Nevron.Diagram.Layout
 		public virtual void Layout(NForceDirectedLayout layout)
 		{
 			// The convergence test compares each axis separately against the target force.
-			NPointF MaxForce = layout.m_StopForce;
+			NPointF stopForce = layout.m_StopForce;
 
 			// iterate a number of times
 			for(int nIter = 0 ; nIter < layout.m_MaxIterations ; nIter++)
@@ -274,10 +274,10 @@ namespace Nevron.Diagram.Layout
 				UpdatePositions(layout);
 
 				// get the maximum force between all vertices and check if the algorithm has converged
-				NPointF CurrentForce = GetMaxForce();
+				NPointF currentForce = GetMaxForce();
 
 				// if no vertex is moving with more than the target force in any direction return
-				if (CurrentForce.X < MaxForce.X && CurrentForce.Y < MaxForce.Y)
+				if (currentForce.X < stopForce.X && currentForce.Y < stopForce.Y)
 					return;
 
 				// do the movement
@@ -302,8 +302,8 @@ namespace Nevron.Diagram.Layout
 		{
 			// The maximum is taken over the size of each component, so forces in the negative
 			// direction count as much as positive ones.
-			NPointF MaxForce = NPointF.Empty;
-			NPointF CurrentForce = NPointF.Empty;
+			NPointF maxForce = NPointF.Empty;
+			NPointF currentForce = NPointF.Empty;
 			NGraphVertexList vertices = m_Graph.Vertices;
 			
 			int nCount = vertices.Count;
@@ -312,19 +312,19 @@ namespace Nevron.Diagram.Layout
 			{
 				NGraphVertex vertex = vertices[nN];
 
-				CurrentForce = (vertex.Tag as NGraphVertexData).CurrentForce;
+				currentForce = (vertex.Tag as NGraphVertexData).CurrentForce;
 
-				if (Math.Abs(CurrentForce.X) > MaxForce.X)
+				if (Math.Abs(currentForce.X) > maxForce.X)
 				{
-					MaxForce.X = Math.Abs(CurrentForce.X);
+					maxForce.X = Math.Abs(currentForce.X);
 				}
-				if (Math.Abs(CurrentForce.Y) > MaxForce.Y)
+				if (Math.Abs(currentForce.Y) > maxForce.Y)
 				{
-					MaxForce.Y = Math.Abs(CurrentForce.Y);
+					maxForce.Y = Math.Abs(currentForce.Y);
 				}
 			}
 
-			return MaxForce;
+			return maxForce;
 		}
 
 		private void Normalize(NForceDirectedLayout layout)
@@ -371,24 +371,24 @@ namespace Nevron.Diagram.Layout
 			NGraphVertexData vertexData = vertex.Tag as NGraphVertexData;
 
 			float dx, dy, r;
-			NPointF totalforce = new NPointF (0f, 0f);
-			NPointF vertex2location = vertexData.m_Location;
-			NPointF spring = new NPointF (0f, 0f);
+			NPointF totalForce = new NPointF (0f, 0f);
+			NPointF location = vertexData.m_Location;
+			NPointF neighbourLocation = new NPointF (0f, 0f);
 
-			float springlength = layout.m_SpringLength; 
-			float springconstant = layout.m_SpringStiffness;
+			float springLength = layout.m_SpringLength; 
+			float springStiffness = layout.m_SpringStiffness;
 
 			float force;
 
-			NGraphVertexList vertices2 = vertex.NeighbourVertices;
-			int nCount = vertices2.Count;
+			NGraphVertexList neighbours = vertex.NeighbourVertices;
+			int nCount = neighbours.Count;
 
 			for (int i = 0 ; i < nCount ; i++)
 			{
-				spring = (vertices2[i].Tag as NGraphVertexData).Location;
+				neighbourLocation = (neighbours[i].Tag as NGraphVertexData).Location;
 
-				dx = spring.X - vertex2location.X;
-				dy = spring.Y - vertex2location.Y;
+				dx = neighbourLocation.X - location.X;
+				dy = neighbourLocation.Y - location.Y;
 
 				// Coincident vertices are given an artificial diagonal offset, which avoids
 				// dividing by r = 0 below.
@@ -403,19 +403,19 @@ namespace Nevron.Diagram.Layout
 				if (layout.m_LogarithmicSprings)
 				{
 					//not a hook force
-					force = springconstant * (float)Math.Log (r/springlength);
-					totalforce.X += force * (dx/r);
-					totalforce.Y += force * (dy/r);
+					force = springStiffness * (float)Math.Log (r/springLength);
+					totalForce.X += force * (dx/r);
+					totalForce.Y += force * (dy/r);
 				}
 				else
 				{
 					//hook's law
-					force = springconstant * (r - springlength);
-					totalforce.X += force * (dx/r);
-					totalforce.Y += force * (dy/r);
+					force = springStiffness * (r - springLength);
+					totalForce.X += force * (dx/r);
+					totalForce.Y += force * (dy/r);
 				} 
 			}
-			return totalforce;
+			return totalForce;
 		}
 
 		private NPointF CalculateRepulsion(NForceDirectedLayout layout, NGraphVertex vertex)
@@ -425,51 +425,51 @@ namespace Nevron.Diagram.Layout
 			NGraphVertexList vertices = m_Graph.Vertices;
 			
 			int nCount = vertices.Count;
-			NPointF totalforce = new NPointF (0f, 0f);
-			NPointF Location1 = vertexData.m_Location, Location2 = NPointF.Empty;
+			NPointF totalForce = new NPointF (0f, 0f);
+			NPointF location = vertexData.m_Location, otherLocation = NPointF.Empty;
 
 			float dx, dy;
 			float dr;
 
-			float Rmin = layout.m_MinDelta;
-			float Rep = layout.m_ElectricalRepulsion;
+			float minDelta = layout.m_MinDelta;
+			float repulsion = layout.m_ElectricalRepulsion;
 			float r;
 
 			for (int i = 0 ; i < nCount ; i ++)
 			{
-				NGraphVertex vertex2 = vertices[i];
-				if(vertex2 == vertex)
+				NGraphVertex otherVertex = vertices[i];
+				if(otherVertex == vertex)
 				{
 					continue;
 				}
-				Location2 = (vertex2.Tag as NGraphVertexData).Location;
+				otherLocation = (otherVertex.Tag as NGraphVertexData).Location;
 				
-				dx = Location1.X - Location2.X;
-				dy = Location1.Y - Location2.Y;
+				dx = location.X - otherLocation.X;
+				dy = location.Y - otherLocation.Y;
 
-				// Small offsets are replaced by Rmin with their sign, so near-aligned vertices are
+				// Small offsets are replaced by minDelta with their sign, so near-aligned vertices are
 				// pushed apart; only an offset of exactly zero counts as positive.
-				if (Math.Abs(dx) < Rmin)
+				if (Math.Abs(dx) < minDelta)
 				{
-					dx = dx < 0 ? -Rmin : Rmin;
+					dx = dx < 0 ? -minDelta : minDelta;
 				}
 
-				if (Math.Abs(dy) < Rmin)
+				if (Math.Abs(dy) < minDelta)
 				{
-					dy = dy < 0 ? -Rmin : Rmin;
+					dy = dy < 0 ? -minDelta : minDelta;
 				}
 				
 				r = (float)Math.Sqrt(dx * dx + dy * dy);
 			
 
-				// Rep·d/r³ is an inverse-square repulsion along the unit vector d/r. For example,
-				// Rep = 1000 and d = (10,0) give 1000·10/1000 = 10.
+				// repulsion·d/r³ is an inverse-square repulsion along the unit vector d/r. For example,
+				// repulsion = 1000 and d = (10,0) give 1000·10/1000 = 10.
 				dr = r * r * r;
 
-				totalforce.X += Rep * dx / dr;
-				totalforce.Y += Rep * dy / dr;
+				totalForce.X += repulsion * dx / dr;
+				totalForce.Y += repulsion * dy / dr;
 			}
-			return totalforce;
+			return totalForce;
 		}
 
 		#endregion		
