@@ -18,14 +18,14 @@ public class NTreeLayoutItem : NLayoutItem
 		m_Tree = tree;
 
 		// Attach a tree node layout info to every vertex
-		NTreeVertexList verticies = tree.Vertices;
+		NTreeVertexList vertices = tree.Vertices;
 
 		// Loop through vertexes
-		for (int i = verticies.Count - 1; i >= 0; i--)
+		for (int i = vertices.Count - 1; i >= 0; i--)
 		{
 			// Every vertex gets its own data object in Tag, and all later passes cast Tag back to
 			// it. Replacing a Tag after construction would break those casts.
-			verticies[i].Tag = new NTreeVertexData();
+			vertices[i].Tag = new NTreeVertexData();
 		}
 	}
 
@@ -73,14 +73,14 @@ public class NTreeLayoutItem : NLayoutItem
 	public override void UpdateFromDOM()
 	{
 		// Get the vertices of the tree
-		NTreeVertexList verticies = m_Tree.Vertices;
+		NTreeVertexList vertices = m_Tree.Vertices;
 
-		// Loop through the verticies
-		for (int i = 0, count = verticies.Count; i < count; i++)
+		// Loop through the vertices
+		for (int i = 0, count = vertices.Count; i < count; i++)
 		{
 			// Get tree vertex bounds
-			NTreeVertexData vertexInfo = verticies[i].Tag as NTreeVertexData;
-			NShape shape = verticies[i].Shape;
+			NTreeVertexData vertexInfo = vertices[i].Tag as NTreeVertexData;
+			NShape shape = vertices[i].Shape;
 			vertexInfo.Bounds = shape.Bounds;
 		}
 	}
@@ -88,14 +88,14 @@ public class NTreeLayoutItem : NLayoutItem
 	public override void UpdateDOM()
 	{
 		// Get the vertices of the tree
-		NTreeVertexList verticies = m_Tree.Vertices;
+		NTreeVertexList vertices = m_Tree.Vertices;
 
-		// Loop through the verticies
-		for (int i = 0, count = verticies.Count; i < count; i++)
+		// Loop through the vertices
+		for (int i = 0, count = vertices.Count; i < count; i++)
 		{
 			// Get tree vertex bounds
-			NTreeVertexData vertexInfo = verticies[i].Tag as NTreeVertexData;
-			NShape shape = verticies[i].Shape;
+			NTreeVertexData vertexInfo = vertices[i].Tag as NTreeVertexData;
+			NShape shape = vertices[i].Shape;
 			shape.Bounds = vertexInfo.Bounds;
 		}
 	}
@@ -113,14 +113,14 @@ public class NTreeLayoutItem : NLayoutItem
 	public override void StartAnimation()
 	{
 		// Get the vertices of the tree
-		NTreeVertexList verticies = m_Tree.Vertices;
+		NTreeVertexList vertices = m_Tree.Vertices;
 
-		// Loop through the verticies
-		for (int i = 0, count = verticies.Count; i < count; i++)
+		// Loop through the vertices
+		for (int i = 0, count = vertices.Count; i < count; i++)
 		{
 			// Get tree vertex bounds
-			NShape shape = verticies[i].Shape;
-			NTreeVertexData vertexInfo = verticies[i].Tag as NTreeVertexData;
+			NShape shape = vertices[i].Shape;
+			NTreeVertexData vertexInfo = vertices[i].Tag as NTreeVertexData;
 			vertexInfo.StartBounds = shape.Bounds;
 		}
 	}
@@ -128,12 +128,12 @@ public class NTreeLayoutItem : NLayoutItem
 	public override void Animate(float percent)
 	{
 		// Get the vertices of the tree
-		NTreeVertexList verticies = m_Tree.Vertices;
+		NTreeVertexList vertices = m_Tree.Vertices;
 
-		// Loop through the verticies
-		for (int i = 0, count = verticies.Count; i < count; i++)
+		// Loop through the vertices
+		for (int i = 0, count = vertices.Count; i < count; i++)
 		{
-			NTreeVertex vertex = verticies[i];
+			NTreeVertex vertex = vertices[i];
 			NTreeVertexData vertexInfo = vertex.Tag as NTreeVertexData;
 			NRectangleF startBounds = vertexInfo.StartBounds;
 			NRectangleF endBounds = vertexInfo.Bounds;
@@ -545,38 +545,35 @@ public class NTreeLayoutItem : NLayoutItem
 		}
 	}
 
-	private NSizeF GetMaxVertexSize(NTreeVertexList backupCollection)
+	private NSizeF GetMaxVertexSize(NTreeVertexList vertices)
 	{
-		// Cache the layoutdata list
-		NTreeVertexList localCollection = backupCollection;
-
-		// Cache the empty size
-		NSizeF emptySize = NSizeF.Empty;
+		// Start with the empty size
+		NSizeF maxSize = NSizeF.Empty;
 
 		// Update size
-		for (int i = 0, count = localCollection.Count;
+		for (int i = 0, count = vertices.Count;
 			 i < count; 
 			 i++)
 		{
-			NTreeVertexData vertexInfo = localCollection[i].Tag as NTreeVertexData;
+			NTreeVertexData vertexInfo = vertices[i].Tag as NTreeVertexData;
 
 			// Update width
-			if (vertexInfo.Bounds.Width > emptySize.Width)
+			if (vertexInfo.Bounds.Width > maxSize.Width)
 			{
 				// Starting from the empty size means an empty list yields a zero size. Width and
 				// height are maxed independently and may come from different vertices.
-				emptySize.Width = vertexInfo.Bounds.Width;
+				maxSize.Width = vertexInfo.Bounds.Width;
 			}
 
 			// Update height
-			if (vertexInfo.Bounds.Height > emptySize.Height)
+			if (vertexInfo.Bounds.Height > maxSize.Height)
 			{
-				emptySize.Height = vertexInfo.Bounds.Height;
+				maxSize.Height = vertexInfo.Bounds.Height;
 			}
 		}
 
 		// Return the max size
-		return emptySize;
+		return maxSize;
 	}
 
 	private bool GetCurrLevelOptimizedSpanMove(
@@ -606,11 +603,11 @@ public class NTreeLayoutItem : NLayoutItem
 
 			// When both the parent and the deeper child need a push, the larger one is kept so
 			// that neither level overlaps.
-			if (spanMove && curSpanMove != false)
+			if (spanMove && curSpanMove)
 			{
 				offset = Math.Max(curOffset, offset);
 			}
-			else if (curSpanMove != false)
+			else if (curSpanMove)
 			{
 				offset = curOffset;
 				spanMove = true;
@@ -904,16 +901,16 @@ public class NNodeLayoutItem : NLayoutItem
 
 	public override void Animate(float percent)
 	{
-		NRectangleF b = new NRectangleF();
+		NRectangleF bounds = new NRectangleF();
 
 		// This uses the same linear interpolation as the tree item, between the captured start
 		// bounds and the laid-out bounds.
-		b.X = m_StartBounds.X + (m_Bounds.X - m_StartBounds.X) * percent;
-		b.Y = m_StartBounds.Y + (m_Bounds.Y - m_StartBounds.Y) * percent;
-		b.Width = m_StartBounds.Width + (m_Bounds.Width - m_StartBounds.Width) * percent;
-		b.Height = m_StartBounds.Height + (m_Bounds.Height - m_StartBounds.Height) * percent;
+		bounds.X = m_StartBounds.X + (m_Bounds.X - m_StartBounds.X) * percent;
+		bounds.Y = m_StartBounds.Y + (m_Bounds.Y - m_StartBounds.Y) * percent;
+		bounds.Width = m_StartBounds.Width + (m_Bounds.Width - m_StartBounds.Width) * percent;
+		bounds.Height = m_StartBounds.Height + (m_Bounds.Height - m_StartBounds.Height) * percent;
 
-		(m_Node as INBoundable).Bounds = b;
+		(m_Node as INBoundable).Bounds = bounds;
 	}
 
 	public override void StartAnimation()
@@ -988,7 +985,7 @@ public class NNodeLayoutItem : NLayoutItem
 	#endregion
 }
 
-public class NLayoutItemCollection : global::System.Collections.CollectionBase
+public class NLayoutItemCollection : System.Collections.CollectionBase
 {
 	#region Index
 
