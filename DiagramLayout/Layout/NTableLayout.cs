@@ -1,6 +1,9 @@
 using System;
+using System.ComponentModel;
+using System.Windows.Forms;
 using Nevron.GraphicsCore;
 using Nevron.Dom;
+using Nevron.Filters;
 
 namespace Nevron.Diagram.Layout
 {
@@ -27,10 +30,10 @@ public class NTableLayout : NLayout
 			return false;
 
 		// Store current cursor since we are going to change it
-		global::System.Windows.Forms.Cursor cursor = global::System.Windows.Forms.Cursor.Current;
+		Cursor cursor = Cursor.Current;
 
-		// Save the current cursor
-		global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.WaitCursor;
+		// Show the wait cursor
+		Cursor.Current = Cursors.WaitCursor;
 
 		// Start the transaction
 		StartTransaction(NDLR.TransactionTableLayout);
@@ -68,11 +71,11 @@ public class NTableLayout : NLayout
 			// Update DOM from locally layedout data structure
 			UpdateDOM();
 		}
-		catch (Exception exep)
+		catch (Exception ex)
 		{
-			global::System.Windows.Forms.MessageBox.Show("Table layout failed. Exception was: " + exep.Message);
+			MessageBox.Show("Table layout failed. Exception was: " + ex.Message);
 			Rollback();
-			global::System.Windows.Forms.Cursor.Current = cursor;
+			Cursor.Current = cursor;
 			return false;
 		}
 
@@ -80,16 +83,16 @@ public class NTableLayout : NLayout
 		Commit();
 
 		// Restore the original cursor
-		global::System.Windows.Forms.Cursor.Current = cursor;
+		Cursor.Current = cursor;
 
 		// Return true;
 		return true;
 	}
 
-	public override Nevron.Filters.NFilter GetLayoutFilter()
+	public override NFilter GetLayoutFilter()
 	{
 		// Get the aggregate filter combining all filters
-		Nevron.Filters.NAndFilter filter = base.GetLayoutFilter() as Nevron.Filters.NAndFilter;
+		NAndFilter filter = base.GetLayoutFilter() as NAndFilter;
 
 		// The shape filter is added to the aggregate AND filter from the base, narrowing it rather
 		// than replacing it.
@@ -105,9 +108,9 @@ public class NTableLayout : NLayout
 
 	#region Properties
 
-	[global::System.ComponentModel.Category("Position")]
-	[global::System.ComponentModel.DefaultValue(false)]
-	[global::System.ComponentModel.Description("Specifies whether the table layout must preserve the center of the arranged nodes")]
+	[Category("Position")]
+	[DefaultValue(false)]
+	[Description("Specifies whether the table layout must preserve the center of the arranged nodes")]
 	public bool PreserveNodesCenter
 	{
 		get
@@ -121,9 +124,9 @@ public class NTableLayout : NLayout
 		}
 	}
 
-	[global::System.ComponentModel.Category("Filter")]
-	[global::System.ComponentModel.DefaultValue(true)]
-	[global::System.ComponentModel.Description("Specifies whether the table layout must be applied only to 2D shapes")]
+	[Category("Filter")]
+	[DefaultValue(true)]
+	[Description("Specifies whether the table layout must be applied only to 2D shapes")]
 	public bool ApplyToShapes2DOnly
 	{
 		get

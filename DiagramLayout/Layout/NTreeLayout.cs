@@ -439,7 +439,7 @@ namespace Nevron.Diagram.Layout
 			for (int i = 0; i < iCount; i++)
 			{
 				NTreeLayoutItem item = m_Items[i] as NTreeLayoutItem;
-				NTreeVertexData vertexData = ((NGraphPart)item.Tree.Root).Tag as NTreeVertexData;
+				NTreeVertexData vertexData = item.Tree.Root.Tag as NTreeVertexData;
 
 				m_RootPositions[i] = vertexData.Bounds.Center;
 			}
@@ -452,7 +452,7 @@ namespace Nevron.Diagram.Layout
 			for (int i = 0, iCount = m_Items.Count; i < iCount; i++)
 			{
 				NTreeLayoutItem item = m_Items[i] as NTreeLayoutItem;
-				NTreeVertexData vertexData = ((NGraphPart)item.Tree.Root).Tag as NTreeVertexData;
+				NTreeVertexData vertexData = item.Tree.Root.Tag as NTreeVertexData;
 
 				// Get the original root position
 				NPointF oldPosition = m_RootPositions[i];
