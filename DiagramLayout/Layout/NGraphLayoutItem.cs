@@ -41,7 +41,7 @@ namespace Nevron.Diagram.Layout
 		}
 		#endregion
 
-		#region Public Names
+		#region Randomization
 
 		/// <summary>
 		/// Randomizes the position of the graph vertices.

@@ -188,11 +188,11 @@ namespace Nevron.Diagram.Layout
 		/// <returns>Whether the user accepted changes.</returns> 
 		public virtual bool ShowDialog(NNodeList nodes)
 		{
-			Nevron.Diagram.Editors.LayoutEditorPage layoutPageComposer = new Nevron.Diagram.Editors.LayoutEditorPage(this, nodes);
+			Nevron.Diagram.Editors.LayoutEditorPage layoutPage = new Nevron.Diagram.Editors.LayoutEditorPage(this, nodes);
 			
 			// Only OK counts as acceptance. Cancel, or closing the form after Apply, still returns
 			// false even though the nodes may already have moved.
-			return layoutPageComposer.ShowInHostForm() == System.Windows.Forms.DialogResult.OK;
+			return layoutPage.ShowInHostForm() == System.Windows.Forms.DialogResult.OK;
 		}
 		//_____________________________________________________________________________________
 		/// <summary>
