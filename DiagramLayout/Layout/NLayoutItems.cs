@@ -18,14 +18,14 @@ public class NTreeLayoutItem : NLayoutItem
 		m_Tree = tree;
 
 		// Attach a tree node layout info to every vertex
-		NTreeVertexList verticies = tree.Vertices;
+		NTreeVertexList vertices = tree.Vertices;
 
 		// Loop through vertexes
-		for (int i = verticies.Count - 1; i >= 0; i--)
+		for (int i = vertices.Count - 1; i >= 0; i--)
 		{
 			// Every vertex gets its own data object in Tag, and all later passes cast Tag back to
 			// it. Replacing a Tag after construction would break those casts.
-			verticies[i].Tag = new NTreeVertexData();
+			vertices[i].Tag = new NTreeVertexData();
 		}
 	}
 
@@ -73,14 +73,14 @@ public class NTreeLayoutItem : NLayoutItem
 	public override void UpdateFromDOM()
 	{
 		// Get the vertices of the tree
-		NTreeVertexList verticies = m_Tree.Vertices;
+		NTreeVertexList vertices = m_Tree.Vertices;
 
-		// Loop through the verticies
-		for (int i = 0, count = verticies.Count; i < count; i++)
+		// Loop through the vertices
+		for (int i = 0, count = vertices.Count; i < count; i++)
 		{
 			// Get tree vertex bounds
-			NTreeVertexData vertexInfo = verticies[i].Tag as NTreeVertexData;
-			NShape shape = verticies[i].Shape;
+			NTreeVertexData vertexInfo = vertices[i].Tag as NTreeVertexData;
+			NShape shape = vertices[i].Shape;
 			vertexInfo.Bounds = shape.Bounds;
 		}
 	}
@@ -88,14 +88,14 @@ public class NTreeLayoutItem : NLayoutItem
 	public override void UpdateDOM()
 	{
 		// Get the vertices of the tree
-		NTreeVertexList verticies = m_Tree.Vertices;
+		NTreeVertexList vertices = m_Tree.Vertices;
 
-		// Loop through the verticies
-		for (int i = 0, count = verticies.Count; i < count; i++)
+		// Loop through the vertices
+		for (int i = 0, count = vertices.Count; i < count; i++)
 		{
 			// Get tree vertex bounds
-			NTreeVertexData vertexInfo = verticies[i].Tag as NTreeVertexData;
-			NShape shape = verticies[i].Shape;
+			NTreeVertexData vertexInfo = vertices[i].Tag as NTreeVertexData;
+			NShape shape = vertices[i].Shape;
 			shape.Bounds = vertexInfo.Bounds;
 		}
 	}
@@ -113,14 +113,14 @@ public class NTreeLayoutItem : NLayoutItem
 	public override void StartAnimation()
 	{
 		// Get the vertices of the tree
-		NTreeVertexList verticies = m_Tree.Vertices;
+		NTreeVertexList vertices = m_Tree.Vertices;
 
-		// Loop through the verticies
-		for (int i = 0, count = verticies.Count; i < count; i++)
+		// Loop through the vertices
+		for (int i = 0, count = vertices.Count; i < count; i++)
 		{
 			// Get tree vertex bounds
-			NShape shape = verticies[i].Shape;
-			NTreeVertexData vertexInfo = verticies[i].Tag as NTreeVertexData;
+			NShape shape = vertices[i].Shape;
+			NTreeVertexData vertexInfo = vertices[i].Tag as NTreeVertexData;
 			vertexInfo.StartBounds = shape.Bounds;
 		}
 	}
@@ -128,12 +128,12 @@ public class NTreeLayoutItem : NLayoutItem
 	public override void Animate(float percent)
 	{
 		// Get the vertices of the tree
-		NTreeVertexList verticies = m_Tree.Vertices;
+		NTreeVertexList vertices = m_Tree.Vertices;
 
-		// Loop through the verticies
-		for (int i = 0, count = verticies.Count; i < count; i++)
+		// Loop through the vertices
+		for (int i = 0, count = vertices.Count; i < count; i++)
 		{
-			NTreeVertex vertex = verticies[i];
+			NTreeVertex vertex = vertices[i];
 			NTreeVertexData vertexInfo = vertex.Tag as NTreeVertexData;
 			NRectangleF startBounds = vertexInfo.StartBounds;
 			NRectangleF endBounds = vertexInfo.Bounds;
@@ -545,38 +545,35 @@ public class NTreeLayoutItem : NLayoutItem
 		}
 	}
 
-	private NSizeF GetMaxVertexSize(NTreeVertexList backupCollection)
+	private NSizeF GetMaxVertexSize(NTreeVertexList vertices)
 	{
-		// Cache the layoutdata list
-		NTreeVertexList localCollection = backupCollection;
-
-		// Cache the empty size
-		NSizeF emptySize = NSizeF.Empty;
+		// Start with the empty size
+		NSizeF maxSize = NSizeF.Empty;
 
 		// Update size
-		for (int i = 0, count = localCollection.Count;
+		for (int i = 0, count = vertices.Count;
 			 i < count; 
 			 i++)
 		{
-			NTreeVertexData vertexInfo = localCollection[i].Tag as NTreeVertexData;
+			NTreeVertexData vertexInfo = vertices[i].Tag as NTreeVertexData;
 
 			// Update width
-			if (vertexInfo.Bounds.Width > emptySize.Width)
+			if (vertexInfo.Bounds.Width > maxSize.Width)
 			{
 				// Starting from the empty size means an empty list yields a zero size. Width and
 				// height are maxed independently and may come from different vertices.
-				emptySize.Width = vertexInfo.Bounds.Width;
+				maxSize.Width = vertexInfo.Bounds.Width;
 			}
 
 			// Update height
-			if (vertexInfo.Bounds.Height > emptySize.Height)
+			if (vertexInfo.Bounds.Height > maxSize.Height)
 			{
-				emptySize.Height = vertexInfo.Bounds.Height;
+				maxSize.Height = vertexInfo.Bounds.Height;
 			}
 		}
 
 		// Return the max size
-		return emptySize;
+		return maxSize;
 	}
 
 	private bool GetCurrLevelOptimizedSpanMove(
@@ -606,11 +603,11 @@ public class NTreeLayoutItem : NLayoutItem
 
 			// When both the parent and the deeper child need a push, the larger one is kept so
 			// that neither level overlaps.
-			if (spanMove && curSpanMove != false)
+			if (spanMove && curSpanMove)
 			{
 				offset = Math.Max(curOffset, offset);
 			}
-			else if (curSpanMove != false)
+			else if (curSpanMove)
 			{
 				offset = curOffset;
 				spanMove = true;
@@ -904,16 +901,16 @@ public class NNodeLayoutItem : NLayoutItem
 
 	public override void Animate(float percent)
 	{
-		NRectangleF b = new NRectangleF();
+		NRectangleF bounds = new NRectangleF();
 
 		// This uses the same linear interpolation as the tree item, between the captured start
 		// bounds and the laid-out bounds.
-		b.X = m_StartBounds.X + (m_Bounds.X - m_StartBounds.X) * percent;
-		b.Y = m_StartBounds.Y + (m_Bounds.Y - m_StartBounds.Y) * percent;
-		b.Width = m_StartBounds.Width + (m_Bounds.Width - m_StartBounds.Width) * percent;
-		b.Height = m_StartBounds.Height + (m_Bounds.Height - m_StartBounds.Height) * percent;
+		bounds.X = m_StartBounds.X + (m_Bounds.X - m_StartBounds.X) * percent;
+		bounds.Y = m_StartBounds.Y + (m_Bounds.Y - m_StartBounds.Y) * percent;
+		bounds.Width = m_StartBounds.Width + (m_Bounds.Width - m_StartBounds.Width) * percent;
+		bounds.Height = m_StartBounds.Height + (m_Bounds.Height - m_StartBounds.Height) * percent;
 
-		(m_Node as INBoundable).Bounds = b;
+		(m_Node as INBoundable).Bounds = bounds;
 	}
 
 	public override void StartAnimation()
@@ -988,7 +985,7 @@ public class NNodeLayoutItem : NLayoutItem
 	#endregion
 }
 
-public class NLayoutItemCollection : global::System.Collections.CollectionBase
+public class NLayoutItemCollection : System.Collections.CollectionBase
 {
 	#region Index
 
@@ -1183,153 +1180,6 @@ public class NLayoutItemCollection : global::System.Collections.CollectionBase
 
 		return maxSize;
 	}
-
-	#endregion
-}
-
-public class NTableLayout : NLayout
-{
-	public NTableLayout()
-	{
-		m_Name = "Table layout";
-	}
-
-	public NTableLayout(NDocument document) : base(document)
-	{
-		m_Name = "Table layout";
-	}
-
-	#region Overrides
-	/// <summary>
-	/// Calculate object placement based on their logical structure
-	/// </summary>
-	public override bool Layout(NNodeList nodes)
-	{
-		// Can layout?
-		if (!CanLayout(nodes))
-			return false;
-
-		// Store current cursor since we are going to change it
-		global::System.Windows.Forms.Cursor cursor = global::System.Windows.Forms.Cursor.Current;
-
-		// Save the current cursor
-		global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.WaitCursor;
-
-		// Start the transaction
-		StartTransaction(NDLR.TransactionTableLayout);
-
-		// Any failure rolls back the transaction and restores the cursor. Commit runs only on
-		// success.
-		try
-		{
-			// Create a node list from the supplied nodes
-			CreateItems(nodes);
-
-			// Store center point of items - getsreassigned in layout only if m_PreserveElementsCenter == true
-			NPointF center = NPointF.Empty;
-
-			// The center is captured before layout and restored afterwards, so the arranged group
-			// stays centered where it was.
-			if (m_PreserveNodesCenter)
-			{
-				// Initial center of items
-				center = m_Items.ContentBounds.Center;
-			}
-
-			// Layout the items using the tree instance
-			m_ItemLayout.Layout(m_Items);
-
-			if (m_PreserveNodesCenter)
-			{
-				// Component's center after layout
-				NPointF newCenter = m_Items.ContentBounds.Center;
-
-				// Translate the items
-				m_Items.Translate(center.X - newCenter.X, center.Y - newCenter.Y);
-			}
-
-			// Update DOM from locally layedout data structure
-			UpdateDOM();
-		}
-		catch (Exception exep)
-		{
-			global::System.Windows.Forms.MessageBox.Show("Table layout failed. Exception was: " + exep.Message);
-			Rollback();
-			global::System.Windows.Forms.Cursor.Current = cursor;
-			return false;
-		}
-
-		// Commit the modification
-		Commit();
-
-		// Restore the original cursor
-		global::System.Windows.Forms.Cursor.Current = cursor;
-
-		// Return true;
-		return true;
-	}
-
-	public override Nevron.Filters.NFilter GetLayoutFilter()
-	{
-		// Get the aggregate filter combining all filters
-		Nevron.Filters.NAndFilter filter = base.GetLayoutFilter() as Nevron.Filters.NAndFilter;
-
-		// The shape filter is added to the aggregate AND filter from the base, narrowing it rather
-		// than replacing it.
-		if (m_ApplyToShapes2DOnly)
-		{
-			filter.Add(Diagram.Filters.NFilters.Shape2D);
-		}
-
-		return filter;
-	}
-
-	#endregion
-
-	#region Properties
-
-	[global::System.ComponentModel.Category("Position")]
-	[global::System.ComponentModel.DefaultValue(false)]
-	[global::System.ComponentModel.Description("Specifies whether the table layout must preserve the center of the arranged nodes")]
-	public bool PreserveNodesCenter
-	{
-		get
-		{
-			return m_PreserveNodesCenter;
-		}
-
-		set
-		{
-			m_PreserveNodesCenter = value;
-		}
-	}
-
-	[global::System.ComponentModel.Category("Filter")]
-	[global::System.ComponentModel.DefaultValue(true)]
-	[global::System.ComponentModel.Description("Specifies whether the table layout must be applied only to 2D shapes")]
-	public bool ApplyToShapes2DOnly
-	{
-		get
-		{
-			return m_ApplyToShapes2DOnly;
-		}
-
-		set
-		{
-			m_ApplyToShapes2DOnly = value;
-		}
-	}
-
-	#endregion
-
-	// Unserialized members
-	#region Members
-
-	// Determines whether to preserve the center of the arranged nodes
-	internal bool m_PreserveNodesCenter = false;
-
-	// Determines whether to include a filter based applicable only to 2D shapes
-	internal bool m_ApplyToShapes2DOnly = true;
 
 	#endregion
 }
