@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Nevron;
 using Nevron.Reflection;
-///////////////////////////////////////////////////////////////////////////////
-#region [NDiagramCommand.cs]
 
 namespace Nevron.Diagram.WinForm.Components
 {
@@ -1293,4 +1291,3 @@ namespace Nevron.Diagram.WinForm.Components
 	}
 	#endregion
 }
-#endregion
