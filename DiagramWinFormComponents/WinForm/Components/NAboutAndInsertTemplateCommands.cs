@@ -13,7 +13,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAboutCommand()
-			: base(9, 151, "About...", "About")
+			: base((int)DiagramCommandRange.Help, (int)DiagramCommand.About, "About...", "About")
 		{
 		}
 
@@ -44,7 +44,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NInsertTemplateCommand()
-			: base(3, 150, "Template...", "Template")
+			: base((int)DiagramCommandRange.Insert, (int)DiagramCommand.InsertTemplate, "Template...", "Template")
 		{
 		}
 

@@ -16,7 +16,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignBottomsCommand()
-			: base(6, 100, "Align bottoms", "Align bottoms")
+			: base((int)DiagramCommandRange.Layout, (int)DiagramCommand.AlignBottoms, "Align bottoms", "Align bottoms")
 		{
 		}
 
@@ -76,7 +76,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignCentersCommand()
-			: base(6, 96, "Align centers", "Align centers")
+			: base((int)DiagramCommandRange.Layout, (int)DiagramCommand.AlignCenters, "Align centers", "Align centers")
 		{
 		}
 
@@ -129,7 +129,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignLeftsCommand()
-			: base(6, 95, "Align lefts", "Align lefts")
+			: base((int)DiagramCommandRange.Layout, (int)DiagramCommand.AlignLefts, "Align lefts", "Align lefts")
 		{
 		}
 
@@ -183,7 +183,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignMiddlesCommand()
-			: base(6, 99, "Align middles", "Align middles")
+			: base((int)DiagramCommandRange.Layout, (int)DiagramCommand.AlignMiddles, "Align middles", "Align middles")
 		{
 		}
 
@@ -236,7 +236,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignRightsCommand()
-			: base(6, 97, "Align rights", "Align rights")
+			: base((int)DiagramCommandRange.Layout, (int)DiagramCommand.AlignRights, "Align rights", "Align rights")
 		{
 		}
 
@@ -289,7 +289,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignToGridCommand()
-			: base(6, 93, "Align to grid", "Align to grid")
+			: base((int)DiagramCommandRange.Layout, (int)DiagramCommand.AlignToGrid, "Align to grid", "Align to grid")
 		{
 		}
 

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NCustomizeCommand()		
-			: base(5, 91, "Customize...", "Customize")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.Customize, "Customize...", "Customize")
 		{
 		}
 		#endregion

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreateBezierCurveToolCommand()		
-			: base(5, 76, "Bezier curve tool", "Bezier curve tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateBezierCurveTool, "Bezier curve tool", "Bezier curve tool")
 		{
 		}
 		#endregion

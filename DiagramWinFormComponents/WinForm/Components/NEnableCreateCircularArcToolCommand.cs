@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
         public NEnableCreateCircularArcToolCommand()		
-			: base(5, 71, "Circular arc tool", "Circular arc tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateCircularArcTool, "Circular arc tool", "Circular arc tool")
 		{
 		}
 		#endregion

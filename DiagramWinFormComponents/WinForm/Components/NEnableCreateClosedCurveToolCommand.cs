@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreateClosedCurveToolCommand()		
-			: base(5, 75, "Closed curve tool", "Closed curve tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateClosedCurveTool, "Closed curve tool", "Closed curve tool")
 		{
 		}
 		#endregion

@@ -22,7 +22,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreateConnectorCommand()		
-			: base(5, 79, "Connector tool", "Connector tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateConnectorTool, "Connector tool", "Connector tool")
 		{
 			// Sub-item commands of this menu, in display order: Line, Bezier, Single Arrow, Double
 			// Arrow, the four step styles, then Dynamic HV, Dynamic Polyline and Dynamic Curve.

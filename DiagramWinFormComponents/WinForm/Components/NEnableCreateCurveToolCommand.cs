@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreateCurveToolCommand()		
-			: base(5, 74, "Curve tool", "Curve tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateCurveTool, "Curve tool", "Curve tool")
 		{
 		}
 		#endregion

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
         public NEnableCreateEllipseToolCommand()		
-			: base(5, 68, "Ellipse tool", "Ellipse tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateEllipseTool, "Ellipse tool", "Ellipse tool")
 		{
 		}
 		#endregion

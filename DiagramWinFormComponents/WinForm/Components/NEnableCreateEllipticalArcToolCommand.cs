@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreateEllipticalArcToolCommand()		
-			: base(5, 70, "Elliptical arc tool", "Elliptical arc tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateEllipticalArcTool, "Elliptical arc tool", "Elliptical arc tool")
 		{
 		}
 		#endregion

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreateLineToolCommand()		
-			: base(5, 69, "Line tool", "Line tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateLineTool, "Line tool", "Line tool")
 		{
 		}
 		#endregion

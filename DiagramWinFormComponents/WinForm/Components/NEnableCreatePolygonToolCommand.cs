@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreatePolygonToolCommand()		
-			: base(5, 73, "Polygon tool", "Polygon tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreatePolygonTool, "Polygon tool", "Polygon tool")
 		{
 		}
 		#endregion

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreatePolylineToolCommand()		
-			: base(5, 72, "Polyline tool", "Polyline tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreatePolylineTool, "Polyline tool", "Polyline tool")
 		{
 		}
 		#endregion

@@ -19,7 +19,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreateRectangleToolCommand()		
-			: base(5, 67, "Rectangle tool", "Rectangle tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateRectangleTool, "Rectangle tool", "Rectangle tool")
 		{
 		}
 		#endregion

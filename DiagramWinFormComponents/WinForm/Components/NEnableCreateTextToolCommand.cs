@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
        public NEnableCreateTextToolCommand()		
-			: base(5, 77, "Text tool", "Text tool")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnableCreateTextTool, "Text tool", "Text tool")
 		{
 		}
 		#endregion

@@ -19,7 +19,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignTextBottomCommand()
-			: base(4, 55, "Align text bottom", "Align text bottom")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.AlignTextBottom, "Align text bottom", "Align text bottom")
 		{
 		}
 
@@ -107,7 +107,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignTextCenterCommand()
-			: base(4, 51, "Align text center", "Align text center")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.AlignTextCenter, "Align text center", "Align text center")
 		{
 		}
 
@@ -182,7 +182,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignTextLeftCommand()
-			: base(4, 50, "Align text left", "Align text left")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.AlignTextLeft, "Align text left", "Align text left")
 		{
 		}
 
@@ -257,7 +257,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignTextMiddleCommand()
-			: base(4, 54, "Align text middle", "Align text middle")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.AlignTextMiddle, "Align text middle", "Align text middle")
 		{
 
 		}
@@ -333,7 +333,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignTextRightCommand()
-			: base(4, 52, "Align text right", "Align text right")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.AlignTextRight, "Align text right", "Align text right")
 		{
 		}
 
@@ -408,7 +408,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NAlignTextTopCommand()
-			: base(4, 53, "Align text top", "Align text top")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.AlignTextTop, "Align text top", "Align text top")
 		{
 		}
 
@@ -483,7 +483,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeBridgeStyleCommand()
-			: base(4, 62, "Bridge style...", "Bridge style")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeBridgeStyle, "Bridge style...", "Bridge style")
 		{
 		}
 
@@ -552,7 +552,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeEndArrowheadStyleCommand()
-			: base(4, 61, "End arrowhead style...", "End arrowhead style")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeEndArrowheadStyle, "End arrowhead style...", "End arrowhead style")
 		{
 
 		}
@@ -619,7 +619,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeFillStyleCommand()
-			: base(4, 56, "Fill style...", "Fill style")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeFillStyle, "Fill style...", "Fill style")
 		{
 
 		}
@@ -686,7 +686,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeInteractionStyleCommand()
-			: base(4, 65, "Interaction style...", "Interaction style")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeInteractionStyle, "Interaction style...", "Interaction style")
 		{
 		}
 
@@ -748,7 +748,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeInteractivityStyleCommand()
-			: base(4, 63, "Interactivity style...", "Interactivity style")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeInteractivityStyle, "Interactivity style...", "Interactivity style")
 		{
 		}
 
@@ -812,7 +812,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeProtectionCommand()
-			: base(4, 64, "Protection...", "Protection")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeProtection, "Protection...", "Protection")
 		{
 		}
 
@@ -875,7 +875,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeShadowStyleCommand()
-			: base(4, 58, "Shadow style...", "Shadow style")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeShadowStyle, "Shadow style...", "Shadow style")
 		{
 		}
 
@@ -939,7 +939,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeStartArrowheadStyleCommand()
-			: base(4, 60, "Start arrowhead style...", "Start arrowhead style")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeStartArrowheadStyle, "Start arrowhead style...", "Start arrowhead style")
 		{
 
 		}
@@ -1004,7 +1004,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeStrokeStyleCommand()
-			: base(4, 57, "Stroke style...", "Stroke style")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeStrokeStyle, "Stroke style...", "Stroke style")
 		{
 		}
 
@@ -1068,7 +1068,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NChangeTextStyleCommand()
-			: base(4, 59, "Text style...", "Text style")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.ChangeTextStyle, "Text style...", "Text style")
 		{
 
 		}
@@ -1133,7 +1133,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NMakeBoldTextCommand()
-			: base(4, 47, "Bold", "Bold")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.MakeBoldText, "Bold", "Bold")
 		{
 		}
 
@@ -1213,7 +1213,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NMakeItalicTextCommand()
-			: base(4, 48, "Italic", "Italic")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.MakeItalicText, "Italic", "Italic")
 		{
 		}
 
@@ -1290,7 +1290,7 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Constructors
 
 		public NMakeUnderlineTextCommand()
-			: base(4, 49, "Underline", "Underline")
+			: base((int)DiagramCommandRange.Format, (int)DiagramCommand.MakeUnderlineText, "Underline", "Underline")
 		{
 
 		}

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToBezierCommand()		
-			: base(5, 81, "Bezier", "Bezier")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToBezier, "Bezier", "Bezier")
 		{
 		}
 		#endregion

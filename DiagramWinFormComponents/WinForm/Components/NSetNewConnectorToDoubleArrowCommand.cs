@@ -19,7 +19,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToDoubleArrowCommand()		
-			: base(5, 83, "Double Arrow", "Double Arrow")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToDoubleArrow, "Double Arrow", "Double Arrow")
 		{
 		}
 		#endregion

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToDynamicCurveCommand()		
-			: base(5, 86, "Dynamic Curve", "Dynamic Curve")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToDynamicCurve, "Dynamic Curve", "Dynamic Curve")
 		{
 		}
 		#endregion

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToDynamicHVCommand()		
-			: base(5, 84, "Dynamic HV", "Dynamic HV")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToDynamicHV, "Dynamic HV", "Dynamic HV")
 		{
 		}
 		#endregion

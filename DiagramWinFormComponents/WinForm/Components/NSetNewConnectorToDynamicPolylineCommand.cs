@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToDynamicPolylineCommand()		
-			: base(5, 85, "Dynamic Polyline", "Dynamic Polyline")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToDynamicPolyline, "Dynamic Polyline", "Dynamic Polyline")
 		{
 		}
 		#endregion

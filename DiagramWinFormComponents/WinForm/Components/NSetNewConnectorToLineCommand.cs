@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToLineCommand()		
-			: base(5, 80, "Line", "Line")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToLine, "Line", "Line")
 		{
 		}
 		#endregion

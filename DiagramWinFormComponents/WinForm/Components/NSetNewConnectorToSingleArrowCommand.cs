@@ -19,7 +19,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToSingleArrowCommand()		
-			: base(5, 82, "Single Arrow", "Single Arrow")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToSingleArrow, "Single Arrow", "Single Arrow")
 		{
 		}
 		#endregion

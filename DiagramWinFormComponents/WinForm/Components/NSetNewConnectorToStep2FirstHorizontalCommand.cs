@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToStep2FirstHorizontalCommand()		
-			: base(5, 88, "Side to Top/Bottom", "Side to Top/Bottom")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToStep2FirstHorizontal, "Side to Top/Bottom", "Side to Top/Bottom")
 		{
 		}
 		#endregion

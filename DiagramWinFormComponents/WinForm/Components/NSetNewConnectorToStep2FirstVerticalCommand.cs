@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToStep2FirstVerticalCommand()		
-			: base(5, 87, "Top/Bottom to Side", "Top/Bottom to Side")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToStep2FirstVertical, "Top/Bottom to Side", "Top/Bottom to Side")
 		{
 		}
 		#endregion

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToStep3FirstHorizontalCommand()		
-			: base(5, 90, "Side to Side", "Side to Side")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToStep3FirstHorizontal, "Side to Side", "Side to Side")
 		{
 		}
 		#endregion

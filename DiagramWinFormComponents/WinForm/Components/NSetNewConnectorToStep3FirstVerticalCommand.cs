@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToStep3FirstVerticalCommand()		
-			: base(5, 89, "Top to Bottom", "Top to Bottom")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToStep3FirstVertical, "Top to Bottom", "Top to Bottom")
 		{
 		}
 		#endregion

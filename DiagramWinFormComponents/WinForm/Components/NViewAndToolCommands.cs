@@ -12,7 +12,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NEnablePanToolCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NEnablePanToolCommand(): base(5, 78, "Pan tool", "Pan tool")
+		public NEnablePanToolCommand(): base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnablePanTool, "Pan tool", "Pan tool")
 		{
 		}
 
@@ -81,7 +81,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NEnablePointerToolCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NEnablePointerToolCommand(): base(5, 66, "Pointer tool", "Pointer tool")
+		public NEnablePointerToolCommand(): base((int)DiagramCommandRange.Tools, (int)DiagramCommand.EnablePointerTool, "Pointer tool", "Pointer tool")
 		{
 		}
 
@@ -162,7 +162,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NOptionsCommand : NDiagramButtonCommand
 	{
 		// Constructors
-		public NOptionsCommand(): base(5, 92, "Options...", "Options")
+		public NOptionsCommand(): base((int)DiagramCommandRange.Tools, (int)DiagramCommand.Options, "Options...", "Options")
 		{
 		}
 
@@ -199,7 +199,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NChangeGridStyleCommand : NDiagramOptionMenuCommand, INDiagramButtonCommand
 	{
 		// Constructors
-		public NChangeGridStyleCommand(): base(2, 31, "Grid style", "Grid style")
+		public NChangeGridStyleCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ChangeGridStyle, "Grid style", "Grid style")
 		{
 			// These are the image or command indices of the drop-down items, listed in menu order.
 			this.m_Items = new int[]{32, 34, 33, 35, 36, 37};
@@ -292,7 +292,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetGridStyleToInterlacedCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetGridStyleToInterlacedCommand(): base(2, 35, "Interlaced", "Interlaced")
+		public NSetGridStyleToInterlacedCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetGridStyleToInterlaced, "Interlaced", "Interlaced")
 		{
 		}
 
@@ -360,7 +360,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetGridStyleToInterlacedHorizontallyCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetGridStyleToInterlacedHorizontallyCommand(): base(2, 36, "Interlaced horizontally", "Interlaced horizontally")
+		public NSetGridStyleToInterlacedHorizontallyCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetGridStyleToInterlacedHorizontally, "Interlaced horizontally", "Interlaced horizontally")
 		{
 		}
 
@@ -426,7 +426,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetGridStyleToInterlacedVerticallyCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetGridStyleToInterlacedVerticallyCommand(): base(2, 37, "Interlaced vertically", "Interlaced vertically")
+		public NSetGridStyleToInterlacedVerticallyCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetGridStyleToInterlacedVertically, "Interlaced vertically", "Interlaced vertically")
 		{
 		}
 
@@ -492,7 +492,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetGridStyleToMajorDotsCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetGridStyleToMajorDotsCommand(): base(2, 33, "Major dots", "Major dots")
+		public NSetGridStyleToMajorDotsCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetGridStyleToMajorDots, "Major dots", "Major dots")
 		{
 		}
 
@@ -558,7 +558,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetGridStyleToMajorLinesCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetGridStyleToMajorLinesCommand(): base(2, 32, "Major lines", "Major lines")
+		public NSetGridStyleToMajorLinesCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetGridStyleToMajorLines, "Major lines", "Major lines")
 		{
 		}
 
@@ -624,7 +624,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetGridStyleToMajorMinorLinesCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetGridStyleToMajorMinorLinesCommand(): base(2, 34, "Major minor lines", "Major minor lines")
+		public NSetGridStyleToMajorMinorLinesCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetGridStyleToMajorMinorLines, "Major minor lines", "Major minor lines")
 		{
 		}
 
@@ -690,7 +690,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NChangeViewLayoutCommand : NDiagramOptionMenuCommand, INDiagramButtonCommand
 	{
 		// Constructors
-		public NChangeViewLayoutCommand(): base(2, 38, "View layout", "View layout")
+		public NChangeViewLayoutCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ChangeViewLayout, "View layout", "View layout")
 		{
 			this.m_Items = new int[]{39, 40, 41, 42, 43};
 		}
@@ -774,7 +774,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetViewLayoutToFitCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetViewLayoutToFitCommand(): base(2, 40, "Fit", "Fit")
+		public NSetViewLayoutToFitCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetViewLayoutToFit, "Fit", "Fit")
 		{
 		}
 
@@ -842,7 +842,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetViewLayoutToNormalCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetViewLayoutToNormalCommand(): base(2, 39, "Normal", "Normal")
+		public NSetViewLayoutToNormalCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetViewLayoutToNormal, "Normal", "Normal")
 		{
 		}
 
@@ -908,7 +908,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetViewLayoutToStretchCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetViewLayoutToStretchCommand(): base(2, 41, "Stretch", "Stretch")
+		public NSetViewLayoutToStretchCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetViewLayoutToStretch, "Stretch", "Stretch")
 		{
 		}
 
@@ -974,7 +974,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetViewLayoutToStretchToHeightCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetViewLayoutToStretchToHeightCommand(): base(2, 43, "Stretch to height", "Stretch to height")
+		public NSetViewLayoutToStretchToHeightCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetViewLayoutToStretchToHeight, "Stretch to height", "Stretch to height")
 		{
 		}
 
@@ -1040,7 +1040,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NSetViewLayoutToStretchToWidthCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NSetViewLayoutToStretchToWidthCommand(): base(2, 42, "Stretch to width", "Stretch to width")
+		public NSetViewLayoutToStretchToWidthCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.SetViewLayoutToStretchToWidth, "Stretch to width", "Stretch to width")
 		{
 		}
 
@@ -1106,7 +1106,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NToggleArrowheadsCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NToggleArrowheadsCommand(): base(2, 22, "Arrowheads", "Arrowheads")
+		public NToggleArrowheadsCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ToggleArrowheads, "Arrowheads", "Arrowheads")
 		{
 		}
 
@@ -1174,7 +1174,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NToggleGridCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NToggleGridCommand(): base(2, 17, "Grid", "Grid")
+		public NToggleGridCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ToggleGrid, "Grid", "Grid")
 		{
 		}
 
@@ -1241,7 +1241,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NToggleGuidelinesCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NToggleGuidelinesCommand(): base(2, 19, "Guidelines", "Guidelines")
+		public NToggleGuidelinesCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ToggleGuidelines, "Guidelines", "Guidelines")
 		{
 		}
 
@@ -1308,7 +1308,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NToggleLibraryBrowserCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NToggleLibraryBrowserCommand(): base(2, 25, "Library browser", "Library browser")
+		public NToggleLibraryBrowserCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ToggleLibraryBrowser, "Library browser", "Library browser")
 		{
 		}
 
@@ -1416,7 +1416,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NTogglePanAndZoomCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NTogglePanAndZoomCommand(): base(2, 26, "Pan and Zoom", "Pan and Zoom")
+		public NTogglePanAndZoomCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.TogglePanAndZoom, "Pan and Zoom", "Pan and Zoom")
 		{
 		}
 
@@ -1518,7 +1518,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NTogglePortsCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NTogglePortsCommand(): base(2, 20, "Ports", "Ports")
+		public NTogglePortsCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.TogglePortsCommand, "Ports", "Ports")
 		{
 		}
 
@@ -1585,7 +1585,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NTogglePropertyBrowserCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NTogglePropertyBrowserCommand(): base(2, 24, "Property browser", "Property browser")
+		public NTogglePropertyBrowserCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.TogglePropertyBrowser, "Property browser", "Property browser")
 		{
 		}
 
@@ -1687,7 +1687,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NToggleRulersCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NToggleRulersCommand(): base(2, 18, "Rulers", "Rulers")
+		public NToggleRulersCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ToggleRulers, "Rulers", "Rulers")
 		{
 		}
 
@@ -1762,7 +1762,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NToggleShadowsCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NToggleShadowsCommand(): base(2, 21, "l111IllII", "l111IllII")
+		public NToggleShadowsCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ToggleShadows, "l111IllII", "l111IllII")
 		{
 		}
 
@@ -1829,7 +1829,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NToggleSnapRotationCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NToggleSnapRotationCommand(): base(2, 30, "Snap rotation", "Snap rotation")
+		public NToggleSnapRotationCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ToggleSnapRotation, "Snap rotation", "Snap rotation")
 		{
 		}
 
@@ -1896,7 +1896,7 @@ namespace Nevron.Diagram.WinForm.Components
 	public class NToggleSnapToGridCommand : NDiagramCheckButtonCommand
 	{
 		// Constructors
-		public NToggleSnapToGridCommand(): base(2, 27, "Snap to grid", "Snap to grid")
+		public NToggleSnapToGridCommand(): base((int)DiagramCommandRange.View, (int)DiagramCommand.ToggleSnapToGrid, "Snap to grid", "Snap to grid")
 		{
 		}
 
