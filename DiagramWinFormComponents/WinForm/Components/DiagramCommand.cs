@@ -3,7 +3,7 @@ namespace Nevron.Diagram.WinForm.Components
 	#region DiagramCommand enum
 
 	/// <summary>
-	/// Defines the commands of the command processing engine of NDiagram WindowsForms product. Regardless of the fact that not all commands are used on the default context menu of an ND_DiagramView those commands are instructed to wait 
+	/// Defines the commands of the command processing engine of NDiagram WindowsForms product. Regardless of the fact that not all commands are used on the default context menu of an NDrawingView those commands are instructed to wait 
 	/// until they are enabled, not the opposite thing. For example, the ResetLayoutStyle command should apply to all shapes on the context menu that doesn't have a currently defined layout style, because otherwise the shapes on the menu 
 	/// consist of shapes of different layout style.
 	/// 
@@ -14,13 +14,13 @@ namespace Nevron.Diagram.WinForm.Components
 		#region Commands
 
 		/// <summary>
-		/// Creates a new empty drawing document and adds to the owner ND_DocumentManager control. Usually this command is used to add an empty drawing document to the view that will be passed to all commands that set filename. Default shortcut: Ctrl + N.
+		/// Creates a new empty drawing document and sets it as the document of the NDrawingView. Usually this command is used to add an empty drawing document to the view that will be passed to all commands that set filename. Default shortcut: Ctrl + N.
 		/// </summary>
 		NewDrawing = 0,
 		
 		
 		/// <summary>
-		/// Loads the specified drawing from a file and adds it to the owner ND_DocumentManager control. Default shortcut: Ctrl + F3.
+		/// Loads the specified drawing from a file and sets it as the document of the NDrawingView. Default shortcut: Ctrl + F3.
 		/// </summary>
 		OpenDrawing,
 
@@ -60,12 +60,12 @@ namespace Nevron.Diagram.WinForm.Components
 		SelectAll,
 
 		/// <summary>
-		/// Selects all linear shapes in the current layer, that are of type ND_Shape1D.
+		/// Selects all linear shapes in the current layer, that pass the NFilters.Shape1D filter.
 		/// </summary>
 		SelectAll1DShapes,
 		
 		/// <summary>
-		/// Selects all two-dimensional shapes in the current layer, that are of type ND_Shape2D.
+		/// Selects all two-dimensional shapes in the current layer, that pass the NFilters.Shape2D filter.
 		/// </summary>
 		SelectAll2DShapes,
 		
@@ -130,22 +130,22 @@ namespace Nevron.Diagram.WinForm.Components
 		ToggleArrowheads,
 
 		/// <summary>
-		/// Toggles the visibility of the ND_Statusbar object.
+		/// Toggles the visibility of the NDiagramStatusBar object.
 		/// </summary>
 		ToggleStatusbar,
 
 		/// <summary>
-		/// Toggles the visibility of the ND_PropertyBrowser object.
+		/// Toggles the visibility of the NPropertyBrowser object.
 		/// </summary>
 		TogglePropertyBrowser,
 
 		/// <summary>
-		/// Toggles the visibility of the ND_DockLibraryBrowser object.
+		/// Toggles the visibility of the NLibraryBrowser object.
 		/// </summary>
 		ToggleLibraryBrowser,
 
 		/// <summary>
-		/// Toggles the visibility of the ND_PanAndZoom object.
+		/// Toggles the visibility of the NPanAndZoomControl object.
 		/// </summary>
 		TogglePanAndZoom,
 
@@ -170,67 +170,67 @@ namespace Nevron.Diagram.WinForm.Components
 		ToggleSnapRotation,
 
 		/// <summary>
-        /// Provides a list of command IDs to set as the grid style of the <see cref="ND_GridLayer"/> object.
+        /// Provides a list of command IDs to set as the grid style of the <see cref="NGrid"/> object.
 		/// </summary>
 		ChangeGridStyle,
 
 		/// <summary>
-		/// Sets the style of the drawing gridlines to ND_GridStyle.MajorLines
+		/// Sets the style of the drawing gridlines to GridStyle.MajorLines
 		/// </summary>
 		SetGridStyleToMajorLines,
 
 		/// <summary>
-		/// Sets the style of the drawing gridlines to ND_GridStyle.MajorDots
+		/// Sets the style of the drawing gridlines to GridStyle.MajorDots
 		/// </summary>
 		SetGridStyleToMajorDots,
 		
 		/// <summary>
-		/// Sets the style of the drawing gridlines to ND_GridStyle.MajorMinorLines
+		/// Sets the style of the drawing gridlines to GridStyle.MajorMinorLines
 		/// </summary>
 		SetGridStyleToMajorMinorLines,
 		
 		/// <summary>
-		/// Sets the style of the drawing gridlines to ND_GridStyle.Interlaced
+		/// Sets the style of the drawing gridlines to GridStyle.Interlaced
 		/// </summary>
 		SetGridStyleToInterlaced,
 		
 		/// <summary>
-		/// Sets the style of the drawing gridlines to ND_GridStyle.InterlacedHorizontally
+		/// Sets the style of the drawing gridlines to GridStyle.InterlacedHorizontally
 		/// </summary>
 		SetGridStyleToInterlacedHorizontally,
 		
 		/// <summary>
-		/// Sets the style of the drawing gridlines to ND_GridStyle.InterlacedVertically
+		/// Sets the style of the drawing gridlines to GridStyle.InterlacedVertically
 		/// </summary>
 		SetGridStyleToInterlacedVertically,
 		
 		/// <summary>
-		/// Provides a list of command IDs to set as the view layout of the ND_View object.
+		/// Provides a list of command IDs to set as the view layout of the NDrawingView object.
 		/// </summary>
 		ChangeViewLayout,
 		
 		/// <summary>
-		/// Sets the layout of the document to ND_ViewLayout.Normal
+		/// Sets the layout of the document to ViewLayout.Normal
 		/// </summary>
 		SetViewLayoutToNormal,
 		
 		/// <summary>
-		/// Sets the layout of the document to ND_ViewLayout.Fit
+		/// Sets the layout of the document to ViewLayout.Fit
 		/// </summary>
 		SetViewLayoutToFit,
 		
 		/// <summary>
-		/// Sets the layout of the document to ND_ViewLayout.Stretch
+		/// Sets the layout of the document to ViewLayout.Stretch
 		/// </summary>
 		SetViewLayoutToStretch,
 		
 		/// <summary>
-		/// Sets the layout of the document to ND_ViewLayout.StretchToWidth
+		/// Sets the layout of the document to ViewLayout.StretchToWidth
 		/// </summary>
 		SetViewLayoutToStretchToWidth,
 		
 		/// <summary>
-		/// Sets the layout of the document to ND_ViewLayout.StretchToHeight
+		/// Sets the layout of the document to ViewLayout.StretchToHeight
 		/// </summary>
 		SetViewLayoutToStretchToHeight,
 		
@@ -295,37 +295,37 @@ namespace Nevron.Diagram.WinForm.Components
 		AlignTextBottom,
 
 		/// <summary>
-		/// Allows to choose a fill style from the defined in the current document ND_StyleCollection of ND_FillStyles objects and set it to be the fill style of all currently selected shapes.
+		/// Allows to choose a fill style (NFillStyle) in the NFillStyleTypeEditor and set it to be the fill style of all currently selected shapes.
 		/// </summary>
 		ChangeFillStyle,
 
 		/// <summary>
-		/// Allows to choose a stroke style from the defined in the current document ND_StyleCollection of ND_StrokeStyles objects and set it to be the stroke style of all currently selected shapes.
+		/// Allows to choose a stroke style (NStrokeStyle) in the NStrokeStyleTypeEditor and set it to be the stroke style of all currently selected shapes.
 		/// </summary>
 		ChangeStrokeStyle,
 		
 		/// <summary>
-		/// Allows to choose a shadow style from the defined in the current document ND_StyleCollection of ND_ShadowStyles objects and set it to be the fill style of all currently selected shapes.
+		/// Allows to choose a shadow style (NShadowStyle) in the NShadowStyleTypeEditor and set it to be the fill style of all currently selected shapes.
 		/// </summary>
 		ChangeShadowStyle,
 		
 		/// <summary>
-		/// Allows to choose a text style from the defined in the current document ND_StyleCollection of ND_TextStyles objects and set it to be the text style of all currently selected shapes.
+		/// Allows to choose a text style (NTextStyle) in the NTextStyleTypeEditor and set it to be the text style of all currently selected shapes.
 		/// </summary>
 		ChangeTextStyle,
 		
 		/// <summary>
-		/// Allows to choose a arrowhead style from the defined in the current document ND_StyleCollection of ND_ArrowheadStyles objects and set it to be the start arrowhead style of all currently selected path shapes.
+		/// Allows to choose a arrowhead style (NArrowheadStyle) in the NArrowheadStyleTypeEditor and set it to be the start arrowhead style of all currently selected path shapes.
 		/// </summary>
 		ChangeStartArrowheadStyle,
 		
 		/// <summary>
-		/// Allows to choose a arrowhead style from the defined in the current document ND_StyleCollection of ND_ArrowheadStyles objects and set it to be the end arrowhead style of all currently selected path shapes.
+		/// Allows to choose a arrowhead style (NArrowheadStyle) in the NArrowheadStyleTypeEditor and set it to be the end arrowhead style of all currently selected path shapes.
 		/// </summary>
 		ChangeEndArrowheadStyle,
 		
 		/// <summary>
-		/// Allows to choose a bridge style from the defined in the current document ND_StyleCollection of ND_BridgeStyles objects and set it to be the bridge style of all currently selected path shapes.
+		/// Allows to choose a bridge style (NBridgeStyle) in the NBridgeStyleTypeEditor and set it to be the bridge style of all currently selected path shapes.
 		/// </summary>
 		ChangeBridgeStyle,
 		
@@ -340,77 +340,77 @@ namespace Nevron.Diagram.WinForm.Components
 		ChangeProtection,
 
 		/// <summary>
-		/// Changes the new shape interaction style of the current <see cref="ND_View"/>.
+		/// Changes the new shape interaction style of the current <see cref="NView"/>.
 		/// </summary>
 		ChangeInteractionStyle,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_POINTER.
+		/// Enables the NDWFR.ToolSelector tool and the other pointer tools of the target NDrawingView's controller.
 		/// </summary>
 		EnablePointerTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATERECTANGLE.
+		/// Enables only the NDWFR.ToolCreateRectangle tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateRectangleTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATEELLIPSE.
+		/// Enables only the NDWFR.ToolCreateEllipse tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateEllipseTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATELINE.
+		/// Enables only the NDWFR.ToolCreateLine tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateLineTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATEELLIPTICALARC.
+		/// Enables only the NDWFR.ToolCreateEllipticalArc tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateEllipticalArcTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATECIRCULARARC.
+		/// Enables only the NDWFR.ToolCreateCircularArc tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateCircularArcTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATEPOLYLINE.
+		/// Enables only the NDWFR.ToolCreatePolyline tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreatePolylineTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATEPOLYGON.
+		/// Enables only the NDWFR.ToolCreatePolygon tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreatePolygonTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATECURVE.
+		/// Enables only the NDWFR.ToolCreateCurve tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateCurveTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATECLOSEDCURVE.
+		/// Enables only the NDWFR.ToolCreateClosedCurve tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateClosedCurveTool,
 		
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATEBEZIERCURVE.
+		/// Enables only the NDWFR.ToolCreateBezierCurve tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateBezierCurveTool,
 		
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATETEXT.
+		/// Enables only the NDWFR.ToolCreateText tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateTextTool,
 		
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_PAN.
+		/// Enables only the NDWFR.ToolPan tool of the target NDrawingView's controller.
 		/// </summary>
 		EnablePanTool,
 
 		/// <summary>
-		/// Sets the InteractiveTool member of the target ND_DiagramView to TOOL_TYPE_CREATECONNECTOR.
+		/// Enables only the NDWFR.ToolCreateConnector tool of the target NDrawingView's controller.
 		/// </summary>
 		EnableCreateConnectorTool,
 
@@ -599,7 +599,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		ShowTableLayoutDialog,
 		
-		#region ND_ShapeAction commands
+		#region Shape action commands
 		/// <summary>
 		/// Performs a reflection of all points of the currently selected shape path around the y-axis.
 		/// </summary>
@@ -641,22 +641,22 @@ namespace Nevron.Diagram.WinForm.Components
 		SendBackward,
 		
 		/// <summary>
-		/// Creates an ND_ShapeGroup shape out of the currently selected list of shapes.
+		/// Creates an NGroup shape out of the currently selected list of shapes.
 		/// </summary>
 		Group,
 		
 		/// <summary>
-		/// Removes the selected ND_ShapeGroup shape from the drawing.
+		/// Removes the selected NGroup shape from the drawing.
 		/// </summary>
 		Ungroup,
         
 		/// <summary>
-		/// Creates an ND_ShapeComposite shape out of the currently selected list of shapes.
+		/// Creates an NCompositeShape shape out of the currently selected list of shapes.
 		/// </summary>
 		Compose,
 		
 		/// <summary>
-		/// Removes the selected ND_ShapeComposite shape from the drawing.
+		/// Removes the selected NCompositeShape shape from the drawing.
 		/// </summary>
 		Decompose,
 		
@@ -701,14 +701,14 @@ namespace Nevron.Diagram.WinForm.Components
 		UpdateModelBounds,
 		#endregion
 		
-		#region ND_DocumentManager commands
+		#region Document commands
 		/// <summary>
-		/// Allows to choose a background for the current document from all the currently defined document backgrounds in the owner <see cref="ND_DiagramDocument"/>.
+		/// Allows to choose a background for the current document from all the currently defined document backgrounds in the owner <see cref="NDrawingDocument"/>.
 		/// </summary>
 		DocumentBackground,
 
 		/// <summary>
-		/// Brings forward the <see cref="ND_DockDocumentLayerList"/> dock work area.
+		/// Edits the layers of the current document in the NDiagramElementContainerTypeEditor.
 		/// </summary>
 		DocumentLayers,
 		
@@ -764,16 +764,16 @@ namespace Nevron.Diagram.WinForm.Components
 
 		#endregion
 
-		#region ND_ShapeInsert
+		#region Insert commands
 		/// <summary>
 		/// Inserts the currently selected shape template in the diagram.
 		/// </summary>
 		InsertTemplate,
 		#endregion
 
-		#region ND_ApplicationAbout
+		#region Help commands
 		/// <summary>
-		/// Shows the about NDA_Diagram dialog box, that display product information.
+		/// Shows the NAboutDialog dialog box, that display product information.
 		/// </summary>
 		About,
 		#endregion

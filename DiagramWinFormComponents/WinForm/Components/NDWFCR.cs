@@ -87,7 +87,7 @@ namespace Nevron.Diagram.WinForm.Components
 		public static ImageList		ImageListPropertyBrowser		= NResourceHelper.ImageListFromBitmap(typeof(NDWFCR), new Size(16, 16), Color.Magenta, "PropertyBrowserImageList.bmp", "Nevron.Diagram.WinForm.Components.Images");
 		
 		/// <summary>
-		/// A refresh button image for the <see cref="ND_PropertyBrowser"/> control.
+		/// A refresh button image for the <see cref="NPropertyBrowser"/> control.
 		/// </summary>
 		public static Bitmap		BitmapRefreshPropertyBrowserButton = NResourceHelper.BitmapFromResource(typeof(NDWFCR), "RefreshPropertyBrowserButtonBitmap.bmp", "Nevron.Diagram.WinForm.Components.Images");
 

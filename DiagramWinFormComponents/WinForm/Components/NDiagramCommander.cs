@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 	/// 
 	/// To use the diagram commander you usually need a set of components that are
 	/// the standard ZenneNor visual components for editing a diagram - a
-	/// NDrawingView, a NCommandBarManager, a NPanAndZoom, a NLibraryBrowser, etc.
+	/// NDrawingView, an NDiagramCommandBarsManager, an NPanAndZoomControl, an NLibraryBrowser, etc.
 	/// 
 	/// The standard set of commands in a commander will work for any such combination
 	/// of components that has a document view.

@@ -3,27 +3,27 @@ namespace Nevron.Diagram.WinForm.Components
 	#region PropertyBrowserMode 
 
 	/// <summary>
-	/// Defines the mode of an ND_PropertyBrowser object.
+	/// Defines the mode of an NPropertyBrowser object.
 	/// </summary>
 	public enum PropertyBrowserMode
 	{
 		/// <summary>
-		/// Instructs the ND_PropertyBrowser class to show the properties of the current selection.
+		/// Instructs the NPropertyBrowser class to show the properties of the current selection.
 		/// </summary>
 		SelectionAnchor,
 
 		/// <summary>
-		/// Instructs the ND_PropertyBrowser class to show the properties of the ND_Document object.
+		/// Instructs the NPropertyBrowser class to show the properties of the NDrawingDocument object.
 		/// </summary>
 		Document,
 
 		/// <summary>
-		/// Instructs the ND_PropertyBrowser class to show the properties of the active ND_Layer object.
+		/// Instructs the NPropertyBrowser class to show the properties of the active NLayer object.
 		/// </summary>
 		ActiveLayer,
 
 		/// <summary>
-		/// Instructs the ND_PropertyBrowser class to show the properties of the active ND_View object.
+		/// Instructs the NPropertyBrowser class to show the properties of the active NDrawingView object.
 		/// </summary>
 		View
 	}
