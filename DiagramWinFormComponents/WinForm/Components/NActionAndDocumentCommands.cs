@@ -37,11 +37,11 @@ namespace Nevron.Diagram.WinForm.Components
 		public override void Execute()
 		{
 			// Execute can be invoked without a bound main form; the command then does nothing.
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
+			NDrawingView view = this.m_Commander.m_View;
 			if (dd == null || view == null)
 				return;
 			
@@ -66,8 +66,8 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			// Unlike Execute, this check dereferences the form, view and document without null
 			// tests, so it relies on the base class calling it only once they exist.
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			// Enabling is tested with the NudgeTop setting and an offset of (0, -dy), the same
 			// move that Execute makes north.
 			float dy = dd.Settings.NudgeTop / view.SceneScaleToDeviceY;
@@ -113,10 +113,10 @@ namespace Nevron.Diagram.WinForm.Components
 			{
 				// Without a form or view there is no selection to inspect, so the command reports
 				// disabled rather than throwing.
-				if (this.nMainForm == null || this.nMainForm.m_View == null)
+				if (this.m_Commander == null || this.m_Commander.m_View == null)
 					return false;
 
-				return this.nMainForm.m_View.Selection.BatchAction.CanReflex();
+				return this.m_Commander.m_View.Selection.BatchAction.CanReflex();
 			}
 		}
 
@@ -125,11 +125,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
+			NDrawingView view = this.m_Commander.m_View;
 			if (dd == null || view == null)
 				return;
 
@@ -175,10 +175,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.m_View == null)
+				if (this.m_Commander == null || this.m_Commander.m_View == null)
 					return false;
 
-				return this.nMainForm.m_View.Selection.BatchAction.CanReroute();
+				return this.m_Commander.m_View.Selection.BatchAction.CanReroute();
 			}
 		}
 
@@ -187,11 +187,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
+			NDrawingView view = this.m_Commander.m_View;
 			if (dd == null || view == null)
 				return;
 
@@ -234,10 +234,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.m_View == null)
+				if (this.m_Commander == null || this.m_Commander.m_View == null)
 					return false;
 
-				return this.nMainForm.m_View.Selection.BatchAction.CanReverse();
+				return this.m_Commander.m_View.Selection.BatchAction.CanReverse();
 			}
 		}
 
@@ -246,10 +246,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -294,11 +294,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (view == null || dd == null)
 				return;
 
@@ -314,8 +314,8 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			// Uses the same negated step as Execute so the enabled state matches what will
 			// actually run.
 			return view.Selection.BatchTransform.CanRotate(-dd.Settings.RotationStep, false);
@@ -357,11 +357,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (view == null || dd == null)
 				return;
 
@@ -377,8 +377,8 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			return view.Selection.BatchTransform.CanRotate(dd.Settings.RotationStep, false);
 		}
 
@@ -414,10 +414,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -431,7 +431,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			return view.Selection.BatchReorder.CanSendBackward(false);
 		}
 
@@ -467,10 +467,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -484,7 +484,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			// Enabling reuses CanSendBackward rather than a send-to-back check, so the button
 			// follows the one-step backward rule.
 			return view.Selection.BatchReorder.CanSendBackward(false);
@@ -528,11 +528,11 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 									
-				NDrawingView view = this.nMainForm.m_View;
-				NDrawingDocument dd = this.nMainForm.Document;
+				NDrawingView view = this.m_Commander.m_View;
+				NDrawingDocument dd = this.m_Commander.Document;
 				if (view == null || dd == null || dd.ActiveLayer == null)
 					return false;
 
@@ -547,11 +547,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (view == null || dd == null || dd.ActiveLayer == null)
 				return;
 
@@ -603,10 +603,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.m_View == null)
+				if (this.m_Commander == null || this.m_Commander.m_View == null)
 					return false;
 
-				return this.nMainForm.m_View.Selection.BatchAction.CanUpdateModelBounds();
+				return this.m_Commander.m_View.Selection.BatchAction.CanUpdateModelBounds();
 			}
 		}
 
@@ -615,10 +615,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -661,7 +661,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.Document == null)
+				if (this.m_Commander == null || this.m_Commander.Document == null)
 					return false;
 
 				return true;
@@ -673,10 +673,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (dd == null)
 				return;
 
@@ -721,7 +721,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.Document == null)
+				if (this.m_Commander == null || this.m_Commander.Document == null)
 					return false;
 
 				return true;
@@ -733,10 +733,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (dd == null)
 				return;
 
@@ -779,7 +779,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.Document == null)
+				if (this.m_Commander == null || this.m_Commander.Document == null)
 					return false;
 
 				return true;
@@ -791,10 +791,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (dd == null)
 				return;
 

@@ -36,10 +36,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -54,7 +54,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			return view.Selection.BatchTransform.CanFlipHorizontally(false);
 		}
 
@@ -90,10 +90,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -108,7 +108,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			return view.Selection.BatchTransform.CanFlipVertically(false);
 		}
 
@@ -144,10 +144,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -161,7 +161,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			// As with send to back, enabling follows the one-step rule: the selection can come
 			// to the front when it can come forward.
 			return view.Selection.BatchReorder.CanBringForward(false);
@@ -199,10 +199,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -216,7 +216,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			return view.Selection.BatchReorder.CanBringForward(false);
 		}
 
@@ -258,11 +258,11 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 									
-				NDrawingView view = this.nMainForm.m_View;
-				NDrawingDocument dd = this.nMainForm.Document;
+				NDrawingView view = this.m_Commander.m_View;
+				NDrawingDocument dd = this.m_Commander.Document;
 				if (view == null || dd == null || dd.ActiveLayer == null)
 					return false;
 
@@ -277,11 +277,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (view == null || dd == null || dd.ActiveLayer == null)
 				return;
 
@@ -328,11 +328,11 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 									
-				NDrawingView view = this.nMainForm.m_View;
-				NDrawingDocument dd = this.nMainForm.Document;
+				NDrawingView view = this.m_Commander.m_View;
+				NDrawingDocument dd = this.m_Commander.Document;
 				if (view == null || dd == null || dd.ActiveLayer == null)
 					return false;
 
@@ -345,11 +345,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (view == null || dd == null || dd.ActiveLayer == null)
 				return;
 
@@ -396,11 +396,11 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 									
-				NDrawingView view = this.nMainForm.m_View;
-				NDrawingDocument dd = this.nMainForm.Document;
+				NDrawingView view = this.m_Commander.m_View;
+				NDrawingDocument dd = this.m_Commander.Document;
 				if (view == null || dd == null || dd.ActiveLayer == null)
 					return false;
 
@@ -413,11 +413,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (view == null || dd == null || dd.ActiveLayer == null)
 				return;
 
@@ -462,11 +462,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
+			NDrawingView view = this.m_Commander.m_View;
 			if (dd == null || view == null)
 				return;
 			
@@ -483,8 +483,8 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			float dx = dd.Settings.NudgeLeft / view.SceneScaleToDeviceX;
 			
 			return view.Selection.BatchTranslate.CanTranslate(-dx, 0, false, false);
@@ -522,11 +522,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
+			NDrawingView view = this.m_Commander.m_View;
 			if (dd == null || view == null)
 				return;
 			
@@ -542,8 +542,8 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			float dx = dd.Settings.NudgeRight / view.SceneScaleToDeviceX;
 			
 			return view.Selection.BatchTranslate.CanTranslate(dx, 0, false, false);
@@ -581,11 +581,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
+			NDrawingView view = this.m_Commander.m_View;
 			if (dd == null || view == null)
 				return;
 			
@@ -601,8 +601,8 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			NDrawingView view = this.nMainForm.m_View;
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingView view = this.m_Commander.m_View;
+			NDrawingDocument dd = this.m_Commander.Document;
 			float dy = dd.Settings.NudgeBottom / view.SceneScaleToDeviceY;
 			
 			return view.Selection.BatchTranslate.CanTranslate(0, dy, false, false);

@@ -27,12 +27,12 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+			NDrawingDocument drawingDocument = m_Commander.Document;
 
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingView drawingView = m_Commander.m_View;
 			if (drawingDocument == null || drawingView == null)
 				return;
 
@@ -46,9 +46,9 @@ namespace Nevron.Diagram.WinForm.Components
 
 		protected override bool IsEnabled()
 		{
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingView drawingView = m_Commander.m_View;
 
-			// Unlike Execute, this does not check m_AssociatedData or the view for null, so it
+			// Unlike Execute, this does not check m_Commander or the view for null, so it
 			// assumes both are set before the enabled state is queried.
 			return drawingView.Selection.BatchLayout.CanAlignVertically(drawingView.Selection.AnchorNode, false);
 		}

@@ -27,11 +27,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NDrawingDocument drawingDocument = m_AssociatedData.Document;
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingDocument drawingDocument = m_Commander.Document;
+			NDrawingView drawingView = m_Commander.m_View;
 			if (drawingDocument == null || drawingView == null)
 				return;
 
@@ -44,7 +44,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 		protected override bool IsEnabled()
 		{
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingView drawingView = m_Commander.m_View;
 
 			// Takes the same false argument as Execute, so enabling matches what Execute does.
 			// Unlike Execute, it does not check for a null view.

@@ -26,10 +26,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if(m_AssociatedData == null)
+				if(m_Commander == null)
 					return false;
 
-				NLibraryBrowser libraryBrowser = m_AssociatedData.m_LibraryBrowser;
+				NLibraryBrowser libraryBrowser = m_Commander.m_LibraryBrowser;
 				if(libraryBrowser == null)
 					return false;
 
@@ -43,10 +43,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NLibraryBrowser libraryBrowser = m_AssociatedData.m_LibraryBrowser;
+			NLibraryBrowser libraryBrowser = m_Commander.m_LibraryBrowser;
 			if(libraryBrowser == null)
 				return;
 

@@ -33,7 +33,7 @@ namespace Nevron.Diagram.WinForm.Components
 			// receiver.
 			get
 			{				
-				if(m_Receiver == null || m_Receiver.m_View == null)
+				if(m_Commander == null || m_Commander.m_View == null)
 				{
 					return false;
 				}
@@ -48,13 +48,13 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_Receiver == null)
+			if(m_Commander == null)
 			{
 				return;
 			}
 			
 			// The dialog is opened by the receiver; this command does not check for a view here.
-			m_Receiver.ShowCustomizeDialog();
+			m_Commander.ShowCustomizeDialog();
 		}
 		#endregion
 	}

@@ -149,35 +149,6 @@ namespace Nevron.Diagram.WinForm.Components
 
 		#endregion
 
-		#region Commander names
-
-		/// <summary>
-		/// The commands read the commander under several names; each of them is m_Commander.
-		/// </summary>
-		internal NDiagramCommander m_AssociatedData
-		{
-			get
-			{
-				return this.m_Commander;
-			}
-		}
-		internal NDiagramCommander m_Receiver
-		{
-			get
-			{
-				return this.m_Commander;
-			}
-		}
-		internal NDiagramCommander nMainForm
-		{
-			get
-			{
-				return this.m_Commander;
-			}
-		}
-
-		#endregion
-
 		#region Fields
 
 		internal int m_RangeId;

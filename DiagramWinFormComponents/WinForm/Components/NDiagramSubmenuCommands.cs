@@ -66,11 +66,11 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			// Without associated data there is no control to build the menu, so null is returned
 			// and no menu item is made.
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return null;
 			// The menu item is built by the associated control's command factory, which reads
 			// Items to fill the submenu.
-			return m_AssociatedData.CreateMenuUICommand(this);
+			return m_Commander.CreateMenuUICommand(this);
 		}
 
 		#endregion

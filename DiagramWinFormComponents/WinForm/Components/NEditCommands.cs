@@ -39,12 +39,12 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
 				// Clipboard commands act on the focused view, which may be a view other than the
 				// main drawing view.
-				NView view = this.nMainForm.GetFocusedView();
+				NView view = this.m_Commander.GetFocusedView();
 
 				if (view == null)
 					return false;
@@ -60,10 +60,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NView view = this.nMainForm.GetFocusedView();
+			NView view = this.m_Commander.GetFocusedView();
 
 			if (view == null)
 				return;
@@ -107,10 +107,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
-				NView view = this.nMainForm.GetFocusedView();
+				NView view = this.m_Commander.GetFocusedView();
 
 				if (view == null)
 					return false;
@@ -124,10 +124,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NView view = this.nMainForm.GetFocusedView();
+			NView view = this.m_Commander.GetFocusedView();
 
 			if (view == null)
 				return;
@@ -170,10 +170,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
-				NView view = this.nMainForm.GetFocusedView();
+				NView view = this.m_Commander.GetFocusedView();
 
 				if (view == null)
 					return false;
@@ -189,10 +189,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NView view = this.nMainForm.GetFocusedView();
+			NView view = this.m_Commander.GetFocusedView();
 
 			if (view == null)
 				return;
@@ -238,10 +238,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
-				NView view = this.nMainForm.GetFocusedView();
+				NView view = this.m_Commander.GetFocusedView();
 
 				if (view == null)
 					return false;
@@ -255,10 +255,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NView view = this.nMainForm.GetFocusedView();
+			NView view = this.m_Commander.GetFocusedView();
 
 			if (view == null)
 				return;
@@ -305,10 +305,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
-				NDrawingDocument doc = this.nMainForm.Document;
+				NDrawingDocument doc = this.m_Commander.Document;
 				if (doc == null)
 					return false;
 
@@ -324,11 +324,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>An UI command or null if no UI command created.</returns>
 		public override object CreateUICommand()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return null;
 
 			// The false argument requests the redo flavour of the shared undo/redo UI command.
-			return this.nMainForm.CreateUndoRedoUICommand(this, false);
+			return this.m_Commander.CreateUndoRedoUICommand(this, false);
 		}
 
 		/// <summary>
@@ -336,10 +336,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (nMainForm == null)
+			if (m_Commander == null)
 				return;
 
-			NDrawingDocument doc = nMainForm.Document;
+			NDrawingDocument doc = m_Commander.Document;
 			if (doc == null)
 				return;
 			
@@ -383,10 +383,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
-				NDrawingView view = this.nMainForm.m_View;
+				NDrawingView view = this.m_Commander.m_View;
 				if (view == null)
 					return false;
 
@@ -415,10 +415,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -466,10 +466,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
-				NDrawingView view = this.nMainForm.m_View;
+				NDrawingView view = this.m_Commander.m_View;
 				if (view == null)
 					return false;
 
@@ -495,10 +495,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -547,10 +547,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
-				NDrawingView view = this.nMainForm.m_View;
+				NDrawingView view = this.m_Commander.m_View;
 				if (view == null)
 					return false;
 
@@ -572,10 +572,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -621,10 +621,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
-				NDrawingDocument doc = this.nMainForm.Document;
+				NDrawingDocument doc = this.m_Commander.Document;
 				if (doc == null)
 					return false;
 
@@ -638,11 +638,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>An UI command or null if no UI command created.</returns>
 		public override object CreateUICommand()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return null;
 
 			// The true argument requests the undo flavour of the shared undo/redo UI command.
-			return this.nMainForm.CreateUndoRedoUICommand(this, true);
+			return this.m_Commander.CreateUndoRedoUICommand(this, true);
 		}
 
 		/// <summary>
@@ -650,10 +650,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument doc = this.nMainForm.Document;
+			NDrawingDocument doc = this.m_Commander.Document;
 			if (doc == null)
 				return;
 

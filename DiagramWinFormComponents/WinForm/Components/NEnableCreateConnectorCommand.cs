@@ -41,12 +41,12 @@ namespace Nevron.Diagram.WinForm.Components
 			imageList = null;
 			imageIndex = -1;
 
-			if(m_Receiver == null)
+			if(m_Commander == null)
 			{
 				return false;
 			}
       
-			NDrawingView lView = m_Receiver.m_View;
+			NDrawingView lView = m_Commander.m_View;
 			if(lView == null)
 			{
 				return false;
@@ -108,12 +108,12 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public virtual void Execute()
 		{
-			if(m_Receiver == null)
+			if(m_Commander == null)
 			{
 				return;
 			}
       
-			NDrawingView lView = m_Receiver.m_View;
+			NDrawingView lView = m_Commander.m_View;
 			if(lView == null)
 			{
 				return;
@@ -132,12 +132,12 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if(m_Receiver == null)
+				if(m_Commander == null)
 				{
 					return false;
 				}
       
-				NDrawingView lView = m_Receiver.m_View;
+				NDrawingView lView = m_Commander.m_View;
 				if(lView == null)
 				{
 					return false;
@@ -153,7 +153,7 @@ namespace Nevron.Diagram.WinForm.Components
 			{
 				// Enabled needs only an attached view; Execute and Checked still guard each step
 				// on their own.
-				if(m_Receiver == null || m_Receiver.m_View == null)
+				if(m_Commander == null || m_Commander.m_View == null)
 				{
 					return false;
 				}

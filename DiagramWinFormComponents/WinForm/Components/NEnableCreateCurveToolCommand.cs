@@ -32,7 +32,7 @@ namespace Nevron.Diagram.WinForm.Components
 			// Enabled only while a drawing view is attached.
 			get
 			{
-				if(m_Receiver == null || m_Receiver.m_View == null)
+				if(m_Commander == null || m_Commander.m_View == null)
 				{
 					return false;
 				}
@@ -47,12 +47,12 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if(m_Receiver == null)
+				if(m_Commander == null)
 				{
 					return false;
 				}
       
-				NDrawingView lView = m_Receiver.m_View;
+				NDrawingView lView = m_Commander.m_View;
 				if(lView == null)
 				{
 					return false;
@@ -68,12 +68,12 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_Receiver == null)
+			if(m_Commander == null)
 			{
 				return;
 			}
       
-			NDrawingView lView = m_Receiver.m_View;
+			NDrawingView lView = m_Commander.m_View;
 			if(lView == null)
 			{
 				return;

@@ -39,7 +39,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null)
+				if (this.m_Commander == null)
 					return false;
 
 				return true;
@@ -51,15 +51,15 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
 			// Exit stops when saving is declined or fails, so unsaved changes are not lost by
 			// closing.
-			if (!this.nMainForm.SaveDocumentIfModified())
+			if (!this.m_Commander.SaveDocumentIfModified())
 				return;
 
-			this.nMainForm.Exit();
+			this.m_Commander.Exit();
 		}
 
 		#endregion
@@ -97,7 +97,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.Document == null)
+				if (this.m_Commander == null || this.m_Commander.Document == null)
 					return false;
 
 				return true;
@@ -109,17 +109,17 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (dd == null)
 				return;
 
 			NImageExporter imageExporter = new NImageExporter(dd);
 
 			// The view is used without a null test even though Enabled only checks the document.
-			NNodeList selectedNodes = this.nMainForm.m_View.Selection.Nodes;
+			NNodeList selectedNodes = this.m_Commander.m_View.Selection.Nodes;
 			// When shapes are selected, their bounds are offered to the export dialog as an extra
 			// named export area.
 			if (selectedNodes.Count != 0)
@@ -162,8 +162,8 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || 
-					this.nMainForm.m_View == null)
+				if (this.m_Commander == null || 
+					this.m_Commander.m_View == null)
 					return false;
 
 				return true;
@@ -175,10 +175,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -197,7 +197,7 @@ namespace Nevron.Diagram.WinForm.Components
 					// Saving is delegated to the registered Save command so both paths use the
 					// same save logic; if it is not registered, the drawing is replaced without
 					// saving.
-					NDiagramButtonCommand saveCmd = this.nMainForm.Commands.GetCommandFromId((int) NDiagramCommandId.Save) as NDiagramButtonCommand;
+					NDiagramButtonCommand saveCmd = this.m_Commander.Commands.GetCommandFromId((int) NDiagramCommandId.Save) as NDiagramButtonCommand;
 					if (saveCmd != null)
 						saveCmd.Execute();
 				}
@@ -245,8 +245,8 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || 
-					this.nMainForm.m_View == null)
+				if (this.m_Commander == null || 
+					this.m_Commander.m_View == null)
 					return false;
 
 				return true;
@@ -258,10 +258,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingView view = this.nMainForm.m_View;
+			NDrawingView view = this.m_Commander.m_View;
 			if (view == null)
 				return;
 
@@ -276,7 +276,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 				if (result == DialogResult.Yes)
 				{
-					NDiagramButtonCommand saveCmd = this.nMainForm.Commands.GetCommandFromId((int) NDiagramCommandId.Save) as NDiagramButtonCommand;
+					NDiagramButtonCommand saveCmd = this.m_Commander.Commands.GetCommandFromId((int) NDiagramCommandId.Save) as NDiagramButtonCommand;
 					if (saveCmd != null)
 						saveCmd.Execute();
 				}
@@ -328,7 +328,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.Document == null)
+				if (this.m_Commander == null || this.m_Commander.Document == null)
 					return false;
 
 				return true;
@@ -340,10 +340,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (dd == null)
 				return;
 
@@ -407,7 +407,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.Document == null)
+				if (this.m_Commander == null || this.m_Commander.Document == null)
 					return false;
 
 				return true;
@@ -419,10 +419,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (dd == null)
 				return;
 
@@ -473,7 +473,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.Document == null)
+				if (this.m_Commander == null || this.m_Commander.Document == null)
 					return false;
 
 				return true;
@@ -485,10 +485,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (dd == null)
 				return;
 
@@ -541,7 +541,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if (this.nMainForm == null || this.nMainForm.Document == null)
+				if (this.m_Commander == null || this.m_Commander.Document == null)
 					return false;
 
 				return true;
@@ -553,10 +553,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (this.nMainForm == null)
+			if (this.m_Commander == null)
 				return;
 
-			NDrawingDocument dd = this.nMainForm.Document;
+			NDrawingDocument dd = this.m_Commander.Document;
 			if (dd == null)
 				return;
 

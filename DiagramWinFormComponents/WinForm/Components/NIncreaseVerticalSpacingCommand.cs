@@ -25,11 +25,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NDrawingDocument drawingDocument = m_AssociatedData.Document;
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingDocument drawingDocument = m_Commander.Document;
+			NDrawingView drawingView = m_Commander.m_View;
 			if (drawingDocument == null || drawingView == null)
 				return;
 
@@ -42,8 +42,8 @@ namespace Nevron.Diagram.WinForm.Components
 
 		protected override bool IsEnabled()
 		{
-			NDrawingView drawingView = m_AssociatedData.m_View;
-			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+			NDrawingView drawingView = m_Commander.m_View;
+			NDrawingDocument drawingDocument = m_Commander.Document;
 
 			// Passes the same anchor and step as Execute, so the enabled state matches Execute.
 			// Neither the view nor the document is checked for null here.

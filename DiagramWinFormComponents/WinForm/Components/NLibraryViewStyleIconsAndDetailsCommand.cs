@@ -26,7 +26,7 @@ namespace Nevron.Diagram.WinForm.Components
 			{
 				// Needs only a library browser; the current view style does not matter, so picking
 				// the active style again is allowed.
-				if(m_AssociatedData == null || m_AssociatedData.m_LibraryBrowser == null)
+				if(m_Commander == null || m_Commander.m_LibraryBrowser == null)
 					return false;
 				return true;
 			}
@@ -35,10 +35,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if(m_AssociatedData == null)
+				if(m_Commander == null)
 					return false;
 
-				NLibraryBrowser libraryBrowser = m_AssociatedData.m_LibraryBrowser;
+				NLibraryBrowser libraryBrowser = m_Commander.m_LibraryBrowser;
 				if(libraryBrowser == null)
 					return false;
 
@@ -49,10 +49,10 @@ namespace Nevron.Diagram.WinForm.Components
 		}
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NLibraryBrowser libraryBrowser = m_AssociatedData.m_LibraryBrowser;
+			NLibraryBrowser libraryBrowser = m_Commander.m_LibraryBrowser;
 			if(libraryBrowser == null)
 				return;
 

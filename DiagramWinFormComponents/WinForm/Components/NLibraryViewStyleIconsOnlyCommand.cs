@@ -24,7 +24,7 @@ namespace Nevron.Diagram.WinForm.Components
 			get
 			{
 				// Needs only a library browser; picking the style already in use is allowed.
-				if(m_AssociatedData == null || m_AssociatedData.m_LibraryBrowser == null)
+				if(m_Commander == null || m_Commander.m_LibraryBrowser == null)
 					return false;
 				return true;
 			}
@@ -33,10 +33,10 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if(m_AssociatedData == null)
+				if(m_Commander == null)
 					return false;
 
-				NLibraryBrowser libraryBrowser = m_AssociatedData.m_LibraryBrowser;
+				NLibraryBrowser libraryBrowser = m_Commander.m_LibraryBrowser;
 				if(libraryBrowser == null)
 					return false;
 
@@ -47,10 +47,10 @@ namespace Nevron.Diagram.WinForm.Components
 		}
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NLibraryBrowser libraryBrowser = m_AssociatedData.m_LibraryBrowser;
+			NLibraryBrowser libraryBrowser = m_Commander.m_LibraryBrowser;
 			if(libraryBrowser == null)
 				return;
 

@@ -25,11 +25,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if (m_AssociatedData == null)
+			if (m_Commander == null)
 				return;
 
-			NDrawingDocument drawingDocument = m_AssociatedData.Document;
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingDocument drawingDocument = m_Commander.Document;
+			NDrawingView drawingView = m_Commander.m_View;
 			if (drawingDocument == null || drawingView == null)
 				return;
 
@@ -41,9 +41,9 @@ namespace Nevron.Diagram.WinForm.Components
 
 		protected override bool IsEnabled()
 		{
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingView drawingView = m_Commander.m_View;
 
-			// Unlike Execute, this does not check m_AssociatedData or the view for null before
+			// Unlike Execute, this does not check m_Commander or the view for null before
 			// reading the selection.
 			return drawingView.Selection.BatchLayout.CanMakeVerticalSpacingEqual();
 		}

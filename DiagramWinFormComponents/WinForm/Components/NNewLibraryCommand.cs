@@ -26,7 +26,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if(m_AssociatedData == null || m_AssociatedData.m_LibraryBrowser == null)
+				if(m_Commander == null || m_Commander.m_LibraryBrowser == null)
 					return false;
 
 				return true;
@@ -37,10 +37,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NLibraryBrowser libraryBrowser = m_AssociatedData.m_LibraryBrowser;
+			NLibraryBrowser libraryBrowser = m_Commander.m_LibraryBrowser;
 			if(libraryBrowser == null)
 				return;
 

@@ -28,7 +28,7 @@ namespace Nevron.Diagram.WinForm.Components
 			{
 				// Needs only a library browser; unlike Close and Save, it does not need any group
 				// to be present already.
-				if(m_AssociatedData == null || m_AssociatedData.m_LibraryBrowser == null)
+				if(m_Commander == null || m_Commander.m_LibraryBrowser == null)
 					return false;
 
 				return true;
@@ -39,10 +39,10 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NLibraryBrowser libraryBrowser = m_AssociatedData.m_LibraryBrowser;
+			NLibraryBrowser libraryBrowser = m_Commander.m_LibraryBrowser;
 			if(libraryBrowser == null)
 				return;
 

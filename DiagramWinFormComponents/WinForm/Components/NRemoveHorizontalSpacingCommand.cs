@@ -25,11 +25,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NDrawingDocument drawingDocument = m_AssociatedData.Document;
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingDocument drawingDocument = m_Commander.Document;
+			NDrawingView drawingView = m_Commander.m_View;
 			if (drawingDocument == null || drawingView == null)
 				return;
 
@@ -42,7 +42,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 		protected override bool IsEnabled()
 		{
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingView drawingView = m_Commander.m_View;
 
 			// Takes the same anchor as Execute so the enabled state matches it. Nothing is checked
 			// for null here.

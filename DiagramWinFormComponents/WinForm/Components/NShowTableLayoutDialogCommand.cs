@@ -30,7 +30,7 @@ namespace Nevron.Diagram.WinForm.Components
 			{
 				// Enabled with only a document, even if no view is set; Execute then returns
 				// without opening the dialog.
-				if(m_AssociatedData == null || m_AssociatedData.Document == null)
+				if(m_Commander == null || m_Commander.Document == null)
 					return false;
 				return true;
 			}
@@ -40,11 +40,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NDrawingView drawingView = m_AssociatedData.m_View;
-			NDrawingDocument drawingDocument = m_AssociatedData.Document;
+			NDrawingView drawingView = m_Commander.m_View;
+			NDrawingDocument drawingDocument = m_Commander.Document;
 			if (drawingView == null || drawingDocument == null)
 				return;
 

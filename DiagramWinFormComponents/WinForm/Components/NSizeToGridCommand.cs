@@ -26,11 +26,11 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_AssociatedData == null)
+			if(m_Commander == null)
 				return;
 
-			NDrawingDocument drawingDocument = m_AssociatedData.Document;
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingDocument drawingDocument = m_Commander.Document;
+			NDrawingView drawingView = m_Commander.m_View;
 			if (drawingDocument == null || drawingView == null)
 				return;
 
@@ -43,7 +43,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 		protected override bool IsEnabled()
 		{
-			NDrawingView drawingView = m_AssociatedData.m_View;
+			NDrawingView drawingView = m_Commander.m_View;
 			// Uses the same origin, cell size and flag as Execute so the enabled state matches.
 			// The view is not checked for null here.
 			return drawingView.Selection.BatchLayout.CanSizeToGrid(drawingView.Grid.Origin, drawingView.Grid.GetUsedCellSize(), false);
