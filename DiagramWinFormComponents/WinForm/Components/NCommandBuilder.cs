@@ -172,11 +172,11 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			ArrayList commandIds, beginGroupIds;
 			
-			// Despite its name, this flag records whether a separator has already been placed
+			// This flag records whether a separator has already been placed
 			// before one of the Format, View and Action submenus. Only the first of those submenus
 			// that appears gets BeginGroup, so the three are set off from the edit commands by a
 			// single separator.
-			bool isFirstGroup = false;
+			bool separatorAdded = false;
 
 			// the edit commands are always there
 			if (this.GetEditCommands(obj, out commandIds, out beginGroupIds))
@@ -188,7 +188,7 @@ namespace Nevron.Diagram.WinForm.Components
 				NCommand formatCommand = new NCommand();
 				formatCommand.Properties.Text = "Format";
 				formatCommand.Properties.BeginGroup = true;
-				isFirstGroup = true;
+				separatorAdded = true;
 
 				this.AddCommandsToCommandCollection(formatCommand.Commands, commandIds, beginGroupIds);
 				menu.Commands.Add(formatCommand);
@@ -198,10 +198,10 @@ namespace Nevron.Diagram.WinForm.Components
 			{
 				NCommand viewCommand = new NCommand();
 				viewCommand.Properties.Text = "View";
-				if (isFirstGroup == false)
+				if (separatorAdded == false)
 				{
 					viewCommand.Properties.BeginGroup = true;
-					isFirstGroup = true;
+					separatorAdded = true;
 				}
 
 				this.AddCommandsToCommandCollection(viewCommand.Commands, commandIds, beginGroupIds);
@@ -212,10 +212,10 @@ namespace Nevron.Diagram.WinForm.Components
 			{
 				NCommand actionCommand = new NCommand();
 				actionCommand.Properties.Text = "Action";
-				if (isFirstGroup == false)
+				if (separatorAdded == false)
 				{
 					actionCommand.Properties.BeginGroup = true;
-					isFirstGroup = true;
+					separatorAdded = true;
 				}
 
 				this.AddCommandsToCommandCollection(actionCommand.Commands, commandIds, beginGroupIds);

@@ -408,11 +408,11 @@ namespace Nevron.Diagram.WinForm.Components
 
 						// Commands whose CreateUICommand returns null (for example, with no
 						// commander) get no context.
-						NCommandContext cmdcon = cmd.CreateUICommand() as NCommandContext;
+						NCommandContext context = cmd.CreateUICommand() as NCommandContext;
 
-						if(cmdcon != null)
+						if(context != null)
 						{
-							this.Contexts.Add(cmdcon);
+							this.Contexts.Add(context);
 						}
 					}
 				}

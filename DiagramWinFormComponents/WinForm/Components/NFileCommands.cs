@@ -282,10 +282,10 @@ namespace Nevron.Diagram.WinForm.Components
 				}
 			}
 
-			NPersistencyManager persM = new NPersistencyManager();
+			NPersistencyManager persistencyManager = new NPersistencyManager();
 			// Loading returns null when no drawing was loaded, in which case the current document
 			// is kept.
-			doc = persM.LoadDrawingFromFile();
+			doc = persistencyManager.LoadDrawingFromFile();
 
 			if (doc != null)
 			{
@@ -354,8 +354,8 @@ namespace Nevron.Diagram.WinForm.Components
 				// A fresh system page settings object is filled from the document so the dialog
 				// opens with the current values.
 				settings = new System.Drawing.Printing.PageSettings();
-				NPageSettings cpyPageSettings = dd.Settings.PageSettings;
-				cpyPageSettings.Apply(settings);
+				NPageSettings documentPageSettings = dd.Settings.PageSettings;
+				documentPageSettings.Apply(settings);
 
 				PageSetupDialog pageSetupDlg = new PageSetupDialog();
 				pageSetupDlg.PageSettings = settings;
@@ -560,10 +560,10 @@ namespace Nevron.Diagram.WinForm.Components
 			if (dd == null)
 				return;
 
-			NPersistencyManager persM = new NPersistencyManager();
+			NPersistencyManager persistencyManager = new NPersistencyManager();
 			// The save is delegated entirely to the persistency manager, including choosing the
 			// file.
-			persM.SaveDrawingToFile(dd);
+			persistencyManager.SaveDrawingToFile(dd);
 		}
 
 		#endregion

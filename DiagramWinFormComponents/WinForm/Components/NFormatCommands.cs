@@ -784,13 +784,13 @@ namespace Nevron.Diagram.WinForm.Components
 			if (!m_Commander.GetAnchorStyleableAndBatchFormat(out formatted, out batchFormat))
 				return;
 
-			NInteractivityStyle currentIntertactivityStyle = formatted.ComposeInteractivityStyle();
-			if (currentIntertactivityStyle == null)
+			NInteractivityStyle currentInteractivityStyle = formatted.ComposeInteractivityStyle();
+			if (currentInteractivityStyle == null)
 				return;
 
 			NInteractivityStyle newInteractivityStyle;
 
-			if (NInteractivityStyleTypeEditor.Edit(currentIntertactivityStyle, NStyle.GetInteractivityStyle(formatted) == null, out newInteractivityStyle))
+			if (NInteractivityStyleTypeEditor.Edit(currentInteractivityStyle, NStyle.GetInteractivityStyle(formatted) == null, out newInteractivityStyle))
 			{
 				NTransactionResult result = batchFormat.ChangeInteractivityStyle(newInteractivityStyle, false);
 				m_Commander.View.ProcessTransactionResult(result);
