@@ -47,8 +47,8 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		int[]    Items
         {
-			// The items are integer IDs. In this file the only ID set shown is DiagramCommand, so
-			// a menu built from them can be resolved through NDWFCR.GetCommandImageInfo.
+			// The items are DiagramCommand ids, so a menu built from them can be resolved through
+			// NDWFCR.GetCommandImageInfo.
 			get;
 			// The setter takes the array as given. The interface sets no rule for a null or empty
 			// array, or for duplicate IDs.

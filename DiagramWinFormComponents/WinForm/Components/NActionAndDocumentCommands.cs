@@ -36,7 +36,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			// Execute can be invoked without a bound main form; the command then does nothing.
+			// Execute can be invoked without a bound commander; the command then does nothing.
 			if (this.m_Commander == null)
 				return;
 

@@ -698,7 +698,7 @@ namespace Nevron.Diagram.WinForm.Components
 					// Both lists hold boxed ints here, so Contains matches by value. Reset stores
 					// DiagramCommand values in the per-menu lists; the (int) unboxing above
 					// accepts either, since an enum unboxes to its underlying type.
-					NCommand command = this.CreateCommand((int)arrayCmdIds[j], m_BeginGroupCommandIds.Contains(commandId));
+					NCommand command = this.CreateCommand(commandId, m_BeginGroupCommandIds.Contains(commandId));
 
 					if (command != null)
 						menuCommand.Commands.Add(command);

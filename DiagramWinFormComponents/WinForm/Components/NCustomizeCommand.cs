@@ -30,7 +30,7 @@ namespace Nevron.Diagram.WinForm.Components
 		public override bool Enabled
 		{
 			// Requires a view for the button to be enabled, although Execute itself only needs the
-			// receiver.
+			// commander.
 			get
 			{				
 				if(m_Commander == null || m_Commander.m_View == null)
@@ -53,7 +53,7 @@ namespace Nevron.Diagram.WinForm.Components
 				return;
 			}
 			
-			// The dialog is opened by the receiver; this command does not check for a view here.
+			// The dialog is opened by the commander; this command does not check for a view here.
 			m_Commander.ShowCustomizeDialog();
 		}
 		#endregion

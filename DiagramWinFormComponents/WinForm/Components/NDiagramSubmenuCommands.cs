@@ -64,7 +64,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns></returns>
 		public override object CreateUICommand()
 		{
-			// Without associated data there is no control to build the menu, so null is returned
+			// Without a commander there is no control to build the menu, so null is returned
 			// and no menu item is made.
 			if(m_Commander == null)
 				return null;

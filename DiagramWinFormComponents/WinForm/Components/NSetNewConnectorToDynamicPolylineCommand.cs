@@ -78,7 +78,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			// Does nothing when there is no receiver, no view or no connector tool.
+			// Does nothing when there is no commander, no view or no connector tool.
 			if(m_Commander == null)
 			{
 				return;

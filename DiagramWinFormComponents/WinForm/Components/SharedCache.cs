@@ -6,7 +6,7 @@ using System.Collections;
 internal class SharedCache
 {
     /// <summary>
-    /// No initializer is shown, so Entries stays null until some code assigns it. Hashtable is safe
+    /// Entries has no initializer, so it stays null until some code assigns it. Hashtable is safe
     /// to use from several threads only when there is one writer, so more than one writer needs
     /// outside locking.
     /// </summary>
