@@ -82,7 +82,7 @@ namespace Nevron.Diagram.WinForm.Components
 			
 			#endregion
 
-			#region Grow view / Grid Style commands
+			#region View / Grid style commands
 
 			m_Commands.Add(new NSetGridStyleToMajorLinesCommand());
 			m_Commands.Add(new NSetGridStyleToMajorMinorLinesCommand());
@@ -94,7 +94,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 			#endregion
 
-			#region Grow view / View layout commands
+			#region View / View layout commands
 
 			m_Commands.Add(new NSetViewLayoutToNormalCommand());
 			m_Commands.Add(new NSetViewLayoutToFitCommand());
@@ -105,7 +105,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 			#endregion
 
-			#region Grow view
+			#region View / Snap and zoom commands
 
 			m_Commands.Add(new NToggleSnapToGridCommand());
 			m_Commands.Add(new NToggleSnapToRulersCommand());
@@ -150,7 +150,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 			#endregion
 			
-			#region Format commands
+			#region Customize and options commands
 
 			m_Commands.Add(new NCustomizeCommand());
 			m_Commands.Add(new NOptionsCommand());
