@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NCustomizeCommand()		
-			: base(5, 91, "Customize...", "Customize")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.Customize, "Customize...", "Customize")
 		{
 		}
 		#endregion
@@ -30,10 +30,10 @@ namespace Nevron.Diagram.WinForm.Components
 		public override bool Enabled
 		{
 			// Requires a view for the button to be enabled, although Execute itself only needs the
-			// receiver.
+			// commander.
 			get
 			{				
-				if(m_Receiver == null || m_Receiver.m_View == null)
+				if(m_Commander == null || m_Commander.m_View == null)
 				{
 					return false;
 				}
@@ -48,13 +48,13 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			if(m_Receiver == null)
+			if(m_Commander == null)
 			{
 				return;
 			}
 			
-			// The dialog is opened by the receiver; this command does not check for a view here.
-			m_Receiver.ShowCustomizeDialog();
+			// The dialog is opened by the commander; this command does not check for a view here.
+			m_Commander.ShowCustomizeDialog();
 		}
 		#endregion
 	}

@@ -18,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// Constructs a new command instance
 		/// </summary>
 		public NSetNewConnectorToStep2FirstVerticalCommand()		
-			: base(5, 87, "Top/Bottom to Side", "Top/Bottom to Side")
+			: base((int)DiagramCommandRange.Tools, (int)DiagramCommand.SetNewConnectorToStep2FirstVertical, "Top/Bottom to Side", "Top/Bottom to Side")
 		{
 		}
 		#endregion
@@ -32,7 +32,7 @@ namespace Nevron.Diagram.WinForm.Components
 			// Enabled only while a drawing view is attached.
 			get
 			{				
-				if(m_Receiver == null || m_Receiver.m_View == null)
+				if(m_Commander == null || m_Commander.m_View == null)
 				{
 					return false;
 				}
@@ -47,12 +47,12 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				if(m_Receiver == null)
+				if(m_Commander == null)
 				{
 					return false;
 				}
       
-				NDrawingView lView = m_Receiver.m_View;
+				NDrawingView lView = m_Commander.m_View;
 				if(lView == null)
 				{
 					return false;
@@ -78,13 +78,13 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		public override void Execute()
 		{
-			// Does nothing when there is no receiver, no view or no connector tool.
-			if(m_Receiver == null)
+			// Does nothing when there is no commander, no view or no connector tool.
+			if(m_Commander == null)
 			{
 				return;
 			}
       
-			NDrawingView lView = m_Receiver.m_View;
+			NDrawingView lView = m_Commander.m_View;
 			if(lView == null)
 			{
 				return;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Nevron;
 using Nevron.Reflection;
-///////////////////////////////////////////////////////////////////////////////
-#region [NDiagramCommand.cs]
 
 namespace Nevron.Diagram.WinForm.Components
 {
@@ -20,7 +18,7 @@ namespace Nevron.Diagram.WinForm.Components
 	/// 
 	/// To use the diagram commander you usually need a set of components that are
 	/// the standard ZenneNor visual components for editing a diagram - a
-	/// NDrawingView, a NCommandBarManager, a NPanAndZoom, a NLibraryBrowser, etc.
+	/// NDrawingView, an NDiagramCommandBarsManager, an NPanAndZoomControl, an NLibraryBrowser, etc.
 	/// 
 	/// The standard set of commands in a commander will work for any such combination
 	/// of components that has a document view.
@@ -84,7 +82,7 @@ namespace Nevron.Diagram.WinForm.Components
 			
 			#endregion
 
-			#region Grow view / Grid Style commands
+			#region View / Grid style commands
 
 			m_Commands.Add(new NSetGridStyleToMajorLinesCommand());
 			m_Commands.Add(new NSetGridStyleToMajorMinorLinesCommand());
@@ -96,7 +94,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 			#endregion
 
-			#region Grow view / View layout commands
+			#region View / View layout commands
 
 			m_Commands.Add(new NSetViewLayoutToNormalCommand());
 			m_Commands.Add(new NSetViewLayoutToFitCommand());
@@ -107,7 +105,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 			#endregion
 
-			#region Grow view
+			#region View / Snap and zoom commands
 
 			m_Commands.Add(new NToggleSnapToGridCommand());
 			m_Commands.Add(new NToggleSnapToRulersCommand());
@@ -152,7 +150,7 @@ namespace Nevron.Diagram.WinForm.Components
 
 			#endregion
 			
-			#region Format commands
+			#region Customize and options commands
 
 			m_Commands.Add(new NCustomizeCommand());
 			m_Commands.Add(new NOptionsCommand());
@@ -1293,4 +1291,3 @@ namespace Nevron.Diagram.WinForm.Components
 	}
 	#endregion
 }
-#endregion
