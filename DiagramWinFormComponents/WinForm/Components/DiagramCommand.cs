@@ -340,7 +340,7 @@ namespace Nevron.Diagram.WinForm.Components
 		ChangeProtection,
 
 		/// <summary>
-		/// Changes the new shape interaction style of the current <see cref="NView"/>.
+		/// Changes the interaction style of the selected shapes.
 		/// </summary>
 		ChangeInteractionStyle,
 

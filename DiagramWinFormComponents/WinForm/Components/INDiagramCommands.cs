@@ -47,8 +47,8 @@ namespace Nevron.Diagram.WinForm.Components
 		/// </summary>
 		int[]    Items
         {
-			// The items are DiagramCommand ids, so a menu built from them can be resolved through
-			// NDWFCR.GetCommandImageInfo.
+			// The items are integer command ids, most of them DiagramCommand values, whose images
+			// NDWFCR.GetCommandImageInfo resolves.
 			get;
 			// The setter takes the array as given. The interface sets no rule for a null or empty
 			// array, or for duplicate IDs.

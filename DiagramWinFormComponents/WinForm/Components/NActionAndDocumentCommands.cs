@@ -64,7 +64,7 @@ namespace Nevron.Diagram.WinForm.Components
 		/// <returns>True if the command is enabled, false otherwise.</returns>
 		protected override bool IsEnabled()
 		{
-			// Unlike Execute, this check dereferences the form, view and document without null
+			// Unlike Execute, this check dereferences the commander, view and document without null
 			// tests, so it relies on the base class calling it only once they exist.
 			NDrawingView view = this.m_Commander.m_View;
 			NDrawingDocument dd = this.m_Commander.Document;
@@ -111,7 +111,7 @@ namespace Nevron.Diagram.WinForm.Components
 		{
 			get
 			{
-				// Without a form or view there is no selection to inspect, so the command reports
+				// Without a commander or view there is no selection to inspect, so the command reports
 				// disabled rather than throwing.
 				if (this.m_Commander == null || this.m_Commander.m_View == null)
 					return false;
