@@ -25,10 +25,10 @@ namespace Nevron.UI.WinForm.SkinDesigner
         /// <summary>
         /// Tab controls 1 to 4 use default, bottom, left and right alignment.
         /// </summary>
-        private NTabControl nTabControl1;
+        private NTabControl ntabControl1;
         private NTabPage nTabPage5;
         private NTabPage nTabPage6;
-        private NTabControl nTabControl2;
+        private NTabControl ntabControl2;
         /// <summary>
         /// Pages of controls 2 to 4 reuse the captions nTabPage5, nTabPage6 and nTabPage2, so every
         /// control shows the same three tabs.
@@ -84,11 +84,11 @@ namespace Nevron.UI.WinForm.SkinDesigner
             this.nTabStrip2 = new Nevron.UI.WinForm.Controls.NTabStrip();
             this.nTabStrip3 = new Nevron.UI.WinForm.Controls.NTabStrip();
             this.nTabStrip4 = new Nevron.UI.WinForm.Controls.NTabStrip();
-            this.nTabControl1 = new Nevron.UI.WinForm.Controls.NTabControl();
+            this.ntabControl1 = new Nevron.UI.WinForm.Controls.NTabControl();
             this.nTabPage5 = new Nevron.UI.WinForm.Controls.NTabPage();
             this.nTabPage6 = new Nevron.UI.WinForm.Controls.NTabPage();
             this.nTabPage2 = new Nevron.UI.WinForm.Controls.NTabPage();
-            this.nTabControl2 = new Nevron.UI.WinForm.Controls.NTabControl();
+            this.ntabControl2 = new Nevron.UI.WinForm.Controls.NTabControl();
             this.nTabPage1 = new Nevron.UI.WinForm.Controls.NTabPage();
             this.nTabPage3 = new Nevron.UI.WinForm.Controls.NTabPage();
             this.nTabPage4 = new Nevron.UI.WinForm.Controls.NTabPage();
@@ -100,8 +100,8 @@ namespace Nevron.UI.WinForm.SkinDesigner
             this.nTabPage10 = new Nevron.UI.WinForm.Controls.NTabPage();
             this.nTabPage11 = new Nevron.UI.WinForm.Controls.NTabPage();
             this.nTabPage12 = new Nevron.UI.WinForm.Controls.NTabPage();
-            this.nTabControl1.SuspendLayout();
-            this.nTabControl2.SuspendLayout();
+            this.ntabControl1.SuspendLayout();
+            this.ntabControl2.SuspendLayout();
             this.nTabControl3.SuspendLayout();
             this.nTabControl4.SuspendLayout();
             this.SuspendLayout();
@@ -165,17 +165,17 @@ namespace Nevron.UI.WinForm.SkinDesigner
             new Nevron.UI.WinForm.Controls.NTab("Tab 3", null, -1)});
             this.nTabStrip4.Text = "nTabStrip4";
             // 
-            // nTabControl1
+            // ntabControl1
             // 
-            this.nTabControl1.Controls.Add(this.nTabPage5);
-            this.nTabControl1.Controls.Add(this.nTabPage6);
-            this.nTabControl1.Controls.Add(this.nTabPage2);
-            this.nTabControl1.Location = new System.Drawing.Point(8, 152);
-            this.nTabControl1.Name = "nTabControl1";
-            this.nTabControl1.Selectable = true;
-            this.nTabControl1.SelectedIndex = 0;
-            this.nTabControl1.Size = new System.Drawing.Size(248, 112);
-            this.nTabControl1.TabIndex = 4;
+            this.ntabControl1.Controls.Add(this.nTabPage5);
+            this.ntabControl1.Controls.Add(this.nTabPage6);
+            this.ntabControl1.Controls.Add(this.nTabPage2);
+            this.ntabControl1.Location = new System.Drawing.Point(8, 152);
+            this.ntabControl1.Name = "ntabControl1";
+            this.ntabControl1.Selectable = true;
+            this.ntabControl1.SelectedIndex = 0;
+            this.ntabControl1.Size = new System.Drawing.Size(248, 112);
+            this.ntabControl1.TabIndex = 4;
             // 
             // nTabPage5
             // 
@@ -195,18 +195,18 @@ namespace Nevron.UI.WinForm.SkinDesigner
             this.nTabPage2.TabIndex = 7;
             this.nTabPage2.Text = "nTabPage2";
             // 
-            // nTabControl2
+            // ntabControl2
             // 
-            this.nTabControl2.Controls.Add(this.nTabPage1);
-            this.nTabControl2.Controls.Add(this.nTabPage3);
-            this.nTabControl2.Controls.Add(this.nTabPage4);
-            this.nTabControl2.Location = new System.Drawing.Point(8, 280);
-            this.nTabControl2.Name = "nTabControl2";
-            this.nTabControl2.Selectable = true;
-            this.nTabControl2.SelectedIndex = 0;
-            this.nTabControl2.Size = new System.Drawing.Size(248, 112);
-            this.nTabControl2.TabAlign = Nevron.UI.WinForm.Controls.TabAlign.Bottom;
-            this.nTabControl2.TabIndex = 5;
+            this.ntabControl2.Controls.Add(this.nTabPage1);
+            this.ntabControl2.Controls.Add(this.nTabPage3);
+            this.ntabControl2.Controls.Add(this.nTabPage4);
+            this.ntabControl2.Location = new System.Drawing.Point(8, 280);
+            this.ntabControl2.Name = "ntabControl2";
+            this.ntabControl2.Selectable = true;
+            this.ntabControl2.SelectedIndex = 0;
+            this.ntabControl2.Size = new System.Drawing.Size(248, 112);
+            this.ntabControl2.TabAlign = Nevron.UI.WinForm.Controls.TabAlign.Bottom;
+            this.ntabControl2.TabIndex = 5;
             // 
             // nTabPage1
             // 
@@ -292,16 +292,16 @@ namespace Nevron.UI.WinForm.SkinDesigner
             // 
             this.Controls.Add(this.nTabControl4);
             this.Controls.Add(this.nTabControl3);
-            this.Controls.Add(this.nTabControl2);
-            this.Controls.Add(this.nTabControl1);
+            this.Controls.Add(this.ntabControl2);
+            this.Controls.Add(this.ntabControl1);
             this.Controls.Add(this.nTabStrip4);
             this.Controls.Add(this.nTabStrip3);
             this.Controls.Add(this.nTabStrip2);
             this.Controls.Add(this.nTabStrip1);
             this.Name = "NTabPreview";
             this.Size = new System.Drawing.Size(552, 424);
-            this.nTabControl1.ResumeLayout(false);
-            this.nTabControl2.ResumeLayout(false);
+            this.ntabControl1.ResumeLayout(false);
+            this.ntabControl2.ResumeLayout(false);
             this.nTabControl3.ResumeLayout(false);
             this.nTabControl4.ResumeLayout(false);
             this.ResumeLayout(false);
